@@ -1,0 +1,22 @@
+using SolleTo;
+
+namespace CastActionsModule
+{
+    public class CastActionTargetFxEntries : ContentItem
+    {
+        public int CastActionId { get; set; }
+
+        public int FxId { get; set; }
+
+        public int Id { get; set; }
+
+        public override void Deserialize()
+        {
+            Id = TryGetInt("id");
+            intKey = Id;
+            CastActionId = TryGetInt("cast_action_id");
+            FxId = TryGetInt("fx_id");
+            base.Deserialize();
+        }
+    }
+}

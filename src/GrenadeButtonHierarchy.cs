@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Action button with an extra label for its ammo count.
+/// </summary>
+public class GrenadeButtonHierarchy : ActionButtonHierarchy 
+{
+	public UILabel ammoLabel;
+}

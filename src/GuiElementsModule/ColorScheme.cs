@@ -1,0 +1,61 @@
+using UnityEngine;
+
+
+namespace GuiElementsModule
+{
+
+    /// <summary>
+    /// Shared UI colours. Every field is static and writable, so reassigning one changes it for
+    /// every later reader.
+    /// </summary>
+    public class ColorScheme
+    {
+
+        public static Color playerNicknameColor = Color.yellow;
+        public static Color mobNicknameColor = Color.green;
+        public static Color textColor = Color.white;
+
+        /// <summary>
+        /// These are sprite names, not colours. ButtonsUtil switches between BUTTON_BLUE and
+        /// BUTTON_GREY by enabled state.
+        /// </summary>
+        public static string BUTTON_BLUE = "button_blue";
+        public static string BUTTON_GREY = "button_grey";
+        public static string BUTTON_GREEN = "button_green";
+        public static string BUTTON_BLUE_ACT = "button_blue_act";
+
+        // Даже не знаю, как это назвать
+        public static string WHITE = "FFFFFFFF";
+        /// <summary>
+        /// Colours are stored as eight-digit hex strings ending in FF.
+        /// </summary>
+        public static string BLUE = "9CD1E7FF";
+        public static string BLACK = "000000FF";
+
+        public static string LIGHT_BLUE = "9DD0E8FF";
+
+        // Полезности
+        public static string RED = "EA6D50FF";
+        public static string YELLOW = "FFCB4EFF";
+        public static string ORANGE = "E5AB1DFF";
+        public static string GREEN = "AEFF4BFF";
+        public static string GRAY = "B0B0B0FF";
+        public static string LIGHT_GRAY = "3C3C3CFF";
+        public static string DARK_GRAY = "2C2C2CFF";
+
+        // Для панелей фона глубокого
+        public static string BACKGROUND_COLOR = "424242FF";
+
+        /// <summary>
+        /// Parsed from BACKGROUND_COLOR on every read, so a reassigned string takes effect at once.
+        /// </summary>
+        public static Color BackgroundColor
+        {
+            get
+            {
+                return ColorUtils.HexToColor(BACKGROUND_COLOR);
+            }
+        }
+    }
+
+}

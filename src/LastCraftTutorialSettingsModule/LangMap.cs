@@ -1,0 +1,15 @@
+using GuiDialogSystem.Data;
+using UnityEngine;
+using GuiDialogSystem.Core;
+using GuiDialogSystem.Loader;
+
+namespace LastCraftTutorialSettingsModule
+{
+    /// <summary>
+    /// Localization key for the tutorial start button.
+    /// </summary>
+    public static class LangMap
+    {
+        public const string uiStart = "UI_Start";
+    }
+}

@@ -1,0 +1,28 @@
+using DragAndDropModule.Scripts;
+using DragAndDropModule.Scripts.Cell;
+using GuiDialogSystem.Data;
+using GuiDialogSystem.Loader;
+using HudSystem;
+using InventoryModule;
+using LootModule;
+using Modules.NewTechTree.Scripts;
+using NguiTools;
+using PackModule;
+using UnityEngine;
+using WindowsModule;
+
+namespace LootModule
+{
+    /// <summary>
+    /// Arguments for opening a loot interaction. The chest and quest flags are set independently by
+    /// the caller.
+    /// </summary>
+    public struct LootInteractionArgs
+    {
+        public LootModel model;
+        public int mapObjectId;
+        public string title;
+        public bool chest;
+        public bool quest;
+    }
+}

@@ -1,0 +1,16 @@
+using GraphicsLoaderModule;
+using MobsModule.Behaviour;
+using PlayerModule;
+using Scenario;
+using UnityEngine;
+
+namespace MobsModule
+{
+    /// <summary>
+    /// Shared factory creating a mob entity from a player model.
+    /// </summary>
+    public interface IMobsFactory : ISharedObject
+    {
+        MobEntity CreateEntity(PlayerModel playerModel);
+    }
+}

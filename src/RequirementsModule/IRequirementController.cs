@@ -1,0 +1,18 @@
+using SolleTo.Context;
+using SolleTo.Infrastructure;
+using SolleTo.Requirements;
+using LocationSettingsModule;
+using PlayerModule;
+using UberStrike.DataCenter.Common.Entities;
+
+namespace RequirementsModule
+{
+    /// <summary>
+    /// Shared service that checks a requirement entry and looks up its task by requirement id.
+    /// </summary>
+    public interface IRequirementController : ISharedObject
+    {
+        bool CheckRequirement(IRequirementsEntry requirement);
+        RequirementTaskController GetTask(string requirementId);
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using GuiDialogSystem.Data;
+using SolleTo.Infrastructure;
+using GuiDialogSystem.Loader;
+
+namespace SplashTipsModule
+{
+    public static class LangMap
+    {
+        /// <summary>
+        /// Localization key for the link hint on splash tips.
+        /// </summary>
+        public const string uiSplashTipLinkHint = "UI_SplashTip_LinkHint";
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+using Log = SolleTo.Infrastructure.Log;
+
+using SolleTo.Infrastructure;
+
+namespace UI3DModule {
+    /// <summary>
+    /// The constructor and Dispose are both empty, so disposing this type releases nothing.
+    /// </summary>
+    public class UI3DViewBase : IDisposable {
+
+        public UI3DViewBase () {
+        }
+
+        public void Dispose () {
+        }
+
+    }
+}
