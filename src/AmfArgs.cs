@@ -1,3 +1,5 @@
+using NativeAmf;
+
 /// <summary>
 /// Copying this struct copies the bytes reference, so the copies share one array.
 /// </summary>

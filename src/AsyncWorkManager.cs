@@ -60,6 +60,8 @@ public class AsyncWorkManager : SharedObject
         AddWork(work);
     }
 
+    public static void AddWork(string debugName, IAsyncWork work) => AddWork(debugName, new AsyncWork(work));
+
     public static void AddWork(AsyncWork work)
     {
         // A warning is logged only when the manager was created while playing and play has since

@@ -565,7 +565,8 @@ public enum AmfApiCollection
 {
 	Object,
 	Array,
-	IntDictionary
+	IntDictionary,
+	None
 }
 public enum AmfApiValueType
 {

@@ -2,13 +2,6 @@ using System;
 using SolleTo.Utils;
 
 
-public interface IPool : IDisposable
-{
-	void Free(IPoolItem item);
-
-	void Release(IPoolItem item);
-}
-
 public class ExtendedPool<T> : IPool where T : IPoolItem, new()
 {
     private readonly ObjectPool<T> pool_;

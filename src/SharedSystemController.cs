@@ -220,7 +220,7 @@ public class SharedSystemController : ISharedSystemController
         }
         catch (Exception e)
         {
-            Exc.Report(AnalyticEvents.Error_Shared, exception: e);
+            Exc.Report(AnalyticEvents.Error_Shared, exc: e);
         }
         SharedObjectStateController.Perform(phase, sharedMap_[context], context);
 
@@ -230,7 +230,7 @@ public class SharedSystemController : ISharedSystemController
         }
         catch (Exception e)
         {
-            Exc.Report(AnalyticEvents.Error_Shared, exception: e);
+            Exc.Report(AnalyticEvents.Error_Shared, exc: e);
         }
     }
 

@@ -1,7 +1,4 @@
-using GuiDialogSystem.Data;
 using UnityEngine;
-using GuiDialogSystem.Core;
-using GuiDialogSystem.Loader;
 
 namespace LastCraftTutorialSettingsModule
 {

@@ -7,5 +7,6 @@ namespace LogSystem
         /// </summary>
         public Log.LogCategory category;
         public string message;
+        public MessageContainer container;
     }
 }

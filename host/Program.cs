@@ -1,0 +1,98 @@
+// The host: plays the part of the Unity player for the game's start component. It makes the
+// GameObject with GameStarter, runs the engine stand-in's frames in real time, and takes typed lines
+// from standard input as the player's hands and eyes (see README).
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Globalization;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+    private const float FrameSeconds = 1f / 30f;
+
+    private static readonly BlockingCollection<string> lines_ = new BlockingCollection<string>();
+
+    public static void Main()
+    {
+        var reader = new Thread(ReadLines) { IsBackground = true };
+        reader.Start();
+
+        new GameObject("GameStarter", typeof(GameStarter));
+
+        var clock = Stopwatch.StartNew();
+        var last = clock.Elapsed.TotalSeconds;
+        var busyUntilFrame = 0;
+        var busyUntilTime = 0.0;
+        while (true)
+        {
+            var now = clock.Elapsed.TotalSeconds;
+            EngineHost.RunFrame((float) (now - last));
+            last = now;
+
+            string line;
+            if (Time.frameCount >= busyUntilFrame && now >= busyUntilTime && lines_.TryTake(out line))
+            {
+                var parts = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+                var command = parts.Length > 0 ? parts[0] : "";
+                var argument = parts.Length > 1 ? parts[1] : "";
+                switch (command)
+                {
+                    case "":
+                        break;
+                    case "quit":
+                        EngineHost.Quit();
+                        return;
+                    case "frames":
+                        busyUntilFrame = Time.frameCount + int.Parse(argument);
+                        break;
+                    case "wait":
+                        busyUntilTime = now + double.Parse(argument, CultureInfo.InvariantCulture);
+                        break;
+                    case "key":
+                        var key = (KeyCode) Enum.Parse(typeof(KeyCode), argument, true);
+                        EngineHost.SetKey(key, true);
+                        EngineHost.RunFrame(0f);
+                        EngineHost.SetKey(key, false);
+                        break;
+                    case "type":
+                        EngineHost.AddInputString(argument);
+                        break;
+                    case "tap":
+                    case "hold":
+                        var values = argument.Split(' ');
+                        var point = new Vector3(float.Parse(values[0], CultureInfo.InvariantCulture),
+                            float.Parse(values[1], CultureInfo.InvariantCulture), 0f);
+                        EngineHost.SetMouse(point, true);
+                        EngineHost.RunFrame(0f);
+                        if (command == "hold")
+                        {
+                            Thread.Sleep((int) (float.Parse(values[2], CultureInfo.InvariantCulture) * 1000));
+                        }
+                        EngineHost.SetMouse(point, false);
+                        break;
+                    default:
+                        Console.WriteLine("Unknown command: " + command);
+                        break;
+                }
+            }
+
+            var sleep = FrameSeconds - (clock.Elapsed.TotalSeconds - now);
+            if (sleep > 0)
+            {
+                Thread.Sleep(TimeSpan.FromSeconds(sleep));
+            }
+        }
+    }
+
+    private static void ReadLines()
+    {
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            lines_.Add(line);
+        }
+        lines_.Add("quit");
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Modules with a lower value add their objects first; LastLogic comes last.
+/// </summary>
+public enum ModuleControllerPriority
+{
+    Bridge,
+    HighLogic,
+    LowLogic,
+    LastLogic
+}

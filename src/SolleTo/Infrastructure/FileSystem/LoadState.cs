@@ -1,0 +1,11 @@
+namespace SolleTo.Infrastructure.FileSystem
+{
+    public enum LoadState
+    {
+        /// <summary>
+        /// The load has not finished.
+        /// </summary>
+        None,
+        Loaded
+    }
+}

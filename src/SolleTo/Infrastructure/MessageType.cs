@@ -1,0 +1,8 @@
+namespace SolleTo.Infrastructure;
+
+/// <summary>
+/// The kind of a message in MessageEventArguments; no caller names one yet.
+/// </summary>
+public enum MessageType
+{
+}

@@ -1,0 +1,9 @@
+namespace SolleTo.Infrastructure.SharedObjectsModule
+{
+    public enum SharedContextState
+    {
+        Init,
+        DataLoaded,
+        Reset
+    }
+}

@@ -1,0 +1,9 @@
+namespace SolleTo.Infrastructure
+{
+    public enum UnityEventType
+    {
+        Update,
+        FixedUpdate,
+        LateUpdate
+    }
+}

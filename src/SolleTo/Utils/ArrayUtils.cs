@@ -1,0 +1,29 @@
+using System.Collections;
+using System.Text;
+
+namespace SolleTo.Utils
+{
+    public static class ArrayUtils
+    {
+        /// <summary>
+        /// Joins the items' ToString with separator; a null collection gives "null" and a null
+        /// item "null".
+        /// </summary>
+        public static string ArrayToString(IEnumerable array, string separator)
+        {
+            if (array == null)
+                return "null";
+
+            var result = new StringBuilder();
+            bool first = true;
+            foreach (object item in array)
+            {
+                if (!first)
+                    result.Append(separator);
+                result.Append(item == null ? "null" : item.ToString());
+                first = false;
+            }
+            return result.ToString();
+        }
+    }
+}

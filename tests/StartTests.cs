@@ -1,0 +1,132 @@
+using System.Linq;
+using System.Threading;
+using ExceptionsModule;
+using SolleTo.Infrastructure;
+using SolleTo.Utils;
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void StartListsModulesInitialisesContextsAndRunsTimers()
+    {
+        using (var boot = new Boot())
+        {
+            var modules = boot.Output.Split('\n').SkipWhile(line => !line.StartsWith("Sorted modules:")).Skip(1)
+                .TakeWhile(line => line.Contains(": ")).ToList();
+            Assert.NotEmpty(modules);
+            Assert.EndsWith("SlowpokeModuleController", modules.Last().Trim());
+            foreach (var context in new[] { 0, 1, 2, 11, 12, 13 })
+            {
+                Assert.Contains("Context " + context + " loaded", boot.Output);
+            }
+
+            var ticks = 0;
+            Shared.Get<TimeManager>().EachSecondTick += () => ticks++;
+            var fired = false;
+            Shared.Get<UnityTimerManager>((int) GameContext.Game).SetTimer(0.5f).Completed += () => fired = true;
+            boot.Frames(65);
+            Assert.True(fired);
+            Assert.Equal(2, ticks);
+        }
+        Assert.False(Shared.Inited);
+    }
+
+    [Fact]
+    public void LocalisationGivesTheEmbeddedTextOrTheKey()
+    {
+        using (new Boot())
+        {
+            Assert.Equal("You died", Localisations.Get("UI_YouDied"));
+            Assert.Equal("UI_NoSuchKey", Localisations.Get("UI_NoSuchKey", true));
+        }
+    }
+
+    [Fact]
+    public void DeveloperSettingsTurnOnOnlyTheFlagsTheirSourceNames()
+    {
+        using (new Boot(() => PlayerPrefs.SetInt(DeveloperSettingsAssign.KEY + "logQueue", 1)))
+        {
+            Assert.True(DeveloperSettings.logQueue);
+            Assert.False(DeveloperSettings.logNetwork);
+            Assert.False(DeveloperSettings.drawVoxelsInEditorWndow);
+        }
+        PlayerPrefs.DeleteAll();
+    }
+
+    [Fact]
+    public void ReportsReachTheirHandlerOrTheLog()
+    {
+        using (var boot = new Boot())
+        {
+            ExceptionArgs handled = null;
+            Shared.Get<ExceptionsManager>().AddHandler(args => (handled = args) != null, ExcMap.ERR_LOCK);
+            Exc.Report(ExcMap.ERR_LOCK, "locked", data: "door");
+            Assert.Equal("door", handled.data);
+
+            Exc.Report(ExcMap.ERR_SHM, "unhandled");
+            Assert.Contains("Unhandled exception " + ExcMap.ERR_SHM + " unhandled", boot.Output);
+        }
+    }
+
+    [Fact]
+    public void AsyncWorkRunsOnAWorkerAndCallsBackOnTheMainThreadLater()
+    {
+        using (var boot = new Boot())
+        {
+            var mainThread = Thread.CurrentThread.ManagedThreadId;
+            int workThread = 0, callbackThread = 0, callbackFrame = 0;
+            AsyncWorkManager.AddWork("test", 21, value => workThread = Thread.CurrentThread.ManagedThreadId,
+                value =>
+                {
+                    callbackThread = Thread.CurrentThread.ManagedThreadId;
+                    callbackFrame = Time.frameCount;
+                }, callbackInUnityThread: true);
+            var addedFrame = Time.frameCount;
+            Assert.True(boot.FramesUntil(() => callbackThread != 0));
+            Assert.NotEqual(mainThread, workThread);
+            Assert.Equal(mainThread, callbackThread);
+            Assert.True(callbackFrame > addedFrame);
+        }
+    }
+
+    [Fact]
+    public void BatchQueuesRunTheirTasksByMilestoneAndComplete()
+    {
+        using (var boot = new Boot())
+        {
+            var model = Shared.Get<BatchQueuesModel>();
+            var first = model.AddQueue("first", true);
+            var second = model.AddQueue("second", true);
+            var manager = new BatchQueuesManager((int) GameContext.Game);
+            var order = "";
+            first.Add(new StepTask(() => order += "a"), false);
+            manager.AddCompleteMilestoneTask(first, LoadingMilestone.BatchQueueBuilt);
+            second.Add(new StepTask(() => order += "b"), false);
+            var completed = false;
+            manager.Completed += () => completed = true;
+
+            manager.Start();
+            Assert.True(boot.FramesUntil(() => completed));
+            Assert.Equal("ab", order);
+            Assert.Contains("BatchQueuesManager: Queue first Completed", boot.Output);
+        }
+    }
+
+    private class StepTask : AsynchronousTask
+    {
+        private readonly System.Action step_;
+
+        public StepTask(System.Action step)
+        {
+            step_ = step;
+        }
+
+        public override void Start()
+        {
+            step_();
+            Complete();
+        }
+    }
+}
