@@ -16,6 +16,7 @@ namespace UnityEngine
         [SerializeField] private Color m_BackgroundColor = new Color(0.192f, 0.302f, 0.475f, 0f);
         [SerializeField] private Rect m_Rect = new Rect(0f, 0f, 1f, 1f);
         [SerializeField] private RenderTexture m_TargetTexture;
+        [SerializeField] private bool m_AllowHDR = true;
 
         public delegate void CameraCallback(Camera cam);
 
@@ -67,6 +68,7 @@ namespace UnityEngine
         public CameraClearFlags clearFlags { get { return m_ClearFlags; } set { m_ClearFlags = value; } }
         public Color backgroundColor { get { return m_BackgroundColor; } set { m_BackgroundColor = value; } }
         public RenderTexture targetTexture { get { return m_TargetTexture; } set { m_TargetTexture = value; } }
+        public bool allowHDR { get { return m_AllowHDR; } set { m_AllowHDR = value; } }
 
         /// <summary>The viewport in normalized coordinates (0..1 of the screen or target texture).</summary>
         public Rect rect { get { return m_Rect; } set { m_Rect = value; } }
@@ -87,6 +89,46 @@ namespace UnityEngine
         public int pixelHeight => (int)pixelRect.height;
 
         public float aspect => pixelRect.height > 0f ? pixelRect.width / pixelRect.height : 1f;
+
+        /// <summary>
+        /// Projection times world-to-camera, OpenGL style: camera space looks down -Z, clip space spans -1..1.
+        /// </summary>
+        public Matrix4x4 cullingMatrix
+        {
+            get
+            {
+                var projection = new Matrix4x4();
+                float range = m_FarClipPlane - m_NearClipPlane;
+                if (m_Orthographic)
+                {
+                    projection.m00 = 1f / (m_OrthographicSize * aspect);
+                    projection.m11 = 1f / m_OrthographicSize;
+                    projection.m22 = -2f / range;
+                    projection.m23 = -(m_FarClipPlane + m_NearClipPlane) / range;
+                    projection.m33 = 1f;
+                }
+                else
+                {
+                    float f = 1f / Mathf.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
+                    projection.m00 = f / aspect;
+                    projection.m11 = f;
+                    projection.m22 = -(m_FarClipPlane + m_NearClipPlane) / range;
+                    projection.m23 = -2f * m_FarClipPlane * m_NearClipPlane / range;
+                    projection.m32 = -1f;
+                }
+                Quaternion inverse = Quaternion.Inverse(transform.rotation);
+                Vector3 x = inverse * Vector3.right, y = inverse * Vector3.up, z = inverse * Vector3.forward;
+                Vector3 t = -(inverse * transform.position);
+                var view = new Matrix4x4
+                {
+                    m00 = x.x, m01 = y.x, m02 = z.x, m03 = t.x,
+                    m10 = x.y, m11 = y.y, m12 = z.y, m13 = t.y,
+                    m20 = -x.z, m21 = -y.z, m22 = -z.z, m23 = -t.z,
+                    m33 = 1f
+                };
+                return projection * view;
+            }
+        }
 
         /// <summary>Nothing is drawn.</summary>
         public void Render()

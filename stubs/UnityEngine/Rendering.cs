@@ -151,6 +151,9 @@ namespace UnityEngine
         public virtual int width { get; set; }
 
         public virtual int height { get; set; }
+
+        /// <summary>A distinct non-zero handle per texture (there is no graphics device).</summary>
+        public IntPtr GetNativeTexturePtr() => new IntPtr(GetInstanceID());
     }
 
     public class RenderTexture : Texture

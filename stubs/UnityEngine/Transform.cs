@@ -207,6 +207,13 @@ namespace UnityEngine
 
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 
+        /// <summary>Like TransformPoint without the positions: rotated and scaled through the chain.</summary>
+        public Vector3 TransformVector(Vector3 vector)
+        {
+            Vector3 v = m_LocalRotation * Vector3.Scale(m_LocalScale, vector);
+            return parent_ == null ? v : parent_.TransformVector(v);
+        }
+
         public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
 
         public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
