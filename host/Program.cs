@@ -25,14 +25,21 @@ public static class Program
         var last = clock.Elapsed.TotalSeconds;
         var busyUntilFrame = 0;
         var busyUntilTime = 0.0;
+        Action release = null;
         while (true)
         {
             var now = clock.Elapsed.TotalSeconds;
             EngineHost.RunFrame((float) (now - last));
             last = now;
 
+            if (release != null && now >= busyUntilTime)
+            {
+                release();
+                release = null;
+            }
+
             string line;
-            if (Time.frameCount >= busyUntilFrame && now >= busyUntilTime && lines_.TryTake(out line))
+            if (release == null && Time.frameCount >= busyUntilFrame && now >= busyUntilTime && lines_.TryTake(out line))
             {
                 var parts = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
                 var command = parts.Length > 0 ? parts[0] : "";
@@ -65,12 +72,8 @@ public static class Program
                         var point = new Vector3(float.Parse(values[0], CultureInfo.InvariantCulture),
                             float.Parse(values[1], CultureInfo.InvariantCulture), 0f);
                         EngineHost.SetMouse(point, true);
-                        EngineHost.RunFrame(0f);
-                        if (command == "hold")
-                        {
-                            Thread.Sleep((int) (float.Parse(values[2], CultureInfo.InvariantCulture) * 1000));
-                        }
-                        EngineHost.SetMouse(point, false);
+                        busyUntilTime = now + (command == "hold" ? double.Parse(values[2], CultureInfo.InvariantCulture) : 0.0);
+                        release = () => EngineHost.SetMouse(point, false);
                         break;
                     default:
                         Console.WriteLine("Unknown command: " + command);
