@@ -36,8 +36,6 @@ namespace UnityEngine
 
         public static bool isPlaying => true;
 
-        public static bool isMobilePlatform => false;
-
         public static string version => "1.0";
 
         public static string identifier => "com.game.client";
@@ -47,8 +45,6 @@ namespace UnityEngine
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
 
         public static int targetFrameRate { get; set; } = -1;
-
-        public static bool runInBackground { get; set; }
 
         /// <summary>Ignored, as in the editor's play mode.</summary>
         public static void Quit()
@@ -65,7 +61,6 @@ namespace UnityEngine
             persistentDataPath_ = null;
             openedUrl_ = null;
             targetFrameRate = -1;
-            runInBackground = false;
         }
     }
 

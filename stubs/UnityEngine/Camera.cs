@@ -109,7 +109,7 @@ namespace UnityEngine
                 }
                 else
                 {
-                    float f = 1f / Mathf.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
+                    float f = 1f / System.MathF.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
                     projection.m00 = f / aspect;
                     projection.m11 = f;
                     projection.m22 = -(m_FarClipPlane + m_NearClipPlane) / range;
@@ -182,7 +182,7 @@ namespace UnityEngine
         /// <summary>Half the width and height of the view at distance z.</summary>
         private Vector2 HalfExtent(float z)
         {
-            float halfHeight = m_Orthographic ? m_OrthographicSize : z * Mathf.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
+            float halfHeight = m_Orthographic ? m_OrthographicSize : z * System.MathF.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
             return new Vector2(halfHeight * aspect, halfHeight);
         }
     }

@@ -48,8 +48,6 @@ namespace UnityEngine
     {
         public bool isDone => IsDone();
 
-        public float progress => IsDone() ? 1f : 0f;
-
         internal virtual bool IsDone() => true;
     }
 

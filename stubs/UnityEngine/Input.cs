@@ -142,7 +142,7 @@ namespace UnityEngine
             if (down_.Contains(KeyCode.Mouse0))
             {
                 touchActive_ = true;
-                touch_ = new Touch { fingerId = 0, phase = TouchPhase.Began, tapCount = 1 };
+                touch_ = new Touch { fingerId = 0, phase = TouchPhase.Began };
                 delta = Vector2.zero;
             }
             else if (up_.Contains(KeyCode.Mouse0))
@@ -159,7 +159,6 @@ namespace UnityEngine
             }
             touch_.position = mousePosition;
             touch_.deltaPosition = delta;
-            touch_.deltaTime = Time.unscaledDeltaTime;
         }
 
         private static float Axis(KeyCode a, KeyCode b) => held_.Contains(a) || held_.Contains(b) ? 1f : 0f;
@@ -203,8 +202,6 @@ namespace UnityEngine
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 

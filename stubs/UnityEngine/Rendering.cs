@@ -49,6 +49,11 @@ namespace UnityEngine
     {
     }
 
+    /// <summary>Geometry that nothing draws; the code only hands meshes around.</summary>
+    public class Mesh : Object
+    {
+    }
+
     public class LineRenderer : Renderer
     {
         private Vector3[] positions_ = new Vector3[0];
@@ -134,7 +139,7 @@ namespace UnityEngine
 
         public void SetFloat(string name, float value) => properties_[name] = value;
 
-        public Texture GetTexture(string name) => properties_.TryGetValue(name, out object v) ? v as Texture : null;
+        private Texture GetTexture(string name) => properties_.TryGetValue(name, out object v) ? v as Texture : null;
 
         public void SetTexture(string name, Texture value) => properties_[name] = value;
 

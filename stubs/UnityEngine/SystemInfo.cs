@@ -9,22 +9,7 @@ namespace UnityEngine
 {
     public static class SystemInfo
     {
-        /// <summary>A stable hex id derived from the machine name.</summary>
-        public static string deviceUniqueIdentifier
-        {
-            get { return Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName))).ToLowerInvariant(); }
-        }
-
-        public static string deviceModel => "PC";
-
-        public static string deviceName => Environment.MachineName;
-
-        public static string operatingSystem => RuntimeInformation.OSDescription;
-
         public static int processorCount => Environment.ProcessorCount;
-
-        /// <summary>Megabytes of memory the runtime can use.</summary>
-        public static int systemMemorySize => (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024));
 
         public static GraphicsDeviceType graphicsDeviceType => GraphicsDeviceType.OpenGLCore;
     }

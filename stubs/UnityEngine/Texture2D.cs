@@ -18,20 +18,7 @@ namespace UnityEngine
         {
             this.width = width;
             this.height = height;
-            format = textureFormat;
             pixels_ = new Color32[width * height];
-        }
-
-        public TextureFormat format { get; private set; }
-
-        public Color GetPixel(int x, int y) => pixels_[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)];
-
-        public void SetPixel(int x, int y, Color color)
-        {
-            if (x >= 0 && y >= 0 && x < width && y < height)
-            {
-                pixels_[y * width + x] = color;
-            }
         }
 
         public Color[] GetPixels() => Array.ConvertAll(pixels_, c => (Color)c);
@@ -43,11 +30,6 @@ namespace UnityEngine
 
         public Color32[] GetPixels32() => (Color32[])pixels_.Clone();
 
-        public void SetPixels32(Color32[] colors)
-        {
-            pixels_ = (Color32[])colors.Clone();
-        }
-
         /// <summary>Nothing is uploaded anywhere; the pixels are already in place.</summary>
         public void Apply()
         {
@@ -56,13 +38,6 @@ namespace UnityEngine
         /// <summary>Nothing is ever rendered, so there is nothing to read back.</summary>
         public void ReadPixels(Rect source, int destX, int destY)
         {
-        }
-
-        public void Resize(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-            pixels_ = new Color32[width * height];
         }
 
         /// <summary>Takes the size from a PNG (and its pixels when 8-bit RGB or RGBA); false for other data.</summary>

@@ -21,8 +21,6 @@ namespace UnityEngine
 
         public static float fixedDeltaTime { get; set; } = 0.02f;
 
-        public static float fixedTime => time;
-
         public static int frameCount { get; private set; }
 
         public static float timeScale

@@ -197,8 +197,6 @@ namespace UnityEngine
             return parent_ == null ? p : parent_.TransformPoint(p);
         }
 
-        public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
-
         public Vector3 InverseTransformPoint(Vector3 point)
         {
             Vector3 p = parent_ == null ? point : parent_.InverseTransformPoint(point);
@@ -207,6 +205,8 @@ namespace UnityEngine
 
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 
+        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
+
         /// <summary>Like TransformPoint without the positions: rotated and scaled through the chain.</summary>
         public Vector3 TransformVector(Vector3 vector)
         {
@@ -214,11 +214,7 @@ namespace UnityEngine
             return parent_ == null ? v : parent_.TransformVector(v);
         }
 
-        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
-
         public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-
-        public void LookAt(Transform target, Vector3 worldUp) => LookAt(target.position, worldUp);
 
         public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
 

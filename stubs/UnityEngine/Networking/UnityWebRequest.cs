@@ -40,8 +40,6 @@ namespace UnityEngine.Networking
         /// <summary>Null while running or when the request succeeded.</summary>
         public string error => isDone ? fetch_.Error : null;
 
-        public long responseCode => isDone ? fetch_.ResponseCode : 0;
-
         public bool isNetworkError => isDone && fetch_.NetworkError;
 
         public bool isHttpError => isDone && !fetch_.NetworkError && fetch_.Error != null;
