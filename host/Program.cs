@@ -63,6 +63,22 @@ public static class Program
                         EngineHost.RunFrame(0f);
                         EngineHost.SetKey(key, false);
                         break;
+                    case "screen":
+                        Console.Write(HostUi.Screen());
+                        break;
+                    case "click":
+                        if (!HostUi.Click(argument))
+                        {
+                            Console.WriteLine("No active widget " + argument);
+                        }
+                        break;
+                    case "press":
+                    case "release":
+                        if (!HostUi.Press(argument, command == "press"))
+                        {
+                            Console.WriteLine("No active widget " + argument);
+                        }
+                        break;
                     case "type":
                         EngineHost.AddInputString(argument);
                         break;

@@ -2,10 +2,8 @@ using System;
 using SolleTo;
 using UnityEngine;
 using GuiElementsModule;
-using Objects;
 using SolleTo.Infrastructure;
 using DG.Tweening;
-using GuiFramework;
 using WindowsModule;
 
 public class BasicWindowHierarchy : MonoBehaviour

@@ -48,6 +48,14 @@ public class ButtonSet
         return hd;
     }
 
+    /// <summary>
+    /// Up for a button of no particular group.
+    /// </summary>
+    public static HudSystem.ButtonSetData Up(UIButton button, Action action)
+    {
+        return Up(button, action, HudSystem.ButtonSetGroup.Undefined);
+    }
+
     private static Dictionary<HudSystem.ButtonSetGroup, bool> Init()
     {
         var tmp = new Dictionary<HudSystem.ButtonSetGroup, bool>();

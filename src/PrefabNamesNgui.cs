@@ -291,4 +291,15 @@ public class PrefabNamesNgui
 	public static string UIPlayerHealthWidget = "UIPlayerHealthWidget";
 	public static string UIShopButton = "UIShopButton";
 	public static string FUIConsumableResourcesWidget = "FUIConsumableResourcesWidget";
+	public static string UIRestoreServiceItem = "UIRestoreServiceItem";
+	public static string UIRestoreServiceWindow = "UIRestoreServiceWindow";
+	public static string FUIRestoreServiceItem = "FUIRestoreServiceItem";
+	public static string FUIRestoreServiceWindow = "FUIRestoreServiceWindow";
+	public static string UIObjectTitle = "UIObjectTitle";
+	public static string ArtikulSelectionTableItem = "ArtikulSelectionTableItem";
+	public static string UIUnlockableVoxelsSubwindow = "UIUnlockableVoxelsSubwindow";
+	public static string UIVoxelAdditionalEditorPanel = "UIVoxelAdditionalEditorPanel";
+	public static string UIVoxelEditorLevelStatsWindow = "UIVoxelEditorLevelStatsWindow";
+	public static string UIVoxelEditorMapsWindow = "UIVoxelEditorMapsWindow";
+	public static string UIVoxelEditorStatsWindow = "UIVoxelEditorStatsWindow";
 }

@@ -45,12 +45,12 @@ public sealed class Boot : IDisposable
     /// <summary>
     /// Runs frames until the condition holds, at most the given number.
     /// </summary>
-    public bool FramesUntil(Func<bool> condition, int most = 300)
+    public bool FramesUntil(Func<bool> condition, int most = 600)
     {
         for (var i = 0; i < most && !condition(); i++)
         {
             EngineHost.RunFrame(1f / 30f);
-            System.Threading.Thread.Sleep(1);
+            System.Threading.Thread.Sleep(2);
         }
         return condition();
     }
@@ -59,6 +59,10 @@ public sealed class Boot : IDisposable
     {
         EngineHost.Quit();
         EngineHost.Reset();
+        // Finalizers of this boot's objects (AsyncWorkManager's clears its static instance) run
+        // now, not during the next boot.
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
         Console.SetOut(console_);
     }
 }

@@ -1,3 +1,4 @@
+using NativeAmf;
 using System.Collections.Generic;
 using SolleTo.Utils;
 using RemoteData;

@@ -1,6 +1,6 @@
 namespace BuildingsModule
 {
-    public class BuildingTypesEntries : SolleTo.ContentItem
+    public class BuildingTypesEntries : SolleTo.Content.ContentItem
     {
         public int Id { get; set; }
         public string Title { get; set; }

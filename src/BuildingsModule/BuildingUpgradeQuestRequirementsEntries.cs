@@ -2,7 +2,7 @@ using SolleTo.Requirements;
 
 namespace BuildingsModule
 {
-    public class BuildingUpgradeQuestRequirementsEntries : SolleTo.ContentItem, IRequirementsEntry
+    public class BuildingUpgradeQuestRequirementsEntries : SolleTo.Content.ContentItem, IRequirementsEntry
     {
         public string Description { get; set; }
         public int Id { get; set; }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace BuildingsModule
 {
-	public class BuildingsContentMap : SolleTo.ContentMapBase
+	public class BuildingsContentMap : SolleTo.Content.ContentMapBase
 	{
 		public static IDictionary<int, BuildingsEntries> Buildings;
 		public static IDictionary<int, BuildingTypesEntries> BuildingTypes;

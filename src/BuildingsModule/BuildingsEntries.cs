@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace BuildingsModule
 {
-    public class BuildingsEntries : SolleTo.ContentItem
+    public class BuildingsEntries : SolleTo.Content.ContentItem
     {
         public string CameraPosition { get; set; }
         public string CameraRotation { get; set; }
@@ -15,6 +15,12 @@ namespace BuildingsModule
         public string MapPoint { get; set; }
         public string Title { get; set; }
         public int TypeId { get; set; }
+
+        /// <summary>
+        /// Id and TypeId under the names the island's callers read.
+        /// </summary>
+        public int id { get { return Id; } }
+        public int type_id { get { return TypeId; } }
 
         public override void Deserialize()
         {

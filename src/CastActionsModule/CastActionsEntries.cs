@@ -1,6 +1,7 @@
 using System.Collections.Generic;
-using AnimationsModule;
+using Animations;
 using SolleTo;
+using SolleTo.Content;
 using FxEngineModule;
 
 namespace CastActionsModule

@@ -1,7 +1,6 @@
 using System;
-using RemoteData;
+using RemoteDataModule;
 using Online;
-using PlayerModule.MyPlayer;
 
 namespace CombatOnline {
     /// <summary>

@@ -102,7 +102,7 @@ namespace CraftModule
         {
             // The item is looked up only while the window is not yet visible. A failed lookup
             // leaves currentArtikul at its default.
-            if (!Visible && InventoryModule.InventoryDataContentMap.Artikuls.TryGetValue(artikulId, out currentArtikul))
+            if (!Visible && InventoryModule.InventoryContentMap.Artikuls.TryGetValue(artikulId, out currentArtikul))
             {
                 craftBuyWidget_.SetArtikul(currentArtikul);
             }

@@ -19,9 +19,9 @@ namespace DebugUtils
 
             widget = prefabsManager.InstantiateNGUIIn<UIWidget>(DebugGuiController.buttonPrefab, parent);
 
-            var button = widget.gameObject.GetComponentInChildren<UIButton>();
+            var button = widget.gameObject.GetComponentInChildren<UIButton>(true);
 
-            label_ = widget.gameObject.GetComponentInChildren<UILabel>();
+            label_ = widget.gameObject.GetComponentInChildren<UILabel>(true);
             label_.text = model.Title;
 
             // ResizeHeight wraps long titles onto extra lines instead of shrinking them.

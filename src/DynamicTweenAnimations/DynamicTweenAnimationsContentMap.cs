@@ -1,12 +1,9 @@
 using System;
-using AnimationsModule;
-using CameraModule;
 using SolleTo;
+using SolleTo.Content;
 using DG.Tweening;
 using DynamicTweenAnimations;
-using SoundModule;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace DynamicTweenAnimations
 {

@@ -1,10 +1,9 @@
+using NativeAmf;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using RemoteData;
+using RemoteDataModule;
 using SolleTo.Utils;
-using SolleTo.Source;
-using P31;
 
 namespace EquipmentModule
 {

@@ -84,7 +84,7 @@ namespace FxEngineModule
             // stacks effects.
             UnloadAllFxItems();
             ArtikulsEntries artikulEntry;
-            if (!InventoryDataContentMap.Artikuls.TryGetValue(playerModel_.SelectedArtikul, out artikulEntry))
+            if (!InventoryContentMap.Artikuls.TryGetValue(playerModel_.SelectedArtikul, out artikulEntry))
             {
                 return;
             }

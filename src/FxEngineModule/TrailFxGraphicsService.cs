@@ -70,7 +70,7 @@ namespace FxEngineModule
         /// </summary>
         public override FxEntries GetEntry(int id)
         {
-            if (InventoryModule.InventoryDataContentMap.Artikuls == null)
+            if (InventoryModule.InventoryContentMap.Artikuls == null)
             {
                 return null;
             }
@@ -79,7 +79,7 @@ namespace FxEngineModule
                 return null;
             }
             InventoryModule.ArtikulsEntries entry;
-            if (!InventoryModule.InventoryDataContentMap.Artikuls.TryGetValue(id, out entry))
+            if (!InventoryModule.InventoryContentMap.Artikuls.TryGetValue(id, out entry))
             {
                 return null;
             }

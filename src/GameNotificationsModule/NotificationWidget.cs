@@ -1,5 +1,5 @@
 using DG.Tweening;
-using static NguiTools;
+using NguiTools;
 
 namespace GameNotificationsModule
 {

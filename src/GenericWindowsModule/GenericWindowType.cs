@@ -1,4 +1,3 @@
-using SolleTo.Context;
 using GenericWindowsModule;
 using HudSystem;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using SolleTo.Context;
 using SolleTo.Infrastructure;
 using UnityEngine;
 

@@ -22,11 +22,11 @@ namespace InGameMenuModule
 			// Without player setups, no click handler, menu or state subscription is set up.
 			if (GameOptionsContentMap.PlayerSetups != null)
 			{
-				// Option 24 is disabled during the Prime state and set to None otherwise.
+				// Option 24 is inactive during the Prime state and active otherwise.
 				GameOptionsContentMap.PlayerSetups[24].Condition = delegate
 				{
 					GameModel gameModel = model_;
-					return (gameModel.CurrentGameStateType != GameStateType.Prime) ? OptionState.None : OptionState.Disable;
+					return (gameModel.CurrentGameStateType != GameStateType.Prime) ? OptionState.Active : OptionState.Inactive;
 				};
 				hud_.ButtonClicked += HandleHudButtonClicked;
 				menu = new DefaultInGameMenu();

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using SolleTo;
+using SolleTo.Content;
 
 namespace InteractiveInputModule
 {

@@ -49,11 +49,11 @@ namespace InteractiveInputModule
         {
             artikul_ = InventoryModuleController.GetWeaponOrInstrument(id);
             // Items without a weapon type fall back to the bare-hand type.
-            WeaponTypesEntries weaponType = artikul_.weaponType ?? InventoryDataContentMap.CraftSettings.handArtikul.weaponType;
+            WeaponTypesEntries weaponType = artikul_.weaponType ?? InventoryContentMap.CraftSettings.handArtikul.weaponType;
             // With no Picture the hand icon is used; otherwise the name comes from the id, e.g. Id
             // 7 gives "weaponType7".
             string iconFileName = string.IsNullOrEmpty(weaponType.Picture)
-                ? InventoryDataContentMap.CraftSettings.handArtikul.weaponType.Icon
+                ? InventoryContentMap.CraftSettings.handArtikul.weaponType.Icon
                 : string.Format("weaponType{0}", weaponType.Id);
             playerHud_.SetActionButton(iconFileName, weaponType.GetFullPicturePath());
             playerHud_.VisibleAimButton = artikul_.WeaponSight != null && artikul_.WeaponSight.AimEnable;

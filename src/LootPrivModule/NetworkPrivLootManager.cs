@@ -6,7 +6,7 @@ using SolleTo.Infrastructure;
 using SolleTo.Utils;
 using SolleTo.Voxels;
 using LootModule;
-using MapModule;
+using MapsModule;
 using PlayerModule;
 using PlayerModule.MyPlayer;
 using RemoteDataModule;
@@ -158,11 +158,11 @@ namespace LootPrivModule
         /// Returns the id of the first drop for this map object that is still valid, or -1. A drop
         /// is valid when the object never respawns (RespawnTime 0) or its dtime has not yet passed.
         /// Example: dtime 1000 and current time 999 gives valid; at 1001 it has expired. Ids of
-        /// zero or less, or objects missing from MapContentMap, give -1.
+        /// zero or less, or objects missing from MapsModuleContentMap, give -1.
         /// </summary>
         private int CheckGotDrop(int mapObjectId)
         {
-            if (mapObjectId > 0 && MapContentMap.MapObjects.TryGetValue(mapObjectId, out MapObjectsEntries entry))
+            if (mapObjectId > 0 && MapsModuleContentMap.MapObjects.TryGetValue(mapObjectId, out MapObjectsEntries entry))
                 foreach (PrivDropItemMessage drop in dropItems_.Values)
                 {
                     if (mapObjectId == drop.mapObjectId)

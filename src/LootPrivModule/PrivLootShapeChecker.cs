@@ -1,6 +1,6 @@
 using SolleTo;
 using LootModule;
-using MapModule;
+using MapsModule;
 using PlayerModule.MyPlayer;
 using ShapesModule;
 

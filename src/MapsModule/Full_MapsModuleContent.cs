@@ -74,6 +74,14 @@ namespace MapsModule
 		public int respawn_time;
 		public int drop_quest_id;
 
+		/// <summary>
+		/// The same fields under the names some callers read.
+		/// </summary>
+		public int Id { get { return id; } }
+		public int DropBonusId { get { return drop_bonus_id; } }
+		public int DropQuestId { get { return drop_quest_id; } }
+		public int RespawnTime { get { return respawn_time; } }
+
 		//###############################################################
 		//	Public Access Fields
 		//###############################################################
@@ -305,6 +313,15 @@ namespace MapsModule
 		public int battle_sound_group_id;
 		public int disable_auto_dig;
 		public string environment_model;
+
+		/// <summary>
+		/// The same fields under the names some callers read.
+		/// </summary>
+		public int Id { get { return id; } }
+		public string Title { get { return title; } }
+		public string Picture { get { return picture; } }
+		public int ModeSettingId { get { return mode_setting_id; } }
+		public int VoxelRestoreTimeout { get { return voxel_restore_timeout; } }
 
 		//###############################################################
 		//	Virtual Methods

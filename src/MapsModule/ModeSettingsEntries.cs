@@ -17,6 +17,12 @@ namespace MapsModule
 		public int flags;
 		public int player_drop_bonus_id;
 		public int wear_for_damage;
+
+		/// <summary>
+		/// mode_id under the name some callers read.
+		/// </summary>
+		public int ModeId { get { return mode_id; } }
+
 		public ModeSettingsEntries()
 		{
 			

@@ -1,4 +1,5 @@
 using SolleTo;
+using SolleTo.Content;
 using SolleTo.Requirements;
 
 namespace MarketModule

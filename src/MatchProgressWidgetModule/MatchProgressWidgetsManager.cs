@@ -4,7 +4,7 @@ using BonusViewModule;
 using SolleTo;
 using SolleTo.Infrastructure;
 using HudSystem;
-using MapModule;
+using MapsModule;
 using NguiTools;
 using PlayerModule.MyPlayer;
 using PlayersRatingsModule;
@@ -352,7 +352,7 @@ namespace MatchProgressWidgetModule
         {
             MapsEntries map;
             // Unknown map ids are skipped, so fewer than three entries can appear.
-            if (!MapContentMap.Maps.TryGetValue(mapId, out map))
+            if (!MapsModuleContentMap.Maps.TryGetValue(mapId, out map))
             {
                 return;
             }

@@ -5,6 +5,7 @@ using SolleTo.Infrastructure.Console;
 using SolleTo.Infrastructure.Json;
 using SolleTo.Utils;
 using MobsModule;
+using MobsModule.Content;
 using MobsModule.Online;
 using PlayerModule;
 using PlayerModule.MyPlayer;
@@ -258,7 +259,7 @@ namespace MobsOfflineModule
         {
             mobs_ = new Dictionary<string, MobModel>();
             
-            foreach (var mapMobData in LastCraftMobsContentMap.MapMobBehaviors.Values)
+            foreach (var mapMobData in MobsContentMap.MapMobBehaviors.Values)
             {
                 if (mapMobData.MapMob == null)
                     continue;

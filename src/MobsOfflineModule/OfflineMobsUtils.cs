@@ -1,5 +1,6 @@
 using SolleTo.Infrastructure.Json;
 using MobsModule;
+using MobsModule.Content;
 using MobsModule.Online;
 using PlayerModule.MyPlayer;
 using RemoteDataModule;

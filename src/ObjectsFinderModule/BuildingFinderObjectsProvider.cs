@@ -1,4 +1,5 @@
 using System;
+using BuildingsModule;
 using IslandModule;
 using MapsModule;
 using UnityEngine;
@@ -41,7 +42,7 @@ namespace ObjectsFinderModule
             else
             {
 
-                foreach (var buildingPair in IslandContentMap.Buildings)
+                foreach (var buildingPair in BuildingsContentMap.Buildings)
                 {
                     var building = buildingPair.Value;
                     if (buildingId > 0 && buildingId != building.id) continue;

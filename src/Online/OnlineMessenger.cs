@@ -2,8 +2,6 @@ using System;
 using SolleTo.Infrastructure;
 using JetBrains.Annotations;
 using UnityEngine;
-using WindowsModule;
-using Scenario;
 namespace Online
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using ContentSettingsModule;
 using SolleTo;
+using SolleTo.Content;
 
 namespace OnlineModule
 {
@@ -20,6 +21,9 @@ namespace OnlineModule
 		public float networkPlayerSendTick = 0.1f;
 		public float networkMobsSendTick = 0.1f;
 		public float networkPlayerRecieveTick = 0.1f;		
+		public string gameServer;
+		public int gameServerTcpPort;
+		public int gameServerHttpPort;
 		
 		public override void Deserialize()
 		{	
@@ -27,8 +31,18 @@ namespace OnlineModule
 			networkPlayerSendTick = TryGetFloat("networkPlayerSendTick", 0.1f);	
 			networkMobsSendTick = TryGetFloat("networkMobsSendTick", 0.1f);
 			networkPlayerRecieveTick = TryGetFloat("networkPlayerRecieveTick", 0.1f);	
+			// The game server; the host and the tests may give other ports in these environment variables.
+			gameServer = TryGetString("gameServer");
+			gameServerTcpPort = GetPort("gameServerTcpPort", "GAME_SERVER_PORT");
+			gameServerHttpPort = GetPort("gameServerHttpPort", "GAME_SERVER_HTTP_PORT");
 			
 			base.Deserialize();
+		}
+
+		private int GetPort(string key, string variable)
+		{
+			int port;
+			return int.TryParse(System.Environment.GetEnvironmentVariable(variable), out port) ? port : TryGetInt(key);
 		}
 	}
 }

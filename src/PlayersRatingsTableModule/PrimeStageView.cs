@@ -2,7 +2,7 @@ using SolleTo.Sounds;
 using SolleTo.Utils;
 using DG.Tweening;
 using GuiElementsModule;
-using PlayersRatingsOnlineModule.PlayersRatingsOnlineContentMap;
+using PlayersRatingsOnlineModule;
 using PrimeModule;
 using UnityEngine;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PlayersRatingsModule;
-using PlayersRatingsOnlineModule.PlayersRatingsOnlineContentMap;
+using PlayersRatingsOnlineModule;
 
 namespace PlayersRatingsTableModule
 {

@@ -29,7 +29,7 @@ namespace PlayersRatingsTableModule
             var location = Shared.Get<LocationModel>();
             // Title is looked up through the chain map, mode settings, mode; a missing id in any
             // map throws here.
-            var map = MapModule.MapContentMap.Maps[location.MapId];
+            var map = MapsModule.MapsModuleContentMap.Maps[location.MapId];
             var modeSettings = PrimeContentMap.ModeSettings[map.ModeSettingId];
             var modes = PrimeContentMap.PvpModes[modeSettings.ModeId];
             hierarchy_.block.titleLabel.text = modes.Title;

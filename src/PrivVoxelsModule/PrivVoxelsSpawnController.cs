@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using SolleTo.Infrastructure;
 using CraftyVoxelEngine;
-using MapModule;
+using MapsModule;
 using RemoteDataModule;
 using UnityEngine;
 
@@ -35,7 +35,7 @@ namespace PrivVoxelsModule
             // VoxelRestoreTimeout; a zero or negative map value keeps the global one.
             voxelRespawnTime_ = VoxelContentMap.VoxelsSettings.voxelRespawnDelay;
             MapsEntries mapsEntries;
-            if (MapContentMap.Maps.TryGetValue(locationModel_.MapId, out mapsEntries))
+            if (MapsModuleContentMap.Maps.TryGetValue(locationModel_.MapId, out mapsEntries))
             {
                 if (mapsEntries.VoxelRestoreTimeout > 0)
                 {

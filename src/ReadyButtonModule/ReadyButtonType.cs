@@ -2,9 +2,6 @@ using SolleTo.Infrastructure;
 using HudSystem;
 using UnityEngine;
 using WindowsModule;
-using Scenario;
-using BattlesManagerOnline;
-using PlayerModule;
 using ReadyButtonModule;
 
 namespace ReadyButtonModule

@@ -1,3 +1,5 @@
+using NativeAmf;
+
 namespace RemoteData
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using NativeAmf;
 using System;
 
 using SolleTo.Utils;

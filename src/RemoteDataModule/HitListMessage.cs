@@ -1,4 +1,5 @@
 using NativeAmf;
+using RemoteData;
 using SolleTo.Utils;
 
 namespace RemoteDataModule

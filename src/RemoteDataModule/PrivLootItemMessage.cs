@@ -1,3 +1,4 @@
+using NativeAmf;
 using SolleTo.Utils;
 
 namespace RemoteDataModule

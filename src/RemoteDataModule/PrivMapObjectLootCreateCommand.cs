@@ -1,3 +1,5 @@
+using NativeAmf;
+
 namespace RemoteDataModule
 {
 	/// <summary>

@@ -1,5 +1,5 @@
-using AmfSerializationModule;
 using NativeAmf;
+using RemoteData;
 using SolleTo.Utils;
 
 namespace RemoteDataModule

@@ -1,4 +1,3 @@
-using AmfSerializationModule;
 using NativeAmf;
 
 namespace RemoteDataModule

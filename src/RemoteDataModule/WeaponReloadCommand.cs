@@ -1,7 +1,5 @@
-using AmfSerializationModule;
 using NativeAmf;
 using RemoteDataModule;
-using SolleTo.Utils.Unity;
 using SolleTo.Utils;
 
 namespace RemoteDataModule

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using SolleTo;
+using SolleTo.Content;
 using SolleTo.Requirements;
 
 namespace ScenarioModule
@@ -32,7 +33,7 @@ namespace ScenarioModule
 	/// GENERATED class for table 'quest_scenario_complete_requirement'.
 	/// Do not edit by hand.
 	/// </summary>
-	public class QuestScenarioCompleteRequirementEntries : SolleTo.ContentItem, IRequirementsEntry
+	public class QuestScenarioCompleteRequirementEntries : SolleTo.Content.ContentItem, IRequirementsEntry
 	{
 		// Properties
 		public int Id { get; set; }
@@ -63,7 +64,7 @@ namespace ScenarioModule
 	/// GENERATED class for table 'quest_scenario_list'.
 	/// Do not edit by hand.
 	/// </summary>
-	public class QuestScenarioListEntries : SolleTo.ContentItem
+	public class QuestScenarioListEntries : SolleTo.Content.ContentItem
 	{
 		// Properties
 		public int Id { get; set; }
@@ -85,7 +86,7 @@ namespace ScenarioModule
 	/// GENERATED class for table 'quest_scenario_logic'.
 	/// Do not edit by hand.
 	/// </summary>
-	public class QuestScenarioLogicEntries : SolleTo.ContentItem
+	public class QuestScenarioLogicEntries : SolleTo.Content.ContentItem
 	{
 		// Properties
 		public int Id { get; set; }
@@ -105,7 +106,7 @@ namespace ScenarioModule
 	/// GENERATED class for table 'quest_scenario_requirement'.
 	/// Do not edit by hand.
 	/// </summary>
-	public class QuestScenarioRequirementEntries : SolleTo.ContentItem, IRequirementsEntry
+	public class QuestScenarioRequirementEntries : SolleTo.Content.ContentItem, IRequirementsEntry
 	{
 		// Properties
 		public int Id { get; set; }
@@ -136,7 +137,7 @@ namespace ScenarioModule
 	/// GENERATED class for table 'quest_scenarios'.
 	/// Do not edit by hand.
 	/// </summary>
-	public class QuestScenariosEntries : SolleTo.ContentItem
+	public class QuestScenariosEntries : SolleTo.Content.ContentItem
 	{
 		public bool hasRequirements;
 		public List<QuestScenarioRequirementEntries> activateRequirements;

@@ -1,5 +1,4 @@
 using System;
-using RemoteDataModule;
 using ShapesModule;
 
 namespace ShapesModule

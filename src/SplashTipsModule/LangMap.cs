@@ -1,7 +1,5 @@
 using UnityEngine;
-using GuiDialogSystem.Data;
 using SolleTo.Infrastructure;
-using GuiDialogSystem.Loader;
 
 namespace SplashTipsModule
 {

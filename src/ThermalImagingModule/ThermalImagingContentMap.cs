@@ -1,7 +1,7 @@
 using ContentSettingsModule;
 using SolleTo;
+using SolleTo.Content;
 using SolleTo.ContentSettings;
-using SolleTo.Infrastructure.Json;
 using UnityEngine;
 
 namespace ThermalImagingModule

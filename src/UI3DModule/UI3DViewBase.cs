@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Log = SolleTo.Infrastructure.Log;
 
 using SolleTo.Infrastructure;
 

@@ -1,5 +1,4 @@
 using System.Net.Sockets;
-using SolleTo.Context.Controller;
 using SolleTo.Infrastructure;
 using Online;
 

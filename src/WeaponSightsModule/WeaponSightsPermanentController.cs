@@ -14,7 +14,7 @@ namespace WeaponSightsModule
         
         public override void OnDataLoaded()
         {
-            foreach (InventoryModule.ArtikulsEntries value in InventoryModule.InventoryDataContentMap.Artikuls.Values)
+            foreach (InventoryModule.ArtikulsEntries value in InventoryModule.InventoryContentMap.Artikuls.Values)
             {
                 WeaponSightsEntries weaponSight = value.WeaponSight;
                 if (weaponSight != null)

@@ -21,6 +21,7 @@ namespace WindowsModule
         public CloseButtonController()
         {
             var prefabManager = Shared.Get<PrefabsManagerNGUI>(2);
+            prefabManager.Load(PrefabHolders.WindowsModule);
             nguiManager_ = Shared.Get<NguiManager>();
 
             panelGameObject_ = new GameObject("closeButtonPanel");

@@ -1,6 +1,4 @@
 using UnityEngine;
-using SelvoNia.ExtensionMethods;
-using UnityEngine.UI;
 
 namespace WindowsModule
 {

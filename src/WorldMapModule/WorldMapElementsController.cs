@@ -134,7 +134,7 @@ namespace WorldMapModule
 			return Vector2.zero;
 		}
 
-		public WorldMapObjectsEntries GetIconWithCurrentMapSpawnPoint(MapModule.MapsEntries currentMap)
+		public WorldMapObjectsEntries GetIconWithCurrentMapSpawnPoint(MapsModule.MapsEntries currentMap)
 		{
 			if (currentMap == null)
 			{
@@ -145,8 +145,8 @@ namespace WorldMapModule
 			{
 				if (icon.Entry.MapSpawnPointId > 0)
 				{
-					MapZonesModule.MapSpawnPointsEntries mapSpawnPoint;
-					if (!MapZonesModule.MapZonesContentMap.MapSpawnPoints.TryGetValue(icon.Entry.MapSpawnPointId, out mapSpawnPoint))
+					MapsModule.MapSpawnPointsEntries mapSpawnPoint;
+					if (!MapsModule.MapsModuleContentMap.MapSpawnPoints.TryGetValue(icon.Entry.MapSpawnPointId, out mapSpawnPoint))
 					{
 						continue;
 					}

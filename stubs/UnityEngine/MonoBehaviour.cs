@@ -12,6 +12,14 @@ namespace UnityEngine
         internal bool onEnabled_;
         internal bool started_;
 
+        /// <summary>
+        /// Logs the message, as Debug.Log does.
+        /// </summary>
+        public static void print(object message)
+        {
+            Debug.Log(message);
+        }
+
         /// <summary>Runs the routine now up to its first yield, then resumes it from the frame loop.</summary>
         public Coroutine StartCoroutine(IEnumerator routine)
         {

@@ -14,6 +14,13 @@ namespace CraftyVoxelEngine.Content
         public int dig_sound_group_id;
         public int move_sound_group_id;
 
+        /// <summary>
+        /// The same columns under the names the PascalCase callers read.
+        /// </summary>
+        public int Id { get { return id; } }
+        public int DigSoundGroupId { get { return dig_sound_group_id; } }
+        public int MoveSoundGroupId { get { return move_sound_group_id; } }
+
         public override void Deserialize()
         {
             id = TryGetInt(VoxelContentKeys.id, 0);

@@ -33,6 +33,19 @@ namespace CraftyVoxelEngine.Content
         public DurabilityTypesEntries durabilityType;
 
         /// <summary>
+        /// The same columns under the names the PascalCase callers read.
+        /// </summary>
+        public int    Id                  { get { return id; } }
+        public int    ModelId             { get { return model_id; } }
+        public int    DropArtikulId       { get { return drop_artikul_id; } }
+        public int    DropBonusId         { get { return drop_bonus_id; } }
+        public int    TextureTransparency { get { return texture_transparency; } }
+        public string LightColor          { get { return light_color; } }
+        public int    LogicFlags          { get { return logic_flags; } }
+        public int    OptionsFlags        { get { return options_flags; } }
+        public int    MapRestoreTimeout   { get { return map_restore_timeout; } }
+
+        /// <summary>
         /// The flag properties below read Data, so they throw while Data is null.
         /// </summary>
         public BaseVoxelData Data;

@@ -1,4 +1,4 @@
-using AnimationsModule;
+using Animations;
 using SolleTo.Infrastructure.FileSystem;
 using GraphicsLoaderModule;
 using JetBrains.Annotations;

@@ -9,7 +9,7 @@ namespace SolleTo.Utils
         /// Joins the items' ToString with separator; a null collection gives "null" and a null
         /// item "null".
         /// </summary>
-        public static string ArrayToString(IEnumerable array, string separator)
+        public static string ArrayToString(this IEnumerable array, string separator = ", ")
         {
             if (array == null)
                 return "null";

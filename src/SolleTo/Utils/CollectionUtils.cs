@@ -19,5 +19,19 @@ namespace SolleTo.Utils
                 }
             }
         }
+
+        /// <summary>
+        /// The value under the key, added as a new one when the dictionary has none.
+        /// </summary>
+        public static TValue GetOrSet<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TKey key) where TValue : new()
+        {
+            TValue value;
+            if (!dictionary.TryGetValue(key, out value))
+            {
+                value = new TValue();
+                dictionary.Add(key, value);
+            }
+            return value;
+        }
     }
 }

@@ -45,6 +45,9 @@ namespace SolleTo.Utils
                 action = action
             };
 
+            this.Buttons.Add(debugButton);
+            this.ButtonAdded.SafeInvoke(debugButton);
+
             return debugButton;
         }
 

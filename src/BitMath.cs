@@ -1,0 +1,13 @@
+/// <summary>
+/// Single bits of an int flag set.
+/// </summary>
+public static class BitMath
+{
+	/// <summary>
+	/// Bit 0 is the lowest.
+	/// </summary>
+	public static bool GetBit(int value, int bit)
+	{
+		return (value & (1 << bit)) != 0;
+	}
+}

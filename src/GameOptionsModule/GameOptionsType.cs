@@ -1,0 +1,10 @@
+namespace GameOptionsModule
+{
+	/// <summary>
+	/// Ids of the player options (rows of the player_setups table) that code names.
+	/// </summary>
+	public static class GameOptionsType
+	{
+		public const int CROSSHAIR = 32;
+	}
+}

@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using SolleTo.Content;
+
+namespace MobsModule.Content
+{
+    /// <summary>
+    /// One mob kind. groups lists the mob groups named by the "groups" column, ids separated by
+    /// ';'; unknown ids are skipped.
+    /// </summary>
+    public class MobsEntries : ContentItem
+    {
+        public int id;
+        public string title;
+        public int level;
+        public int bonus_id;
+        public int model_id;
+        public float height;
+        public float size;
+
+        private string groupIds_;
+        private MobGroupsEntries[] groups_;
+
+        public int Gender { get; set; }
+
+        public int HealthMax { get; set; }
+
+        public int ArmorMax { get; set; }
+
+        public int RespawnTimeMin { get; set; }
+
+        public int RespawnTimeMax { get; set; }
+
+        public bool IsNPC { get; set; }
+
+        public bool IsStationary { get; set; }
+
+        /// <summary>
+        /// Built on first read once MobGroups is loaded.
+        /// </summary>
+        public MobGroupsEntries[] groups
+        {
+            get
+            {
+                if (groups_ != null || MobsContentMap.MobGroups == null)
+                {
+                    return groups_;
+                }
+                var list = new List<MobGroupsEntries>();
+                foreach (var groupId in groupIds_.Split(new[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
+                {
+                    MobGroupsEntries group;
+                    int key;
+                    if (int.TryParse(groupId, out key) && MobsContentMap.MobGroups.TryGetValue(key, out group))
+                    {
+                        list.Add(group);
+                    }
+                }
+                groups_ = list.ToArray();
+                return groups_;
+            }
+        }
+
+        public override void Deserialize()
+        {
+            id = TryGetInt("id", 0);
+            intKey = id;
+            title = TryGetString("title", string.Empty);
+            level = TryGetInt("level", 0);
+            bonus_id = TryGetInt("bonus_id", 0);
+            model_id = TryGetInt("model_id", 0);
+            height = TryGetFloat("height", 0f);
+            size = TryGetFloat("size", 0f);
+            groupIds_ = TryGetString("groups", string.Empty);
+            Gender = TryGetInt("gender", 0);
+            HealthMax = TryGetInt("health_max", 0);
+            ArmorMax = TryGetInt("armor_max", 0);
+            RespawnTimeMin = TryGetInt("respawn_time_min", 0);
+            RespawnTimeMax = TryGetInt("respawn_time_max", 0);
+            IsNPC = TryGetInt("is_npc", 0) == 1;
+            IsStationary = TryGetInt("is_stationary", 0) == 1;
+            base.Deserialize();
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using SolleTo.Infrastructure;
+using UnityEngine;
+
+namespace NguiTools
+{
+    /// <summary>
+    /// Prefabs of NGUI widgets: InstantiateNGUIIn puts the clone under a parent as NGUI's AddChild
+    /// does (at the parent's origin, unscaled, on the parent's layer).
+    /// </summary>
+    public class PrefabsManagerNGUI : PrefabsManager
+    {
+        public T InstantiateNGUIIn<T>(string name, GameObject parent)
+        {
+            var instance = (GameObject) UnityEngine.Object.Instantiate(Get(name), parent.transform, false);
+            instance.transform.localPosition = Vector3.zero;
+            instance.transform.localRotation = Quaternion.identity;
+            instance.transform.localScale = Vector3.one;
+            instance.layer = parent.layer;
+            return instance.GetComponent<T>();
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace SolleTo.Utils.Unity
+{
+    /// <summary>
+    /// Small helpers over GameObject hierarchies.
+    /// </summary>
+    public static class GameObjectUtils
+    {
+        /// <summary>
+        /// Turns every collider under the object, inactive children included, on or off.
+        /// </summary>
+        public static void SwitchColliders(GameObject gameObject, bool enable)
+        {
+            foreach (var collider in gameObject.GetComponentsInChildren<Collider>(true))
+            {
+                collider.enabled = enable;
+            }
+        }
+
+        public static T[] GetComponentsInChildren<T>(GameObject gameObject, bool includeInactive)
+        {
+            return gameObject.GetComponentsInChildren<T>(includeInactive);
+        }
+
+        /// <summary>
+        /// Sets the object active only when that changes its state.
+        /// </summary>
+        public static void SwitchActive(this GameObject gameObject, bool active)
+        {
+            if (gameObject.activeSelf != active)
+            {
+                gameObject.SetActive(active);
+            }
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using SolleTo.Infrastructure;
+using UnityEngine;
+
+namespace WindowsModule
+{
+    /// <summary>
+    /// The stack of open windows. ToggleWindow hides the front window or brings another to the
+    /// front; Escape toggles the front window when it closes on Escape.
+    /// </summary>
+    public class WindowsManager : SharedObject
+    {
+        private readonly WindowsManagerModel model_ = new WindowsManagerModel();
+        private WindowsManagerView view_;
+        private UnityEvent unityEvent_;
+
+        /// <summary>
+        /// Fires after every toggle, once the windows are laid out.
+        /// </summary>
+        public event Action AnyWindowToggled;
+
+        /// <summary>
+        /// Fires after a toggle that changed the number of open windows.
+        /// </summary>
+        public event Action WindowsCountChanged;
+
+        public bool AnyWindowIsOpen
+        {
+            get { return model_.Windows.Count > 0; }
+        }
+
+        public GameWindow FrontWindow
+        {
+            get { return AnyWindowIsOpen ? model_.Windows[model_.FrontWindowIndex] : null; }
+        }
+
+        public override void Init()
+        {
+            view_ = new WindowsManagerView(model_);
+            GetSharedObject(out unityEvent_);
+            unityEvent_.Subscribe(UnityEventType.Update, Update);
+        }
+
+        public override void Dispose()
+        {
+            unityEvent_?.Unsubscribe(UnityEventType.Update, Update);
+            model_.Windows.Clear();
+        }
+
+        public void ToggleWindow(GameWindow window)
+        {
+            var count = model_.Windows.Count;
+            var wasVisible = view_.SortVisibility(window);
+            view_.DistributeWindows(window, wasVisible);
+            AnyWindowToggled.SafeInvoke();
+            if (count != model_.Windows.Count)
+            {
+                WindowsCountChanged.SafeInvoke();
+            }
+        }
+
+        /// <summary>
+        /// A tap outside the windows (on the backdrop) is a miss-click of the front window.
+        /// </summary>
+        public void HandleClick()
+        {
+            var front = FrontWindow;
+            if (front != null)
+            {
+                front.InvokeMissClick();
+            }
+        }
+
+        public void CloseAll()
+        {
+            while (FrontWindow != null)
+            {
+                ToggleWindow(FrontWindow);
+            }
+        }
+
+        private void Update()
+        {
+            var front = FrontWindow;
+            if (front != null && front.CloseOnEsc && Input.GetKeyDown(KeyCode.Escape))
+            {
+                ToggleWindow(front);
+            }
+        }
+    }
+}

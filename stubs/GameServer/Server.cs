@@ -1,0 +1,187 @@
+// The stand-in game server: listens on 127.0.0.1 for TCP and HTTP, answers every command and sends the pushes that follow.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.Json.Nodes;
+using System.Threading;
+
+namespace GameServer
+{
+	/// <summary>
+	/// A message is one AMF3 object. On TCP each is framed by its length in four big-endian bytes and a
+	/// connection is one player; on HTTP each is the body of a POST, answered in the response, and the
+	/// player is the one the cookie the server sets names. A command's answer carries its "seq"; a push
+	/// carries "cmd" alone. Port 0 takes a free port.
+	/// </summary>
+	public sealed class Server : IDisposable
+	{
+		private readonly TcpListener tcp_;
+		private readonly TcpListener http_;
+		private readonly List<TcpConnection> connections_ = new List<TcpConnection>();
+		private readonly Dictionary<int, Player> httpPlayers_ = new Dictionary<int, Player>();
+		private int lastPlayerId_;
+
+		public Server(int tcpPort, int httpPort)
+		{
+			tcp_ = new TcpListener(IPAddress.Loopback, tcpPort);
+			http_ = new TcpListener(IPAddress.Loopback, httpPort);
+		}
+
+		/// <summary>
+		/// Where the server says what it receives and sends.
+		/// </summary>
+		public TextWriter Log { get; set; } = TextWriter.Null;
+
+		public int TcpPort
+		{
+			get { return ((IPEndPoint) tcp_.LocalEndpoint).Port; }
+		}
+
+		public int HttpPort
+		{
+			get { return ((IPEndPoint) http_.LocalEndpoint).Port; }
+		}
+
+		public void Start()
+		{
+			tcp_.Start();
+			http_.Start();
+			Accept(tcp_, ServeTcp);
+			Accept(http_, client => new HttpConnection(client, this).Serve());
+		}
+
+		/// <summary>
+		/// Sends the push to every player connected over TCP.
+		/// </summary>
+		public void Push(string cmd, JsonObject data)
+		{
+			lock (connections_)
+			{
+				foreach (var connection in connections_)
+				{
+					connection.Send(Message(cmd, data));
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			tcp_.Stop();
+			http_.Stop();
+			lock (connections_)
+			{
+				foreach (var connection in connections_)
+				{
+					connection.Close();
+				}
+				connections_.Clear();
+			}
+		}
+
+		internal Player NewPlayer()
+		{
+			return new Player(Interlocked.Increment(ref lastPlayerId_));
+		}
+
+		/// <summary>
+		/// The player of an HTTP cookie's id, or a new one.
+		/// </summary>
+		internal Player HttpPlayer(int id)
+		{
+			lock (httpPlayers_)
+			{
+				Player player;
+				if (!httpPlayers_.TryGetValue(id, out player))
+				{
+					player = NewPlayer();
+					httpPlayers_[player.Id] = player;
+				}
+				return player;
+			}
+		}
+
+		/// <summary>
+		/// The answer to a command, with its seq: the sync gets the player's node, the ammo commands the
+		/// player's weapons, any other command an empty answer.
+		/// </summary>
+		internal JsonObject Answer(Player player, JsonObject request)
+		{
+			var cmd = (string) request["cmd"];
+			Log.WriteLine("player {0}: {1}", player.Id, request.ToJsonString());
+			JsonObject answer;
+			lock (player)
+			{
+				switch (cmd)
+				{
+					case "sync":
+						answer = new JsonObject { ["player"] = player.Node.DeepClone() };
+						break;
+					case "miss":
+					case "weapon_reload":
+						answer = new JsonObject { ["weapons"] = player.Node["weapons"].DeepClone() };
+						break;
+					default:
+						answer = new JsonObject();
+						break;
+				}
+			}
+			answer["seq"] = request["seq"]?.DeepClone();
+			return answer;
+		}
+
+		internal static JsonObject Message(string cmd, JsonObject data)
+		{
+			var message = (JsonObject) data.DeepClone();
+			message["cmd"] = cmd;
+			return message;
+		}
+
+		private void Accept(TcpListener listener, Action<TcpClient> serve)
+		{
+			new Thread(() =>
+			{
+				try
+				{
+					while (true)
+					{
+						var client = listener.AcceptTcpClient();
+						new Thread(() => serve(client)) { IsBackground = true }.Start();
+					}
+				}
+				catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is InvalidOperationException)
+				{
+				}
+			}) { IsBackground = true, Name = "GameServer accept" }.Start();
+		}
+
+		/// <summary>
+		/// A TCP player: each command answered, the sync followed by the "ready" push.
+		/// </summary>
+		private void ServeTcp(TcpClient client)
+		{
+			var connection = new TcpConnection(client, NewPlayer());
+			lock (connections_)
+			{
+				connections_.Add(connection);
+			}
+			Log.WriteLine("player {0} connected", connection.Player.Id);
+			JsonObject request;
+			while ((request = connection.Receive()) != null)
+			{
+				connection.Send(Answer(connection.Player, request));
+				if ((string) request["cmd"] == "sync")
+				{
+					connection.Send(Message("ready", connection.Player.Ready()));
+				}
+			}
+			lock (connections_)
+			{
+				connections_.Remove(connection);
+			}
+			connection.Close();
+			Log.WriteLine("player {0} gone", connection.Player.Id);
+		}
+	}
+}
