@@ -82,6 +82,9 @@ public static class Program
                     case "type":
                         EngineHost.AddInputString(argument);
                         break;
+                    case "wheel":
+                        EngineHost.SetScroll(float.Parse(argument, CultureInfo.InvariantCulture));
+                        break;
                     case "tap":
                     case "hold":
                         var values = argument.Split(' ');

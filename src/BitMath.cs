@@ -10,4 +10,12 @@ public static class BitMath
 	{
 		return (value & (1 << bit)) != 0;
 	}
+
+	/// <summary>
+	/// The value with the bit set or cleared.
+	/// </summary>
+	public static int SetBit(int value, int bit, bool set)
+	{
+		return set ? value | (1 << bit) : value & ~(1 << bit);
+	}
 }

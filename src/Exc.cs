@@ -67,4 +67,12 @@ public static class Exc
             ExceptionRecieved(args);
         }
     }
+
+    /// <summary>
+    /// Report ids under the names some modules use (see ExcMap).
+    /// </summary>
+    public static class Type
+    {
+        public const int InputModuleException_DataNotFound = ExcMap.CONTENT_MISSING_DATA;
+    }
 }

@@ -156,4 +156,12 @@ public static class Extensions
             account_.End();
         }
     }
+
+    /// <summary>
+    /// ButtonSet.Up in the form button.Up(action, group).
+    /// </summary>
+    public static HudSystem.ButtonSetData Up(this UIButton button, Action action, HudSystem.ButtonSetGroup group)
+    {
+        return ButtonSet.Up(button, action, group);
+    }
 }

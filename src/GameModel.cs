@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 /// <summary>
 /// The game's state and the HUD state it asks for. Each Changed event fires when its value changes.
@@ -7,6 +8,13 @@ public class GameModel : SharedObject
 {
     private GameStateType currentGameStateType_;
     private int currentGameHudState_;
+
+    /// <summary>
+    /// True while the current location's map is loaded.
+    /// </summary>
+    public bool levelLoaded;
+
+    private readonly HashSet<string> pausingActivities_ = new HashSet<string>();
 
     public event Action<GameStateType> CurrentGameStateTypeChanged;
 
@@ -39,5 +47,22 @@ public class GameModel : SharedObject
                 CurrentGameHudStateChanged.SafeInvoke();
             }
         }
+    }
+
+    /// <summary>
+    /// An outside activity (a sign-in or a dialog of a service) pauses the game while it runs: time
+    /// stands still until every activity that paused it has ended.
+    /// </summary>
+    public void SetPausedByActivity(bool paused, string activity)
+    {
+        if (paused)
+        {
+            pausingActivities_.Add(activity);
+        }
+        else
+        {
+            pausingActivities_.Remove(activity);
+        }
+        UnityEngine.Time.timeScale = pausingActivities_.Count > 0 ? 0f : 1f;
     }
 }

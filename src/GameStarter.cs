@@ -34,6 +34,11 @@ public class GameStarter : MonoBehaviour
 
         AddServices();
         AddUi();
+        AddShop();
+        AddVoxelEngine();
+        AddPlayer();
+        AddSocial();
+        WordFilter.WordFilterModule.InitModule((int) GameContext.Game);
         SolleTo.Content.ContentLoader.Load();
         system_.InitContexts((int) GameContext.Auto, (int) GameContext.Application, (int) GameContext.Game,
             (int) GameContext.UI, (int) GameContext.Dialog, (int) GameContext.Popup);
@@ -108,6 +113,93 @@ public class GameStarter : MonoBehaviour
         Shared.Add<NguiTools.ToggleUiRectController>(game);
     }
 
+    /// <summary>
+    /// The local player, its input (touches, settings, the lock) and its camera.
+    /// </summary>
+    private static void AddPlayer()
+    {
+        var game = (int) GameContext.Game;
+        Shared.Add<PlayerModule.MyPlayer.MyPlayerModel>(game);
+        Shared.Add<InputModel>(game);
+        Shared.Add<InputManager>(game);
+        Shared.Add<MyPlayerInput.InputSettings>(game);
+        Shared.Add<MyPlayerInput.ControlModeManager>(game);
+        Shared.Add<MyPlayerInput.GameLocker>(game);
+        Shared.Add<PlayerCameraModule.PlayerCameraManager>(game);
+        Shared.Add<PlayerCameraModule.CameraDistancePcController>(game);
+    }
+
+    /// <summary>
+    /// The voxel engine's permanent services, with the content manager that hands it the voxel
+    /// content while the game loads, the location model that the map's spawn point fills, and the
+    /// map zone types with the services the zones use (prefabs, pop-ups, the requirement registry),
+    /// and creative mode's models of the unlocked voxels.
+    /// </summary>
+    private static void AddVoxelEngine()
+    {
+        var game = (int) GameContext.Game;
+        CraftyVoxelEngine.VoxelEngineModule.InitModulePermanent(game);
+        Shared.Add<CraftyVoxelEngine.VoxelContentManager>(game);
+        Shared.Add<LocationModel>(game);
+        Shared.Add<SolleTo.Infrastructure.PrefabsManager>(game);
+        Shared.Add<PopUpModule.PopUpManager>(game);
+        Shared.Add<SolleTo.Requirements.RequirementModel>(game);
+        MapZonesModule.MapZonesManager.InitModulePermanent(game);
+        Shared.Add<CreativeModeModule.CreativeModeController>(game);
+        Shared.Add<CreativeModeModule.CreativeModeInventoryModel>(game);
+        Shared.Add<CreativeModeModule.VoxelInventoryModel>(game);
+        Shared.Add<EquipmentViewModule.EquipmentActionsPanelModel>(game);
+    }
+
+    /// <summary>
+    /// The location the sync names, from its spawn point (or its map's first opened one), with the
+    /// voxel engine's and the map zones' services of the location layer, and the voxel APIs of its
+    /// online layer.
+    /// </summary>
+    private static void AddMap(int location)
+    {
+        RelocationModule.RelocationSyncModel sync;
+        SyncModelsManager.Get(out sync);
+        if (sync.Location == null)
+        {
+            Log.Error("The sync names no location");
+            return;
+        }
+        var spawnPointId = sync.Location.toSpawnPointId;
+        if (spawnPointId <= 0)
+        {
+            MapsModule.MapUtils.TryGetSpawnPoint(sync.Location.mapId, out spawnPointId);
+        }
+        MapsModule.MapUtils.AssignLocationDataBySpawnPoint(spawnPointId);
+        CraftyVoxelEngine.VoxelEngineModule.InitModuleCurrent(location);
+        MapZonesModule.MapZonesManager.InitModuleCurrent(location);
+        Shared.Add<TargetDesignation3D.TargetDesignation3DModel>(location);
+        Shared.Add<TargetDesignation3D.VoxelTargetCursorManager>(location);
+        Shared.Add<TargetDesignation3D.TargetDesignation3DManager>(location);
+        Shared.Add<PrivVoxelsModule.PrivVoxelsSpawnDataHolder>(location);
+        Shared.Add<PrivVoxelsModule.PrivVoxelsSpawnController>(location);
+        var online = (int) GameContext.Online;
+        Shared.Add<PrivVoxelsModule.PrivVoxelsOnline>(online);
+        Shared.AddAlias<HttpVoxels.HttpMyVoxelsOnline, TcpIpVoxels.IMyVoxelsOnline>(online);
+    }
+
+    /// <summary>
+    /// The shop's services that nothing else adds: the restart-on-focus switch the bank blocks, the
+    /// account the purchase reports read, the pop-ups, the player's skins, what the inventory holds;
+    /// then the market and the web view at the game layer.
+    /// </summary>
+    private static void AddShop()
+    {
+        var game = (int) GameContext.Game;
+        Shared.Add<GameScreenManagerModule.GameState.GameRestartOnFocusController>(game);
+        Shared.Add<Authorization.AuthorizationModel>(game);
+        Shared.Add<PopUpModule.PopUpManager>(game);
+        Shared.Add<PlayerModule.PlayerSkinsManager>(game);
+        Shared.Add<InventoryModule.InventoryRequirementUtils>(game);
+        MarketModule.MarketModuleController.InitModule(game);
+        WebViewModule.WebViewModuleController.InitModule(game);
+    }
+
     private void HandleLoaded()
     {
         if (IsLoaded)
@@ -117,7 +209,55 @@ public class GameStarter : MonoBehaviour
         IsLoaded = true;
         Log.Info("Game loaded");
         Loaded.SafeInvoke();
-        // The connection to the game server; once its sync has filled the SyncModels, the online context.
-        Shared.Get<Online.OnlineConnection>().Connect(Online.ConnectionType.TcpIp, () => system_.InitContexts((int) GameContext.Online));
+        // The connection to the game server; once its sync has filled the SyncModels, the location.
+        Shared.Get<Online.OnlineConnection>().Connect(Online.ConnectionType.TcpIp, EnterLocation);
+    }
+
+    /// <summary>
+    /// The location the sync names: the services and static registrations of the location layer, then
+    /// the location and online contexts.
+    /// </summary>
+    private void EnterLocation()
+    {
+        var location = (int) GameContext.Location;
+        Shared.Add<NguiTools.PrefabsManagerNGUI>(location);
+        Shared.Add<PlayerModule.PlayerModelsHolder>(location);
+        Shared.Add<PrimePlayers.NetworkPlayersManager>((int) GameContext.Online);
+        AddSocialOnline();
+        AddMap(location);
+        ChatModule.ChatModuleController.InitModule(location);
+        system_.InitContexts(location, (int) GameContext.Online);
+    }
+
+    /// <summary>
+    /// Analytics, sign-in and the social services in the game context: the statistics events, who
+    /// the game plays as, the Facebook friends and gifts with the SDK bridge, the account links, and
+    /// the analytics forwarders at this layer.
+    /// </summary>
+    private static void AddSocial()
+    {
+        var game = (int) GameContext.Game;
+        Shared.Add<StatisticsModule.StatisticsController>(game);
+        Shared.Add<LoginModel>(game);
+        Shared.Add<FacebookFriendsModule.FacebookFriendsModel>(game);
+        Shared.Add<FacebookFriendsModule.FacebookController>(game);
+        Shared.Add<FacebookFriendsModule.FacebookServiceBridge>(game);
+        Shared.Add<FacebookFriendsModule.FacebookFriendsOnline>(game);
+        Shared.Add<AccountLinkModule.AccountLinksModel>(game);
+        Shared.Add<AccountLinkModule.AccountLinkController>(game);
+        FlurryAnalyticsModule.FlurryAnalyticsModuleController.InitModule(game);
+        AppsFlyerModule.AppsFlyerController.InitModule(game);
+    }
+
+    /// <summary>
+    /// The social services' part of each online context: the player_data push, and what hands the
+    /// Facebook and account link answers of the server on.
+    /// </summary>
+    private static void AddSocialOnline()
+    {
+        var online = (int) GameContext.Online;
+        Shared.Add<StatsModule.PlayerDataOnline>(online);
+        Shared.Add<FacebookFriendsModule.FacebookFriendsNetworkController>(online);
+        Shared.Add<AccountLinkModule.AccountLinkNetworkController>(online);
     }
 }

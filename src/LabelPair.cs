@@ -7,4 +7,9 @@ public class LabelPair : MonoBehaviour
 {
 	public UILabel title;
 	public UILabel value;
+
+	public void Set(BriefAmountInfo info)
+	{
+		value.text = info.amount.ToString();
+	}
 }

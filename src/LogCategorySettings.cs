@@ -5,5 +5,12 @@ public static class LogCategorySettings
 {
     public static bool enableStack;
     public static bool enableStackShorten;
-    public static bool enableInput;
+
+    /// <summary>
+    /// Input logging is the developer setting logInput.
+    /// </summary>
+    public static bool enableInput
+    {
+        get { return DeveloperSettings.logInput; }
+    }
 }

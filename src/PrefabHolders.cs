@@ -11,7 +11,18 @@ public class PrefabHolders
 	public static string PopUpMessagePrefabsHolder = "PopUpMessagePrefabsHolder";
 	public static string GuiElementsPrefabHolder = "GuiElementsPrefabHolder";
 	public static string InGameMenu = "InGameMenu";
+	public static string PlayerControlsPrefabHolder = "PlayerControlsPrefabHolder";
 	public static string GameNotificationsPrefabHolder = "GameNotificationsPrefabHolder";
+	public static string BankPrefabsHolder = "BankPrefabsHolder";
+	public static string MarketPrefabsHolder = "MarketPrefabsHolder";
+	public static string FacebookPrefabHolder = "FacebookPrefabHolder";
+	public static string SocialViewModule = "SocialViewModule";
+	public static string AccountLinkViewModule = "AccountLinkViewModule";
 	public static string RestoreServiceModule = "RestoreServiceModule";
 	public static string FUIRestoreServiceModule = "FUIRestoreServiceModule";
+	public static string ChatModulePrefabsHolder = "ChatModulePrefabsHolder";
+	public static string MapZonesPrefabsHolder = "MapZonesPrefabsHolder";
+	public static string InventoryViewModule = "InventoryViewModule";
+	public static string CreativeModePrefabsHolder = "CreativeModePrefabsHolder";
+	public static string TargetDesignation3dPrefabsHolder = "TargetDesignation3dPrefabsHolder";
 }

@@ -4,4 +4,7 @@
 public class PrefabNames
 {
 	public static string UIRoot = "UIRoot";
+	public static string DebugZoneView = "DebugZoneView";
+	public static string ColliderZoneView = "ColliderZoneView";
+	public static string AlertLight = "AlertLight";
 }

@@ -1,3 +1,4 @@
+using LastCraftMoneyModule;
 using UnityEngine;
 
 /// <summary>

@@ -35,6 +35,20 @@ public class SyncModelsManager : SharedObject
 		}
 	}
 
+	/// <summary>
+	/// Gives a later message to every Updatable model, for the *_update keys it reads.
+	/// </summary>
+	public void Update(AmfPtr data)
+	{
+		foreach (var model in models_)
+		{
+			if (model.Updatable)
+			{
+				model.Update(data);
+			}
+		}
+	}
+
 	public override void Dispose()
 	{
 		foreach (var model in models_)

@@ -20,4 +20,20 @@ public static class Vector3Utils
         }
         return new Vector3(values[0], values[1], values[2]);
     }
+
+    /// <summary>
+    /// The "x;y;z" text that SafeParse reads back.
+    /// </summary>
+    public static string ToString(Vector3 vector)
+    {
+        return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", vector.x, vector.y, vector.z);
+    }
+
+    /// <summary>
+    /// The size grown by the amount on each axis.
+    /// </summary>
+    public static Vector3 AddSize(Vector3 size, float amount)
+    {
+        return size + Vector3.one * amount;
+    }
 }

@@ -4,8 +4,6 @@ using SolleTo.Utils;
 using InventoryModule;
 using NativeAmf;
 using RemoteDataModule;
-using TradingModule;
-using StarselectionModule;
 
 namespace AccountLinkModule
 {

@@ -1,5 +1,4 @@
 using System;
-using SolleTo.Utils.CollectionUtils;
 using SolleTo.Utils.Unity;
 using GuiElementsModule;
 using HudSystem;
@@ -63,7 +62,7 @@ namespace AccountLinkViewModule
 		/// </summary>
 		public void SetConnected(bool first, string accountName)
 		{
-			ButtonsUtil.ChangeVisualState(first ? item1Hierarchy_.button : item2Hierarchy_.button);
+			ButtonsUtil.ChangeVisualState(first ? item1Hierarchy_.button : item2Hierarchy_.button, false);
 			GameObjectUtils.SwitchActive((first ? item1Hierarchy_.doneIcon : item2Hierarchy_.doneIcon).gameObject, true);
 
 			if (first)

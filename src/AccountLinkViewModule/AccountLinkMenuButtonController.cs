@@ -17,9 +17,9 @@ namespace AccountLinkViewModule
 
 			// Without a link-account entry in the options, no handler is added and
 			// LinkAccountClicked never fires.
-			if (gameOptionsController_.TryGet(GameOptions.LINK_ACCOUNT, out bind_))
+			if (gameOptionsController_.TryGet(GameOptionsType.LINK_ACCOUNT, out bind_))
 			{
-				gameOptionsController_.AddHandler(GameOptions.LINK_ACCOUNT, AccountLinkClicked);
+				gameOptionsController_.AddHandler(GameOptionsType.LINK_ACCOUNT, AccountLinkClicked);
 				// The menu entry is always shown as active.
 				bind_.Condition = () => OptionState.Active;
 			}

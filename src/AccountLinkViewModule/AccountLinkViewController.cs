@@ -79,7 +79,7 @@ namespace AccountLinkViewModule
 			var accountType = 0;
 			foreach (var element in accountLinksModel_.LinkedAccounts.Values)
 			{
-				accountType = element.type;
+				accountType = element.typeId;
 				break;
 			}
 
@@ -123,19 +123,19 @@ namespace AccountLinkViewModule
 			foreach (var item in accountLinksModel_.LinkedAccounts.Values)
 			{
 				// The platform slot only matches the service of the current build's platform.
-				if (CompileConstants.ANDROID && item.type == AccountLinksConst.ANDROID_PLAY_GAMES)
+				if (CompileConstants.ANDROID && item.typeId == AccountLinksConst.ANDROID_PLAY_GAMES)
 				{
-					accountConnectWindow_.SetConnected(true, item.name);
+					accountConnectWindow_.SetConnected(true, item.accountName);
 				}
 
-				if (CompileConstants.IOS && item.type == AccountLinksConst.IOS_GAME_CENTER)
+				if (CompileConstants.IOS && item.typeId == AccountLinksConst.IOS_GAME_CENTER)
 				{
-					accountConnectWindow_.SetConnected(true, item.name);
+					accountConnectWindow_.SetConnected(true, item.accountName);
 				}
 
-				if (item.type == AccountLinksConst.FACEBOOK)
+				if (item.typeId == AccountLinksConst.FACEBOOK)
 				{
-					accountConnectWindow_.SetConnected(false, item.name);
+					accountConnectWindow_.SetConnected(false, item.accountName);
 				}
 			}
 		}

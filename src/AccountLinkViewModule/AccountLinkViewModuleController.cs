@@ -7,7 +7,7 @@ namespace AccountLinkViewModule
 			get { return ModuleControllerPriority.HighLogic; }  
 		}
 
-		public override void Init(Context context)
+		public override void Init(int context)
 		{
 			// Registers the controllers only in the GUI context; other contexts add nothing.
 			switch (context)

@@ -2,7 +2,7 @@ using System;
 
 using NativeAmf;
 
-using RemoteData;
+using RemoteDataModule;
 
 namespace AdsModule
 {
@@ -20,7 +20,7 @@ namespace AdsModule
             }
         }
 
-        private RemoteData.AdsLimitMessage adsLimit_;
+        private AdsLimitMessage adsLimit_;
 
         public override void Dispose()
         {

@@ -1,14 +1,12 @@
-using SolleTo.Attributes;
-using SolleTo.Visual.MonoBahaviour;
 using GameScreenManagerModule.GameState;
 using HudSystem;
-using Lobby;
 using NguiTools;
 using PlayerModule.MyPlayer;
 using PurchasesModule;
 using RemoteData;
 using ShopModule.Online;
 using UnityEngine;
+using CrystalsWidget = LastCraftMoneyModule.MoneysHud;
 
 
 namespace BankModule

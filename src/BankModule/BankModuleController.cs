@@ -1,7 +1,4 @@
-using HadoukenFramework;
-using HadoukenFramework.Scenes;
-using HadoukenFramework.ui;
-using Modules.BankModule;
+using PurchasesModule;
 
 namespace BankModule
 { 
@@ -21,6 +18,7 @@ namespace BankModule
                     Shared.Add<BankController>(context);
                     Shared.Add<PurchaseNotificator>(context);
                     Shared.Add<WaitScreenManager>(context);
+                    PurchasesModuleController.InitModule(context);
                     break;
             }
         }

@@ -1,6 +1,5 @@
-using Hierarchies;
 using UnityEngine;
-using SolleTo.Visual.MonoBahaviour;
+using LastCraftMoneyModule;
 
 namespace BankModule
 {

@@ -1,9 +1,7 @@
 using System;
 using PrefabManagerNGUI = NguiTools.PrefabsManagerNGUI;
 using NguiManager = NguiTools.NguiManager;
-using PrefabNamesNGUI = HudSystem.PrefabNamesNGUI;
 using GameObjectUtils = SolleTo.Utils.Unity.GameObjectUtils;
-using PrefabHolders = HudSystem.PrefabHolders;
 using UnityEngine;
 
 

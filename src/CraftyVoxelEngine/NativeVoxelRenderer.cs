@@ -33,6 +33,9 @@ namespace CraftyVoxelEngine
 		[DllImport("VoxelCore")]
 		public static extern bool IsMeshAtPosition(VoxelKey globalKey);
 
+		[DllImport("VoxelCore")]
+		public static extern void SetDrawTestQuad(bool draw);
+
 		public int eventId = 1;
 		VoxelEngine engine_;
 		VoxelEngineModel model_;

@@ -1,5 +1,4 @@
 using SolleTo.Infrastructure;
-using SolleTo.Utilities;
 using UnityEngine;
 
 namespace CraftyVoxelEngine

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using SolleTo;
 using SolleTo.Infrastructure;
+using CraftyVoxelEngine.Content;
 using UnityEngine;
 
 namespace CraftyVoxelEngine
@@ -53,7 +54,7 @@ namespace CraftyVoxelEngine
                 // Bit 0 is transparency, bit 1 is emits light, bit 5 is texture transparency. Bit
                 // 1 is set for any light colour that is not all zero, so a missing colour gives no
                 // light.
-                item.Flags = BitMath.SetBit(item.Flags, 0, value.Transparency != 0);
+                item.Flags = BitMath.SetBit(item.Flags, 0, value.transparency != 0);
                 item.Flags = BitMath.SetBit(item.Flags, 1, item.LightColor != Color.clear);
                 item.Flags = BitMath.SetBit(item.Flags, 5, value.TextureTransparency != 0);
                 value.Data = item;
@@ -72,7 +73,7 @@ namespace CraftyVoxelEngine
                 value.ScaleInHand = 0f;
                 value.BuildingID = 0;
                 value.DropArtikulID = value.DropArtikulId;
-                value.Durability = value.Durability;
+                value.Durability = value.durability;
             }
         }
 

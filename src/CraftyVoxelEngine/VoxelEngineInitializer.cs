@@ -1,7 +1,4 @@
-using SolleTo.Infrastructure.Time;
-
 using UnityEngine;
-using VoxelEngine;
 
 namespace CraftyVoxelEngine {
     public class VoxelEngineInitializer : SharedObject {

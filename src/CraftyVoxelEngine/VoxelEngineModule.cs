@@ -1,7 +1,4 @@
 using SolleTo.Infrastructure;
-using SolleTo.Infrastructure.BatchQueues;
-using SolleTo.Infrastructure.Tasks;
-using SolleTo.Infrastructure.Time;
 
 using CraftyVoxelEngine.FX;
 

@@ -1,3 +1,4 @@
+using NativeAmf;
 using SolleTo.Infrastructure;
 using SolleTo.Utils;
 using RemoteData;

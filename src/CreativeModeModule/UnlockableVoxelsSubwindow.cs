@@ -1,6 +1,7 @@
 using CraftyVoxelEngine.Editor;
 using InventoryModule;
 using InventoryViewModule;
+using NguiTools;
 using SolleTo.Infrastructure;
 using UnityEngine;
 using WindowsModule;

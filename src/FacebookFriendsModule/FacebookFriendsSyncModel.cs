@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SolleTo.Utils;
+using NativeAmf;
 using RemoteDataModule;
 
 namespace FacebookFriendsModule

@@ -1,7 +1,6 @@
 using Facebook.MiniJSON;
 using System;
 using System.Collections.Generic;
-using Utils;
 using UnityEngine;
 using Facebook.Unity;
 

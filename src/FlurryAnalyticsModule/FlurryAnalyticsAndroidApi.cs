@@ -69,8 +69,8 @@ namespace FlurryAnalyticsModule
 
 		public void SetGender(Gender gender)
 		{
-			// Every value other than Male maps to FEMALE.
-			FlurryGender flurryGender  = (gender == Gender.Male)? FlurryGender.MALE : FlurryGender.FEMALE;
+			// Every value other than Male maps to Female.
+			FlurryGender flurryGender  = (gender == Gender.Male)? FlurryGender.Male : FlurryGender.Female;
 			FlurryAnalytics.SetGender(flurryGender);
 		}
 

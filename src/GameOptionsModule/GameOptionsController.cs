@@ -7,13 +7,16 @@ namespace GameOptionsModule
 	/// <summary>
 	/// The player's options. Values kept on this device (such as the chosen language) are read with
 	/// LoadLocalValue; an option's value is kept the same way under "option_" and its id. Handlers
-	/// of an option are called with its value when added and after each change.
+	/// of an option (toggle handlers with its value as a bool, numeric ones with the number) are
+	/// called with its value when added (toggle handlers only for a toggle option) and after each
+	/// change.
 	/// </summary>
 	public class GameOptionsController : SharedObject
 	{
 		private const string KEY_PREFIX = "option_";
 
 		private readonly Dictionary<int, List<OptionToggledHandler>> toggleHandlers_ = new Dictionary<int, List<OptionToggledHandler>>();
+		private readonly Dictionary<int, List<OptionNumericHandler>> numericHandlers_ = new Dictionary<int, List<OptionNumericHandler>>();
 
 		public static string LoadLocalValue(string key)
 		{
@@ -42,6 +45,7 @@ namespace GameOptionsModule
 		public override void Dispose()
 		{
 			toggleHandlers_.Clear();
+			numericHandlers_.Clear();
 		}
 
 		public bool TryGet(int id, out PlayerSetupsEntries option)
@@ -60,15 +64,39 @@ namespace GameOptionsModule
 			}
 			handlers.Add(handler);
 			PlayerSetupsEntries option;
-			if (TryGet(id, out option))
+			if (TryGet(id, out option) && option.type == PlayerSetupsEntries.TOGGLE)
 			{
 				handler(option.BoolValue);
+			}
+		}
+
+		public void AddHandler(int id, OptionNumericHandler handler)
+		{
+			List<OptionNumericHandler> handlers;
+			if (!numericHandlers_.TryGetValue(id, out handlers))
+			{
+				handlers = new List<OptionNumericHandler>();
+				numericHandlers_.Add(id, handlers);
+			}
+			handlers.Add(handler);
+			PlayerSetupsEntries option;
+			if (TryGet(id, out option))
+			{
+				handler(option.NumberValue);
 			}
 		}
 
 		public void RemoveHandler(OptionToggledHandler handler)
 		{
 			foreach (var handlers in toggleHandlers_.Values)
+			{
+				handlers.Remove(handler);
+			}
+		}
+
+		public void RemoveHandler(OptionNumericHandler handler)
+		{
+			foreach (var handlers in numericHandlers_.Values)
 			{
 				handlers.Remove(handler);
 			}
@@ -98,6 +126,14 @@ namespace GameOptionsModule
 				foreach (var handler in handlers.ToArray())
 				{
 					handler(option.BoolValue);
+				}
+			}
+			List<OptionNumericHandler> numericHandlers;
+			if (numericHandlers_.TryGetValue(id, out numericHandlers))
+			{
+				foreach (var handler in numericHandlers.ToArray())
+				{
+					handler(option.NumberValue);
 				}
 			}
 		}

@@ -31,5 +31,6 @@ namespace GraphicsLoaderModule
         Fx = 16,
         ProjectileFx = 17,
         ArtikulTrail = 18,
+        Stub = 19,
     }
 }

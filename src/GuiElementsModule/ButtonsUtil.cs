@@ -21,7 +21,7 @@ namespace GuiElementsModule
                 }
             }
             button.normalSprite = spriteName;
-            button.tweenTarget = isEnable ? sprite.gameObject : null;
+            button.tweenTarget = isEnable ? button.gameObject : null;
         }
 
         /// <summary>

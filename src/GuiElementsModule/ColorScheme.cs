@@ -42,6 +42,15 @@ namespace GuiElementsModule
         public static string GRAY = "B0B0B0FF";
         public static string LIGHT_GRAY = "3C3C3CFF";
         public static string DARK_GRAY = "2C2C2CFF";
+        public static string GRAYED_TEXT = "8C8C8CFF";
+        public static string GOLD = "FFD24AFF";
+        public static string SILVER = "C8D2DCFF";
+        public static string BRONZE = "D08A4EFF";
+
+        // Sprite names of the services an account links with.
+        public static string FACEBOOK_ICON = "facebook_icon";
+        public static string IOS_GAME_CENTER_ICON = "game_center_icon";
+        public static string ANDROID_PLAY_GAMES_ICON = "play_games_icon";
 
         // Для панелей фона глубокого
         public static string BACKGROUND_COLOR = "424242FF";

@@ -22,5 +22,47 @@ namespace HudSystem
             modules_[typeof(T)] = module;
             return module;
         }
+
+        /// <summary>
+        /// Add, with the module held under the interface TAlias too.
+        /// </summary>
+        public static T AddAlias<T, TAlias>() where T : GuiModlule, TAlias, new()
+        {
+            var module = Add<T>();
+            modules_[typeof(TAlias)] = module;
+            return module;
+        }
+
+        /// <summary>
+        /// The one held under the type (a module type or an alias), if any.
+        /// </summary>
+        public static bool TryGet<T>(out T module)
+        {
+            GuiModlule held;
+            var found = modules_.TryGetValue(typeof(T), out held) && held is T;
+            module = found ? (T) (object) held : default(T);
+            return found;
+        }
+
+        /// <summary>
+        /// Disposes the one held and forgets it.
+        /// </summary>
+        public static void Remove<T>() where T : GuiModlule
+        {
+            GuiModlule held;
+            if (modules_.TryGetValue(typeof(T), out held))
+            {
+                modules_.Remove(typeof(T));
+                held.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The one held; throws when none was added.
+        /// </summary>
+        public static T Get<T>() where T : GuiModlule
+        {
+            return (T) modules_[typeof(T)];
+        }
     }
 }

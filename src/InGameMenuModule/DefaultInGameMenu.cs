@@ -65,9 +65,14 @@ namespace InGameMenuModule
 			base.Dispose();
 		}
 
+		/// <summary>
+		/// A toggle switches; an option without a range is a button, whose handlers each click calls
+		/// (its value flips).
+		/// </summary>
 		private void HandleClick(int id)
 		{
-			if (GameOptionsContentMap.PlayerSetups[id].type == PlayerSetupsEntries.TOGGLE)
+			var option = GameOptionsContentMap.PlayerSetups[id];
+			if (option.type == PlayerSetupsEntries.TOGGLE || option.value_min == option.value_max)
 			{
 				options_.Toggle(id);
 			}

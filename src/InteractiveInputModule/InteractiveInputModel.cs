@@ -55,7 +55,7 @@ namespace InteractiveInputModule
                     // InputActionBlocked instead of InputActionChanged.
                     if (enableActivation_ || inputAction_ != InputPlayerAction.Activate)
                     {
-                        InputActionChanged.Invoke();
+                        InputActionChanged.Dispatch();
                     }
                     else
                     {

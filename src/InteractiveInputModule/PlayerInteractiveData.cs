@@ -33,6 +33,12 @@ namespace InteractiveInputModule
 
             public const int TAP = 1;
 
+            public const int Click = TAP;
+
+            public const int HoldInstant = HOLD_INSTANT;
+
+            public const int HoldDelay = HOLD_DELAY;
+
             /// <summary>
             /// Unknown codes give "Unknown" instead of throwing.
             /// </summary>
@@ -65,6 +71,47 @@ namespace InteractiveInputModule
             public const int WEAPON = 2;
         }
 
+        /// <summary>
+        /// An entry's in_hand: the Selected code of what the player must hold. Weapon is a ranged
+        /// weapon; Selected.WEAPON asks for any weapon; Hand (0) asks for nothing.
+        /// </summary>
+        public class InHand
+        {
+            public const int Hand = 0;
+            public const int Voxel = Selected.VOXEL;
+            public const int Melee = Selected.MELEE;
+            public const int Weapon = Selected.RANGE;
+        }
+
+        /// <summary>
+        /// An entry's editor_mode: Yes for the creative mode only.
+        /// </summary>
+        public class EditorMode
+        {
+            public const int Yes = ENABLED;
+        }
+
+        /// <summary>
+        /// An entry's pvp_mode: Any (0) in or out of combat, Yes in combat only, DISABLED (1) out of
+        /// combat only.
+        /// </summary>
+        public class PvpMode
+        {
+            public const int Any = 0;
+            public const int Yes = ENABLED;
+        }
+
+        /// <summary>
+        /// An entry's near_enemies: None (0) whatever the player looks at, Targeted while looking
+        /// at an enemy, Nearby while not.
+        /// </summary>
+        public class NearEnemies
+        {
+            public const int None = 0;
+            public const int Targeted = 1;
+            public const int Nearby = 2;
+        }
+
         public class Source
         {
             public const int BUTTON = 1;
@@ -72,6 +119,15 @@ namespace InteractiveInputModule
             public const int ROTATE_ZONE = 2;
 
             public const int SCREEN = 3;
+
+            public const int Button = BUTTON;
+
+            /// <summary>
+            /// A drag in the rotate zone.
+            /// </summary>
+            public const int DragUtility = ROTATE_ZONE;
+
+            public const int Screen = SCREEN;
 
             internal static float volume;
 

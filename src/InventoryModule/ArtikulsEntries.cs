@@ -23,6 +23,7 @@ namespace InventoryModule
 		public float weapon_optimal_range_aim;
 		public bool autoaiming_enable;
 		public bool sniper_autoaiming_enable;
+		public float attack_cone;
 
 		public int Id
 		{
@@ -33,6 +34,13 @@ namespace InventoryModule
 		{
 			get { return voxel_id; }
 		}
+
+		public string Title
+		{
+			get { return title; }
+		}
+
+		public bool UseConsumableAmmo { get; set; }
 
 		public int ReloadShots { get; set; }
 
@@ -93,6 +101,8 @@ namespace InventoryModule
 			ProjectilesPerShot = TryGetInt("projectiles_per_shot", 0);
 			WeaponRange = TryGetFloat("weapon_range", 0f);
 			WeaponOptimalRange = TryGetFloat("weapon_optimal_range", 0f);
+			attack_cone = TryGetFloat("attack_cone", 0f);
+			UseConsumableAmmo = TryGetInt("use_consumable_ammo", 0) == 1;
 			base.Deserialize();
 		}
 	}

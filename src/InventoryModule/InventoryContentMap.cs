@@ -11,12 +11,14 @@ namespace InventoryModule
 	{
 		public static Dictionary<int, ArtikulsEntries> Artikuls;
 		public static Dictionary<int, WeaponTypesEntries> WeaponTypes;
+		public static Dictionary<int, ArtikulKindsEntries> ArtikulKinds;
 		public static CraftSettingsEntry CraftSettings;
 
 		public override void Deserialize()
 		{
 			Artikuls = ReadInt<ArtikulsEntries>("artikuls");
 			WeaponTypes = ReadInt<WeaponTypesEntries>("weapon_types");
+			ArtikulKinds = ReadInt<ArtikulKindsEntries>("artikul_kinds");
 			base.Deserialize();
 		}
 

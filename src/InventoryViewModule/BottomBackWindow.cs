@@ -15,10 +15,10 @@ namespace InventoryViewModule {
         protected BeltHud beltHud_;
 
         /// <summary>
-        /// isEditor only matters when useBelt is true.
+        /// The window of the given number; isEditor only matters when useBelt is true.
         /// </summary>
-        public BottomBackWindow(bool useBelt = false, bool useTitle = true, bool isEditor = false)
-                : base(false, false) {
+        public BottomBackWindow(int id, bool useBelt = false, bool useTitle = true, bool isEditor = false)
+                : base(id, false, false) {
             prefabsManager.Load(PrefabHolders.InventotyPrefabHolder);
 
             HudState = 15;

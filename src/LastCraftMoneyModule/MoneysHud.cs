@@ -4,6 +4,7 @@ using HudSystem;
 using NguiTools;
 using PlayerModule.MyPlayer;
 using UnityEngine;
+using MoneysHudHierarchy = BankModule.CrystalWidgetHierarchy;
 
 namespace LastCraftMoneyModule
 {

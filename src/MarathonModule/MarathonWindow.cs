@@ -1,13 +1,8 @@
-using SolleTo.Context;
 using HudSystem;
 using SolleTo.Infrastructure;
-using ExplorationModule.Scripts.Graphics;
-using GuiDialogSystem.Core;
-using GuiDialogSystem.Data;
 using MarathonModule;
 using NguiTools;
 using PlayerModule;
-using RewardsService;
 using UnityEngine;
 using WindowsModule;
 

@@ -1,5 +1,4 @@
 using BankModule;
-using Utils;
 
 namespace MarketModule
 {

@@ -8,6 +8,6 @@ namespace MarketModule
         None,
         SelectedSkin,
         BoughtSkin,
-        NonBoughtSkin
+        AvailableSkin
     }
 }

@@ -1,10 +1,8 @@
 using System;
 using InventoryModule;
-using LocalizationModule;
 using MarketOnlineModule;
 using PopUpModule;
-using RemoteData.Messages;
-using Utils;
+using RemoteData;
 
 namespace MarketModule
 {

@@ -1,10 +1,7 @@
 using UnityEngine;
 using Debug = UnityEngine.Debug;
-using SolleTo.Serialization.SerializedData;
 using SolleTo.Infrastructure;
-using SolleTo.Registries;
 using GameOptionsModule;
-using Allevel;
 
 namespace MyPlayerInput
 {

@@ -1,4 +1,5 @@
 using System;
+using SolleTo.Infrastructure.FileSystem;
 using UnityEngine;
 
 namespace NguiTools
@@ -10,8 +11,9 @@ namespace NguiTools
     {
         /// <summary>
         /// A missing picture leaves the texture as it was; loaded is called with the widget either way.
+        /// The holder stands for the picture's file until UnloadSafe.
         /// </summary>
-        public void SetUiTexture(UITexture uiTexture, string path, Action<UITexture> loaded = null, bool snap = false)
+        public FileHolder SetUiTexture(UITexture uiTexture, string path, Action<UITexture> loaded = null, bool snap = false)
         {
             var texture = Resources.Load<Texture2D>(path);
             if (texture != null)
@@ -27,6 +29,18 @@ namespace NguiTools
                 Log.Error("Texture {0} not found", path);
             }
             loaded.SafeInvoke(uiTexture);
+            return new FileHolder(new LoadFileArgs(path, FileType.AssetBundle, Context)) { LinksCounter = 1 };
+        }
+
+        /// <summary>
+        /// Lets go of a holder from SetUiTexture; null or a holder let go before is ignored.
+        /// </summary>
+        public void UnloadSafe(FileHolder holder)
+        {
+            if (holder != null && holder.LinksCounter > 0)
+            {
+                holder.LinksCounter--;
+            }
         }
 
         /// <summary>

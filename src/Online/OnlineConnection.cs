@@ -6,7 +6,8 @@ namespace Online
 	/// <summary>
 	/// The connection to the game server: the messenger of the chosen transport, made by
 	/// ConnectionFactory and connected to the server of the online settings. Each time it connects it
-	/// sends the sync. Connecting again replaces the messenger.
+	/// sends the sync; every message that comes goes to the SyncModels' updates before its handlers.
+	/// Connecting again replaces the messenger.
 	/// </summary>
 	public class OnlineConnection : SharedObject
 	{
@@ -44,6 +45,7 @@ namespace Online
 			Messenger = messenger;
 			synced_ = synced;
 			messenger.Connected += () => sync_.SendSync("Connected");
+			messenger.MessageRecieved += args => GetSharedObject<SyncModelsManager>().Update(args.amf);
 			MessengerChanged.SafeInvoke(messenger);
 
 			var settings = OnlineContentMap.OnlineModule;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using SolleTo.Infrastructure;
 using CraftyVoxelEngine;
+using CraftyVoxelEngine.Content;
 using MapsModule;
 using RemoteDataModule;
 using UnityEngine;

@@ -6,7 +6,7 @@ namespace PurchasesModule
 	public interface IPurchasesService : ISharedObject
 	{
 		event Action<bool> ServiceConnected;
-		event Action<PurchaseSaveData> PurchaseFinished;
+		event Action<PurchaseSaveData, bool> PurchaseFinished;
 
 		bool Connected { get; }
 
@@ -15,6 +15,7 @@ namespace PurchasesModule
 		/// </summary>
 		void Connect();
 		bool TryPurchaseInapp(string inappId);
+		void TryConsumeInapp(string inappId);
 		PurchasePrice GetPrice(string inappId);
 	}
 }

@@ -1,9 +1,6 @@
 using System;
-using SolleTo.Context;
-using SolleTo.Context.Loader;
 using SolleTo.Infrastructure;
 using JetBrains.Annotations;
-using PlayerDataModule.Model;
 
 namespace SocialServicesBridgeModule
 {

@@ -2,7 +2,7 @@ using PlayerModule;
 
 namespace SocialServicesBridgeModule
 {
-	public class SocialServicesesBridge : SolleTo.SharedObject, ISocialServicesBridge
+	public class SocialServicesesBridge : SharedObject, ISocialServicesBridge
 	{
 		private System.Action<bool> authFinished_;
 		private System.Action authCanceled_;

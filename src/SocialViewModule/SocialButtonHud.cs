@@ -23,7 +23,7 @@ namespace SocialViewModule
 			// The module's prefabs are loaded before the button is created from one of them.
 			prefabsManager.Load(PrefabHolders.SocialViewModule);
 			// Dispose removes the button by the same number 13, so change both together.
-			button_ = cornerButtonsController_.AddButton<InventoryButtonHierarchy>(PrefabNamesNgui.SocialButtonHud, 13, false);
+			button_ = cornerButtonsController_.AddButton<InventoryButtonHierarchy>(PrefabNamesNgui.SocialButtonHud, 13);
 
 			hudStateSwitcher.Register(SocialViewUiElements.SOCIAL_BUTTON, button_);
 

@@ -24,10 +24,10 @@ namespace SocialViewModule
 
 			// The Facebook subwindow reuses this anchor so both line up in the same content
 			// container.
-			var anchor = tabs_.SetAnchor(bottomBacHierarchy_.contentContainer.gameObject);
+			var anchor = tabs_.SetAnchor(hierarchy.contentContainer.gameObject);
 
 			facebookSubwindow_ = tabs_.AddSubWindow<FacebookSubwindow>("UI_FacebookFriendsTitle");
-			facebookSubwindow_.SetAnchor(bottomBacHierarchy_.contentContainer.gameObject, anchor);
+			facebookSubwindow_.SetAnchor(hierarchy.contentContainer.gameObject, anchor);
 
 			tabs_.ActivateTab(0);
 		}
@@ -45,11 +45,12 @@ namespace SocialViewModule
 			}
 		}
 
-		public override void Clear()
+		public override void Dispose()
 		{
 			// Mirrors the constructor's subscription and the tabs it created.
 			ViewChanged -= HandleViewChanged;
 			tabs_.Dispose();
+			base.Dispose();
 		}
 	}
 }

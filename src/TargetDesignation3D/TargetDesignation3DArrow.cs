@@ -1,6 +1,7 @@
 using System;
 using SolleTo.Infrastructure;
 using SolleTo.Infrastructure.FileSystem;
+using CraftyBundles;
 using SolleTo.Utils.Unity;
 using PlayerModule.MyPlayer;
 using ShapesModule;

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using CraftyBundles;
-using SolleTo.Entities;
+using DG.Tweening;
 using SolleTo.Infrastructure;
 using SolleTo.Infrastructure.FileSystem;
-using SolleTo.Utils.Cs;
-using SolleTo.Utils.Reflection;
 using SolleTo.Utils.Unity;
 using CraftyVoxelEngine;
 using CraftyVoxelEngine.Content;
@@ -198,7 +196,7 @@ namespace TargetDesignation3D
 
         public void Show(Vector3 position)
         {
-            CurrentKey.Set(position);
+            CurrentKey = new VoxelKey(position);
             targetCursor_.SetPosition(position);
         }
     }

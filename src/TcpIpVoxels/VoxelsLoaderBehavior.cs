@@ -1,12 +1,9 @@
 using System;
 using SolleTo.Infrastructure;
 using CraftyVoxelEngine;
-using CraftyVoxelEngine.Scripts.Engine;
 using JetBrains.Annotations;
-using Modules.VoxelsPool.Scripts;
-using Nodes;
 using Online;
-using ProductData;
+using RemoteData;
 using RemoteDataModule;
 namespace TcpIpVoxels
 {

@@ -61,6 +61,17 @@ namespace WindowsModule
             Conteiner.SetActive(false);
         }
 
+        /// <summary>
+        /// A window known by its number (nothing reads the number yet).
+        /// </summary>
+        protected GameWindow(int id, bool closable = true, bool closeOnEsc = true) : this(closable, closeOnEsc)
+        {
+        }
+
+        protected GameWindow(GameWindows id, bool closable = true) : this((int) id, closable)
+        {
+        }
+
         public BasicWindowHierarchy Hierarchy { get; private set; }
 
         public GameObject Conteiner
@@ -94,6 +105,17 @@ namespace WindowsModule
             }
             Hierarchy.backbround.gameObject.SetActive(background);
             Hierarchy.additionalBackbround.gameObject.SetActive(additionalBackground);
+        }
+
+        /// <summary>
+        /// Brings the window to the front if it is closed.
+        /// </summary>
+        public void Open()
+        {
+            if (!Visible)
+            {
+                windowsManager.ToggleWindow(this);
+            }
         }
 
         public void ReportIsFrontChanged(bool isFront)
@@ -136,6 +158,11 @@ namespace WindowsModule
             {
                 UnityEngine.Object.Destroy(Hierarchy.gameObject);
             }
+        }
+
+        protected void GetSharedObject<T>(out T sharedObject) where T : ISharedObject
+        {
+            Shared.Get(out sharedObject);
         }
 
         private void Close()

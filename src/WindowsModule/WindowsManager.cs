@@ -71,6 +71,18 @@ namespace WindowsModule
             }
         }
 
+        /// <summary>
+        /// Closes the front window of the game's windows.
+        /// </summary>
+        public static void Close()
+        {
+            var manager = Shared.Get<WindowsManager>();
+            if (manager.FrontWindow != null)
+            {
+                manager.ToggleWindow(manager.FrontWindow);
+            }
+        }
+
         public void CloseAll()
         {
             while (FrontWindow != null)

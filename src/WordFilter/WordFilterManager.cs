@@ -113,7 +113,7 @@ namespace WordFilter
         public string ValidateSymbolsMessage(string message)
         {
             if (allowedSymbols == null) return message;
-            return SymbolsUtils.RemoveSymbols(message, replacementSymbol_, allowedSymbols);
+            return SymbolsUtils.FilterSymbols(message, replacementSymbol_, allowedSymbols);
         }
 
         /// <summary>

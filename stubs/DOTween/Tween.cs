@@ -19,7 +19,8 @@ namespace DG.Tweening
         /// <summary>The sequence that drives this tween, or null for a tween the manager drives.</summary>
         internal Sequence parent;
 
-        internal TweenCallback onComplete;
+        /// <summary>Fired once the tween reaches its end.</summary>
+        public TweenCallback onComplete;
         internal TweenCallback onUpdate;
 
         internal bool isPlaying = true;

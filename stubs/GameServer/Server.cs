@@ -66,6 +66,68 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// Sends the push to every player connected over TCP but the one given.
+		/// </summary>
+		private void PushToOthers(TcpConnection from, JsonObject message)
+		{
+			lock (connections_)
+			{
+				foreach (var connection in connections_)
+				{
+					if (connection != from)
+					{
+						connection.Send(message);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// On the first sync of a TCP player: "player_in" pushes between it and every player that
+		/// entered before.
+		/// </summary>
+		private void Enter(TcpConnection connection)
+		{
+			lock (connections_)
+			{
+				if (connection.Player.Entered)
+				{
+					return;
+				}
+				connection.Player.Entered = true;
+				foreach (var other in connections_)
+				{
+					if (other != connection && other.Player.Entered)
+					{
+						other.Send(Message("player_in", connection.Player.In()));
+						connection.Send(Message("player_in", other.Player.In()));
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// A player that entered and went: "player_exit" to the players still in.
+		/// </summary>
+		private void Exit(TcpConnection connection)
+		{
+			lock (connections_)
+			{
+				if (!connection.Player.Entered)
+				{
+					return;
+				}
+				foreach (var other in connections_)
+				{
+					if (other.Player.Entered)
+					{
+						other.Send(Message("player_exit", new JsonObject { ["pers_id"] = connection.Player.Node["pers_id"]?.DeepClone() }));
+					}
+				}
+			}
+		}
+
 		public void Dispose()
 		{
 			tcp_.Stop();
@@ -104,7 +166,7 @@ namespace GameServer
 
 		/// <summary>
 		/// The answer to a command, with its seq: the sync gets the player's node, the ammo commands the
-		/// player's weapons, any other command an empty answer.
+		/// player's weapons, the shop's commands what Shop answers, any other command an empty answer.
 		/// </summary>
 		internal JsonObject Answer(Player player, JsonObject request)
 		{
@@ -117,6 +179,19 @@ namespace GameServer
 				{
 					case "sync":
 						answer = new JsonObject { ["player"] = player.Node.DeepClone() };
+						break;
+					case string shop when Shop.Handles(shop):
+						answer = Shop.Answer(player, request, Log);
+						break;
+					case string facebook when Facebook.Handles(facebook):
+						answer = Facebook.Answer(player, request);
+						break;
+					case "priv_voxel_destroy":
+						player.DestroyPrivVoxel(request);
+						answer = new JsonObject();
+						break;
+					case "priv_sync_voxels":
+						answer = new JsonObject { ["voxel_list"] = player.PrivVoxels.DeepClone() };
 						break;
 					case "miss":
 					case "weapon_reload":
@@ -157,7 +232,10 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A TCP player: each command answered, the sync followed by the "ready" push.
+		/// A TCP player: each command answered, the sync followed by the "ready" push and, the first
+		/// time, "player_in" pushes (this player to the others in, each of them to this one), a chat line
+		/// ("player_message") pushed to the other players with the speaker's pers_id, and "player_exit"
+		/// to the others when it goes.
 		/// </summary>
 		private void ServeTcp(TcpClient client)
 		{
@@ -174,6 +252,15 @@ namespace GameServer
 				if ((string) request["cmd"] == "sync")
 				{
 					connection.Send(Message("ready", connection.Player.Ready()));
+					Enter(connection);
+				}
+				if ((string) request["cmd"] == "player_message")
+				{
+					PushToOthers(connection, Message("player_message", new JsonObject
+					{
+						["message"] = request["message"]?.DeepClone(),
+						["pers_id"] = connection.Player.Node["pers_id"]?.DeepClone()
+					}));
 				}
 			}
 			lock (connections_)
@@ -181,6 +268,7 @@ namespace GameServer
 				connections_.Remove(connection);
 			}
 			connection.Close();
+			Exit(connection);
 			Log.WriteLine("player {0} gone", connection.Player.Id);
 		}
 	}

@@ -48,8 +48,14 @@ namespace UnityEngine
         /// <summary>Moves the mouse to position (pixels, origin bottom left) with the left button held or not; it also drives touch 0.</summary>
         public static void SetMouse(Vector3 position, bool leftDown) => Input.Queue(KeyCode.Mouse0, leftDown, position);
 
+        /// <summary>Turns the mouse wheel by delta (positive away from the user); Input shows it in the next frame.</summary>
+        public static void SetScroll(float delta) => Input.QueueScroll(delta);
+
         /// <summary>Adds typed text to Input.inputString of the next frame.</summary>
         public static void AddInputString(string text) => Input.QueueString(text);
+
+        /// <summary>The last URL the game gave Application.OpenURL, which opens nothing.</summary>
+        public static string OpenedUrl => Application.openedUrl_;
 
         /// <summary>Sends OnApplicationQuit, then destroys every object of the scene (OnDisable, OnDestroy) and saves PlayerPrefs.</summary>
         public static void Quit()

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Input: keys, mouse and one touch, as fed by EngineHost; Down and Up hold for exactly one frame.
+// Stand-in for UnityEngine's Input: keys, mouse, its wheel and one touch, as fed by EngineHost; Down and Up hold for exactly one frame.
 using System;
 using System.Collections.Generic;
 
@@ -11,6 +11,8 @@ namespace UnityEngine
         private static readonly HashSet<KeyCode> up_ = new HashSet<KeyCode>();
         private static readonly List<(KeyCode key, bool down, Vector3? mouse)> pending_ = new List<(KeyCode, bool, Vector3?)>();
         private static string pendingString_ = string.Empty;
+        private static float scroll_;
+        private static float pendingScroll_;
         private static Vector3 previousMouse_;
         private static Touch touch_;
         private static bool touchActive_;
@@ -57,7 +59,7 @@ namespace UnityEngine
 
         public static bool GetMouseButtonUp(int button) => up_.Contains(KeyCode.Mouse0 + button);
 
-        /// <summary>Horizontal and Vertical from the arrow and WASD keys (-1, 0 or 1); Mouse X and Y from the mouse move; other axes 0.</summary>
+        /// <summary>Horizontal and Vertical from the arrow and WASD keys (-1, 0 or 1); Mouse X and Y from the mouse move; Mouse ScrollWheel from the wheel this frame; other axes 0.</summary>
         public static float GetAxis(string axisName)
         {
             switch (axisName)
@@ -70,6 +72,8 @@ namespace UnityEngine
                     return (mousePosition.x - previousMouse_.x) * 0.1f;
                 case "Mouse Y":
                     return (mousePosition.y - previousMouse_.y) * 0.1f;
+                case "Mouse ScrollWheel":
+                    return scroll_;
                 default:
                     return 0f;
             }
@@ -83,6 +87,11 @@ namespace UnityEngine
         internal static void QueueString(string text)
         {
             pendingString_ += text;
+        }
+
+        internal static void QueueScroll(float delta)
+        {
+            pendingScroll_ += delta;
         }
 
         /// <summary>Applies the queued input; a key changes at most once a frame, later changes wait for the next frame.</summary>
@@ -118,6 +127,8 @@ namespace UnityEngine
             pending_.RemoveRange(0, applied);
             inputString = pendingString_;
             pendingString_ = string.Empty;
+            scroll_ = pendingScroll_;
+            pendingScroll_ = 0f;
             UpdateTouch();
         }
 
@@ -129,6 +140,8 @@ namespace UnityEngine
             pending_.Clear();
             pendingString_ = string.Empty;
             inputString = string.Empty;
+            scroll_ = 0f;
+            pendingScroll_ = 0f;
             mousePosition = Vector3.zero;
             previousMouse_ = Vector3.zero;
             touchActive_ = false;

@@ -12,6 +12,9 @@ namespace UnityEngine
         public static int processorCount => Environment.ProcessorCount;
 
         public static GraphicsDeviceType graphicsDeviceType => GraphicsDeviceType.OpenGLCore;
+
+        /// <summary>A hash of the machine's name, the same on every run on one machine.</summary>
+        public static string deviceUniqueIdentifier => Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName))).ToLowerInvariant();
     }
 }
 

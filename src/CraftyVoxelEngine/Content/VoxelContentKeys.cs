@@ -23,6 +23,7 @@ namespace CraftyVoxelEngine.Content
         public static string sound_group_id;
         public static string landing_sound_id;
         public static string map_restore_timeout;
+        public static string restorable;
         public static string dig_sound_group_id;
         public static string move_sound_group_id;
 
@@ -46,6 +47,7 @@ namespace CraftyVoxelEngine.Content
             sound_group_id = "sound_group_id";
             landing_sound_id = "landing_sound_id";
             map_restore_timeout = "map_restore_timeout";
+            restorable = "restorable";
             dig_sound_group_id = "dig_sound_group_id";
             move_sound_group_id = "move_sound_group_id";
         }

@@ -29,6 +29,7 @@ namespace CraftyVoxelEngine.Content
         public int    sound_group_id;
         public int    landing_sound_id;
         public int    map_restore_timeout;
+        public int    restorable;
 
         public DurabilityTypesEntries durabilityType;
 
@@ -44,6 +45,7 @@ namespace CraftyVoxelEngine.Content
         public int    LogicFlags          { get { return logic_flags; } }
         public int    OptionsFlags        { get { return options_flags; } }
         public int    MapRestoreTimeout   { get { return map_restore_timeout; } }
+        public int    Restorable          { get { return restorable; } }
 
         /// <summary>
         /// The flag properties below read Data, so they throw while Data is null.
@@ -77,6 +79,7 @@ namespace CraftyVoxelEngine.Content
             sound_group_id = TryGetInt(VoxelContentKeys.sound_group_id, 0);
             landing_sound_id = TryGetInt(VoxelContentKeys.landing_sound_id, 0);
             map_restore_timeout = TryGetInt(VoxelContentKeys.map_restore_timeout, 0);
+            restorable = TryGetInt(VoxelContentKeys.restorable, 0);
 
             base.Deserialize();
         }

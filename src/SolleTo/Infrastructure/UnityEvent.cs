@@ -92,6 +92,19 @@ namespace SolleTo.Infrastructure
             list.Add(handler);
         }
 
+        /// <summary>
+        /// Calls the handler on every Update.
+        /// </summary>
+        public void Subscribe(Action handler)
+        {
+            Subscribe(UnityEventType.Update, handler);
+        }
+
+        public void Unsubscribe(Action handler)
+        {
+            Unsubscribe(UnityEventType.Update, handler);
+        }
+
         public void Unsubscribe(UnityEventType type, Action handler)
         {
             List<Action> list;

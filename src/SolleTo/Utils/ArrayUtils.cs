@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.Text;
 
 namespace SolleTo.Utils
@@ -21,6 +22,24 @@ namespace SolleTo.Utils
                 if (!first)
                     result.Append(separator);
                 result.Append(item == null ? "null" : item.ToString());
+                first = false;
+            }
+            return result.ToString();
+        }
+
+        /// <summary>
+        /// Joins the pairs as key, pairSeparator, value, each pair after the first preceded by
+        /// separator.
+        /// </summary>
+        public static string DictionaryToString<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, string pairSeparator, string separator)
+        {
+            var result = new StringBuilder();
+            bool first = true;
+            foreach (var pair in dictionary)
+            {
+                if (!first)
+                    result.Append(separator);
+                result.Append(pair.Key).Append(pairSeparator).Append(pair.Value);
                 first = false;
             }
             return result.ToString();

@@ -22,6 +22,25 @@ namespace SolleTo.Utils
         }
 
         /// <summary>
+        /// The span of play time the minutes fall in, for analytics: "0-10", "10-30", "30-60",
+        /// "60-180", "180-600" or "600+".
+        /// </summary>
+        public static string GetMinutesInterval(int minutes)
+        {
+            int[] bounds = { 10, 30, 60, 180, 600 };
+            int lower = 0;
+            foreach (int bound in bounds)
+            {
+                if (minutes < bound)
+                {
+                    return lower + "-" + bound;
+                }
+                lower = bound;
+            }
+            return lower + "+";
+        }
+
+        /// <summary>
         /// Seconds as a timer counter: "m:ss", or "h:mm:ss" from an hour on.
         /// </summary>
         public static string ToTimerCounter(int seconds)

@@ -34,5 +34,17 @@ namespace SolleTo.Utils.Unity
                 gameObject.SetActive(active);
             }
         }
+
+        /// <summary>
+        /// Puts the object and all its children on the layer.
+        /// </summary>
+        public static void SetLayer(this GameObject gameObject, int layer)
+        {
+            gameObject.layer = layer;
+            foreach (Transform child in gameObject.transform)
+            {
+                child.gameObject.SetLayer(layer);
+            }
+        }
     }
 }

@@ -1,0 +1,24 @@
+namespace CraftyVoxelEngine.Editor
+{
+    /// <summary>
+    /// The kinds of additional editor, by the type an editor gives.
+    /// </summary>
+    public static class Editors
+    {
+        public const int Zones = 1;
+
+        /// <summary>
+        /// The title the editor HUD shows for an editor type.
+        /// </summary>
+        public static string TypeToString(int editorType)
+        {
+            switch (editorType)
+            {
+                case Zones:
+                    return "Zones";
+                default:
+                    return "Editor " + editorType;
+            }
+        }
+    }
+}

@@ -1,0 +1,59 @@
+namespace GraphicsLoaderModule
+{
+    using System;
+    using System.Collections.Generic;
+    using UnityEngine;
+    using Object = UnityEngine.Object;
+
+    /// <summary>
+    /// The graphics of one player or mob: its items under one object named after it. The item of
+    /// a body service is the body.
+    /// </summary>
+    public class GraphicsAnimatorBundle : IDisposable
+    {
+        public string name;
+
+        private readonly List<GraphicsItemController> items_ = new List<GraphicsItemController>();
+
+        /// <summary>
+        /// The object the items' instances go under, made by the first AddItem.
+        /// </summary>
+        public GameObject Instance { get; private set; }
+
+        public GraphicsItemModel BodyModel { get; private set; }
+
+        public GraphicsItemController AddItem(GraphicsItemType type)
+        {
+            if (Instance == null)
+            {
+                Instance = new GameObject(name);
+            }
+            GraphicsService service = GraphicsTypeManager.Instance.GetService(type);
+            var item = new GraphicsItemController(service, Instance.transform);
+            items_.Add(item);
+            if (service != null && service.IsBody)
+            {
+                BodyModel = item.Model;
+            }
+            return item;
+        }
+
+        /// <summary>
+        /// Drops every item and the object; the bundle can take new items afterwards.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (GraphicsItemController item in items_)
+            {
+                item.Dispose();
+            }
+            items_.Clear();
+            BodyModel = null;
+            if (Instance != null)
+            {
+                Object.Destroy(Instance);
+                Instance = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using PlayerModule.MyPlayer;
+
+namespace InventoryModule
+{
+	/// <summary>
+	/// The player's inventory as far as the controls need it: the selected slot, which holds the
+	/// artikul the local player has selected (a new slot each time it changes).
+	/// </summary>
+	public class InventoryModel : SharedObject
+	{
+		private MyPlayerModel myPlayerModel_;
+
+		public SlotModel SelectedSlot { get; private set; }
+
+		public override void Init()
+		{
+			GetSharedObject(out myPlayerModel_);
+			myPlayerModel_.model.SelectedArtikulChanged += HandleSelectedArtikulChanged;
+			HandleSelectedArtikulChanged(myPlayerModel_.model.SelectedArtikul);
+		}
+
+		public override void Dispose()
+		{
+			myPlayerModel_.model.SelectedArtikulChanged -= HandleSelectedArtikulChanged;
+		}
+
+		private void HandleSelectedArtikulChanged(int id)
+		{
+			SelectedSlot = new SlotModel { ArtikulId = id };
+		}
+	}
+}

@@ -1,0 +1,28 @@
+namespace InventoryModule
+{
+	/// <summary>
+	/// One inventory slot: the artikul it holds and whether that item is worn out; slotType is the
+	/// area of the inventory the slot belongs to.
+	/// </summary>
+	public class SlotModel
+	{
+		public char slotType;
+
+		public int ArtikulId { get; set; }
+
+		public bool IsEmpty
+		{
+			get { return ArtikulId == 0; }
+		}
+
+		public bool IsBroken { get; set; }
+
+		/// <summary>
+		/// Null while the slot holds no known artikul.
+		/// </summary>
+		public ArtikulsEntries Entry
+		{
+			get { return InventoryModuleController.GetArticul(ArtikulId); }
+		}
+	}
+}

@@ -1,0 +1,113 @@
+namespace PlayerCameraModule
+{
+    using GameOptionsModule;
+    using MyPlayerInput;
+    using PlayerModule.MyPlayer;
+    using SolleTo.Infrastructure;
+    using UnityEngine;
+
+    /// <summary>
+    /// The player's camera: each frame it looks at the local player from TargetDistance behind
+    /// (0 in the first person), turned by the touches of the rotate zone. Option 28 is the
+    /// third-person distance, option 31 whether the view is third-person.
+    /// </summary>
+    public class PlayerCameraManager : SharedObject
+    {
+        private const int CAMERA_DISTANCE_OPTION = 28;
+        private const int THIRD_PERSON_OPTION = 31;
+
+        private CameraManager cameraManager_;
+        private MyPlayerModel myPlayerModel_;
+        private InputManager inputManager_;
+        private GameOptionsController gameOptions_;
+        private UnityEvent unityEvent_;
+        private float distance_;
+        private bool thirdPerson_;
+        private float yaw_;
+        private float pitch_;
+
+        public Camera PlayerCamera { get; private set; }
+
+        public Transform Transform { get; private set; }
+
+        /// <summary>
+        /// The cameras that draw with the player camera.
+        /// </summary>
+        public CameraTransform Camera { get; private set; }
+
+        /// <summary>
+        /// A camera on the object that clears the given buffers and draws the layers of the mask, at
+        /// the depth.
+        /// </summary>
+        public static Camera Createcamera(GameObject gameObject, CameraClearFlags clearFlags, int cullingMask, int depth)
+        {
+            var camera = gameObject.AddComponent<Camera>();
+            camera.clearFlags = clearFlags;
+            camera.cullingMask = cullingMask;
+            camera.depth = depth;
+            return camera;
+        }
+
+        public float TargetDistance
+        {
+            get { return thirdPerson_ ? distance_ : 0f; }
+        }
+
+        public override void Init()
+        {
+            GetSharedObject(out cameraManager_);
+            GetSharedObject(out myPlayerModel_);
+            GetSharedObject(out inputManager_);
+            GetSharedObject(out gameOptions_);
+            GetSharedObject(out unityEvent_);
+            PlayerCamera = new GameObject("PlayerCamera", typeof(Camera)).GetComponent<Camera>();
+            Transform = PlayerCamera.transform;
+            Camera = new CameraTransform(PlayerCamera);
+            cameraManager_.PlayerCamera = PlayerCamera;
+            unityEvent_.Subscribe(UnityEventType.LateUpdate, LateUpdate);
+        }
+
+        public override void OnDataLoaded()
+        {
+            gameOptions_.AddHandler(CAMERA_DISTANCE_OPTION, HandleDistanceChanged);
+            gameOptions_.AddHandler(THIRD_PERSON_OPTION, HandleThirdPersonChanged);
+        }
+
+        public override void Dispose()
+        {
+            unityEvent_.Unsubscribe(UnityEventType.LateUpdate, LateUpdate);
+            gameOptions_.RemoveHandler(HandleDistanceChanged);
+            gameOptions_.RemoveHandler(HandleThirdPersonChanged);
+            if (cameraManager_.PlayerCamera == PlayerCamera)
+            {
+                cameraManager_.PlayerCamera = null;
+            }
+            Object.Destroy(PlayerCamera.gameObject);
+        }
+
+        private void HandleDistanceChanged(float value)
+        {
+            distance_ = value;
+        }
+
+        private void HandleThirdPersonChanged(bool value)
+        {
+            thirdPerson_ = value;
+        }
+
+        private void LateUpdate()
+        {
+            if (inputManager_.MobileInput != null)
+            {
+                // A drag to the right turns the view right, a drag up tilts it up, at most
+                // straight up or down.
+                Vector2 rotation = inputManager_.MobileInput.Rotation;
+                yaw_ += rotation.x;
+                pitch_ = Mathf.Clamp(pitch_ - rotation.y, -89f, 89f);
+            }
+            Transform.rotation = Quaternion.Euler(pitch_, yaw_, 0f);
+            Vector3 target = myPlayerModel_.model.Position + Vector3.up * MyPlayerInputContentMap.PlayerSettings.cameraHeight;
+            Transform.position = target - Transform.forward * TargetDistance;
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using GraphicsLoaderModule;
+using PlayerModule.MyPlayer;
+
+namespace PlayerModule
+{
+    /// <summary>
+    /// The players and mobs of the current location by persId, the local player among them.
+    /// Each player (not a mob, which brings its own) gets the stub body through the graphics
+    /// loader; a model removed, or left at the end, loses its graphics.
+    /// </summary>
+    public class PlayerModelsHolder : SharedObject
+    {
+        public readonly DicList<string, PlayerModel> Models = new DicList<string, PlayerModel>();
+
+        public List<PlayerModel> PlayersList
+        {
+            get { return Models.ValuesList; }
+        }
+
+        public override void Init()
+        {
+            Add(GetSharedObject<MyPlayerModel>().model);
+        }
+
+        public override void Dispose()
+        {
+            foreach (PlayerModel model in Models.ValuesList)
+            {
+                model.Dispose();
+            }
+            Models.Clear();
+        }
+
+        public void AddRemoteModel(PlayerModel model)
+        {
+            Add(model);
+        }
+
+        public void RemoveRemoteModel(string persId)
+        {
+            PlayerModel model;
+            if (Models.TryGetValue(persId, out model))
+            {
+                Models.Remove(persId);
+                model.Dispose();
+            }
+        }
+
+        private void Add(PlayerModel model)
+        {
+            Models[model.persId] = model;
+            if (!model.IsMob)
+            {
+                model.graphics.name = model.nickname;
+                model.graphics.AddItem(GraphicsItemType.Stub).Load(0);
+                model.graphics.Instance.transform.position = model.Position;
+                model.visual.Transform = model.graphics.Instance.transform;
+            }
+        }
+    }
+}

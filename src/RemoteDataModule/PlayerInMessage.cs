@@ -1,0 +1,27 @@
+using RemoteData;
+
+namespace RemoteDataModule
+{
+    /// <summary>
+    /// Another player came into the location: who, where, health and armour, and what it holds.
+    /// </summary>
+    public class PlayerInMessage : RemoteMessage
+    {
+        public string persId;
+        public string nickname;
+        public VectorMessage position;
+        public int health;
+        public int armor;
+        public int selectedArtikul;
+
+        public override void Deserialize()
+        {
+            persId = GetString("pers_id", false);
+            nickname = GetString("nickname", true);
+            position = GetObject<VectorMessage>("position", true);
+            health = GetInt("health", true);
+            armor = GetInt("armor", true);
+            selectedArtikul = GetInt("selected_artikul", true);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+
+namespace TaggedComponentsModule
+{
+    /// <summary>
+    /// The components of one tagged thing: every ComponentAssigner adds its own for each tag, then
+    /// they are initialised in ascending LoadPriority.
+    /// </summary>
+    public class ComponentsHolder
+    {
+        private static List<ComponentAssigner> assigners_;
+
+        private readonly List<IComponent> components_ = new List<IComponent>();
+
+        public ComponentsHolder(params int[] tags)
+        {
+            if (assigners_ == null)
+            {
+                assigners_ = AssemblyScanner.CreateInstances<ComponentAssigner>();
+            }
+            foreach (int tag in tags)
+            {
+                foreach (ComponentAssigner assigner in assigners_)
+                {
+                    assigner.Init(this, tag);
+                }
+            }
+            components_.Sort((a, b) => a.LoadPriority.CompareTo(b.LoadPriority));
+            foreach (IComponent component in components_)
+            {
+                component.Init();
+            }
+        }
+
+        public T AddComponent<T>() where T : IComponent, new()
+        {
+            var component = new T();
+            component.SetHolder(this);
+            components_.Add(component);
+            return component;
+        }
+    }
+}

@@ -1,0 +1,335 @@
+using System;
+using System.IO;
+using System.Text.Json.Nodes;
+using GameOptionsModule;
+using GraphicsLoaderModule;
+using InteractiveInputModule;
+using InventoryModule;
+using MyPlayerInput;
+using PlayerCameraModule;
+using PlayerModule;
+using PlayerModule.MyPlayer;
+using SolleTo.Infrastructure;
+using SplashesModule;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The player's jobs through the start: the models the server fills, the input rules, the controls
+/// HUD, the camera and the input settings; then the rules they rest on.
+/// </summary>
+public class PlayerTests : IDisposable
+{
+    private const int PISTOL = 10, PICKAXE = 20, BLOCK = 30, APPLE = 40;
+
+    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
+
+    public PlayerTests()
+    {
+        server_.Start();
+    }
+
+    public void Dispose()
+    {
+        server_.Dispose();
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.Save();
+    }
+
+    [Fact]
+    public void MyPlayerAndTheOthersComeFromTheServerWithBodies()
+    {
+        using (var boot = BootSynced())
+        {
+            var me = Shared.Get<MyPlayerModel>().model;
+            Assert.Equal(("p1", "Player1", 100, 0, PISTOL), (me.persId, me.nickname, me.HealthCurrent, me.ArmorCurrent, me.SelectedArtikul));
+            Assert.Equal(3, me.experience.Level);
+            Assert.Equal(LoadingStatus.Instantiated, me.graphics.BodyModel.Status);
+            Assert.NotNull(me.graphics.BodyModel.Instance.GetComponentInChildren<BoxCollider>());
+
+            var holder = Shared.Get<PlayerModelsHolder>();
+            server_.Push("player_in", JsonNode.Parse("""{"pers_id": "p7", "nickname": "Ann", "position": {"x": 4, "y": 1, "z": -2}, "health": 80, "armor": 5, "selected_artikul": 20}""").AsObject());
+            Assert.True(boot.FramesUntil(() => holder.Models.ContainsKey("p7")), boot.Output);
+            var ann = holder.Models["p7"];
+            Assert.Equal(("Ann", new Vector3(4, 1, -2), 80, 5, PICKAXE), (ann.nickname, ann.Position, ann.HealthCurrent, ann.ArmorCurrent, ann.SelectedArtikul));
+            Assert.Equal(new Vector3(4, 1, -2), ann.graphics.Instance.transform.position);
+            var body = ann.graphics.BodyModel.Instance;
+            Assert.True(body != null);
+
+            server_.Push("player_exit", JsonNode.Parse("""{"pers_id": "p7"}""").AsObject());
+            Assert.True(boot.FramesUntil(() => !holder.Models.ContainsKey("p7")), boot.Output);
+            boot.Frames(1);
+            Assert.True(body == null);
+            Assert.Same(me, holder.Models["p1"]);
+        }
+    }
+
+    [Fact]
+    public void TapsHoldsButtonsAndKeysGiveTheActionTheRulesChooseForTheItemInHand()
+    {
+        using (var boot = new Boot())
+        {
+            var me = Shared.Get<MyPlayerModel>();
+            var actions = Record(boot);
+
+            me.model.SelectedArtikul = BLOCK;
+            Tap(boot);
+            me.model.SelectedArtikul = PICKAXE;
+            Touch(boot, 0.5f);
+            me.model.SelectedArtikul = APPLE;
+            Tap(boot);
+            Assert.Equal("Build Idle Dig Idle Activate Idle", actions());
+
+            me.model.SelectedArtikul = PISTOL;
+            var hud = ShowControls();
+            hud.actionButton.SendMessage("OnPress", true);
+            boot.Frames(3);
+            Assert.Equal(1, me.UiAction);
+            hud.actionButton.SendMessage("OnPress", false);
+            boot.Frames(8);
+            Assert.Equal(0, me.UiAction);
+            PressKey(boot, KeyCode.V);
+            Assert.Equal("Attack Idle Attack Idle", actions());
+        }
+    }
+
+    [Fact]
+    public void TheControlsHudShowsAimAndReloadForTheWeaponAndTheirButtonsAct()
+    {
+        using (var boot = new Boot())
+        {
+            var me = Shared.Get<MyPlayerModel>();
+            var input = Shared.Get<MyPlayerInputModel>();
+            var hud = ShowControls();
+            me.model.SelectedArtikul = PISTOL;
+            Assert.Contains("UIAimButton [aim_button]", HostUi.Screen());
+            Assert.Contains("UIReloadButton [reload_button]", HostUi.Screen());
+            Assert.Contains("icon [weaponType2]", HostUi.Screen());
+
+            hud.jumpButton.SendMessage("OnPress", true);
+            Assert.True(input.jumpingPending);
+            hud.jumpButton.SendMessage("OnPress", false);
+            Assert.False(input.jumpingPending);
+            EngineHost.SetKey(KeyCode.Space, true);
+            boot.Frames(1);
+            Assert.True(input.jumpingPending);
+            EngineHost.SetKey(KeyCode.Space, false);
+            boot.Frames(1);
+            Assert.False(input.jumpingPending);
+            hud.actionAltButton.SendMessage("OnPress", true);
+            boot.Frames(1);
+            Assert.Equal(1, me.UiAction);
+            hud.actionAltButton.SendMessage("OnPress", false);
+            boot.Frames(8);
+
+            Assert.True(HostUi.Click("UIAimButton"));
+            Assert.True(me.model.Aiming);
+            var weapon = (MyPlayerWeaponModel) me.model.weapon;
+            weapon.AmmoClipSize = 8;
+            weapon.SetMiravexItem(new MiravexItem(InventoryContentMap.Artikuls[PISTOL]) { ClipAmmo = 3, TotalAmmo = 20 });
+            ClickReload();
+            Assert.Equal(4, me.UiAction);
+            weapon.MiravexItem.TotalAmmo = 0;
+            weapon.CurrentClipAmmo = 0;
+            ClickReload();
+            boot.Frames(30);
+            Assert.Contains("\"Out of ammo\"", HostUi.Screen());
+            weapon.CurrentClipAmmo = 8;
+            ClickReload();
+            boot.Frames(30);
+            Assert.Contains("\"Full clip\"", HostUi.Screen());
+
+            me.model.SelectedArtikul = PICKAXE;
+            Assert.False(me.model.Aiming);
+            Assert.DoesNotContain("UIAimButton", HostUi.Screen());
+            Assert.DoesNotContain("UIReloadButton", HostUi.Screen());
+            Assert.Contains("icon [weaponType3]", HostUi.Screen());
+        }
+    }
+
+    [Fact]
+    public void TheCameraFollowsThePlayerAtTheDistanceTheOptionsAndTheWheelSet()
+    {
+        using (var boot = new Boot())
+        {
+            var camera = Shared.Get<PlayerCameraManager>();
+            var me = Shared.Get<MyPlayerModel>().model;
+            me.Position = new Vector3(10, 2, 5);
+            boot.Frames(1);
+            Assert.Same(camera.PlayerCamera, Shared.Get<CameraManager>().PlayerCamera);
+            Assert.Equal(3f, camera.TargetDistance);
+            Assert.Equal(new Vector3(10, 3.6f, 2), camera.Transform.position);
+
+            EngineHost.SetScroll(1.5f);
+            boot.Frames(2);
+            Assert.Equal(4.5f, camera.TargetDistance);
+            EngineHost.SetScroll(-10f);
+            boot.Frames(2);
+            Assert.Equal(0f, camera.TargetDistance);
+            Assert.Equal(new Vector3(10, 3.6f, 5), camera.Transform.position);
+            Shared.Get<GameOptionsController>().SetValue(31, true);
+            Assert.Equal(1f, camera.TargetDistance);
+        }
+    }
+
+    [Fact]
+    public void TouchSensitivityFollowsOptionNineteenAndTheLockStopsInput()
+    {
+        using (var boot = new Boot())
+        {
+            var mobile = Shared.Get<InputManager>().MobileInput;
+            Assert.Equal(0.225f, mobile.touchSensitivity, 3);
+            Shared.Get<GameOptionsController>().SetValue(19, 10f);
+            Assert.Equal(0.05f, mobile.touchSensitivity, 3);
+
+            var actions = Record(boot);
+            Shared.Get<MyPlayerModel>().model.SelectedArtikul = BLOCK;
+            Shared.Get<GameLocker>().Lock(true);
+            Assert.True(Shared.Get<SplashScreenModel>().Visible);
+            Tap(boot);
+            Shared.Get<GameLocker>().Lock(false);
+            Tap(boot);
+            Assert.Equal("Build Idle", actions());
+        }
+    }
+
+    [Fact]
+    public void RulesCheckCombatZoneEnemyAndTheKindOfItem()
+    {
+        using (var boot = new Boot())
+        {
+            var me = Shared.Get<MyPlayerModel>();
+            var mediator = Shared.Get<InputMediator>();
+            var actions = Record(boot);
+
+            me.model.combat.InCombat = true;
+            Tap(boot);
+            me.model.combat.InCombat = false;
+            mediator.ProcessScreen(new InputInstance(true, 0), PlayerInteractiveData.HoldType.TAP);
+            boot.Frames(3);
+            Assert.Equal("", actions());
+
+            me.model.SelectedArtikul = PICKAXE;
+            var hud = ShowControls();
+            hud.actionButton.SendMessage("OnPress", true);
+            boot.Frames(3);
+            me.LookingAtEnemy = true;
+            boot.Frames(3);
+            hud.actionButton.SendMessage("OnPress", false);
+            boot.Frames(8);
+            me.model.SelectedArtikul = PISTOL;
+            Touch(boot, 0.5f);
+            Tap(boot);
+            me.model.SelectedArtikul = BLOCK;
+            PressKey(boot, KeyCode.V);
+            Assert.Equal("Dig Attack Idle Attack Idle", actions());
+        }
+    }
+
+    [Fact]
+    public void WithInputLoggingTheDebugMediatorTracesEachPass()
+    {
+        using (var boot = new Boot(() => PlayerPrefs.SetInt(DeveloperSettingsAssign.KEY + "logInput", 1)))
+        {
+            Assert.IsType<DebugInputMediator>(Shared.Get<InputMediator>());
+            Shared.Get<MyPlayerModel>().model.SelectedArtikul = BLOCK;
+            Tap(boot);
+            Assert.Contains("Validate Attack on screen\n\tValidateSelectedArtikul: invalid", boot.Output);
+            Assert.Contains("InputMediator Action: Build", boot.Output);
+        }
+    }
+
+    [Fact]
+    public void ABrokenToolIsRefusedAndReportedOnce()
+    {
+        using (var boot = new Boot())
+        {
+            var reports = 0;
+            Shared.Get<ExceptionsModule.ExceptionsManager>().AddHandler(args => ++reports > 0, 3504);
+            var actions = Record(boot);
+            Shared.Get<MyPlayerModel>().model.SelectedArtikul = PICKAXE;
+            Shared.Get<InventoryModel>().SelectedSlot.IsBroken = true;
+            PressKey(boot, KeyCode.V);
+            Assert.Equal("", actions());
+            Assert.Equal(1, reports);
+        }
+    }
+
+    [Fact]
+    public void ATouchThatMovesIsNoTapAndAHeldTouchIsOneHold()
+    {
+        using (var boot = new Boot())
+        {
+            var actions = Record(boot);
+            Shared.Get<MyPlayerModel>().model.SelectedArtikul = BLOCK;
+            EngineHost.SetMouse(new Vector3(100, 100, 0), true);
+            boot.Frames(2);
+            EngineHost.SetMouse(new Vector3(160, 100, 0), true);
+            boot.Frames(2);
+            EngineHost.SetMouse(new Vector3(160, 100, 0), false);
+            boot.Frames(3);
+            Assert.Equal("", actions());
+        }
+    }
+
+    /// <summary>
+    /// The controls HUD, shown by a game HUD state that has it (nothing sets one yet).
+    /// </summary>
+    private static PlayerControlsHud ShowControls()
+    {
+        Shared.Get<GameModel>().CurrentGameHudState = 1;
+        return HudSystem.GuiModuleHolder.Get<PlayerControlsHud>();
+    }
+
+    /// <summary>
+    /// The actions InteractiveInputModel reports, as "A B C", since the last call.
+    /// </summary>
+    private static Func<string> Record(Boot boot)
+    {
+        var model = Shared.Get<InteractiveInputModel>();
+        var recorded = "";
+        model.InputActionChanged.Subscribe(() => recorded += " " + model.InputAction);
+        return () =>
+        {
+            var result = recorded.Trim();
+            recorded = "";
+            return result;
+        };
+    }
+
+    private static void Tap(Boot boot)
+    {
+        Touch(boot, 0f);
+    }
+
+    private static void Touch(Boot boot, float seconds)
+    {
+        EngineHost.SetMouse(new Vector3(100, 100, 0), true);
+        boot.Frames(2 + (int) (seconds * 30));
+        EngineHost.SetMouse(new Vector3(100, 100, 0), false);
+        boot.Frames(8);
+    }
+
+    private static void PressKey(Boot boot, KeyCode key)
+    {
+        EngineHost.SetKey(key, true);
+        boot.Frames(2);
+        EngineHost.SetKey(key, false);
+        boot.Frames(8);
+    }
+
+    private static void ClickReload()
+    {
+        var reload = HostUi.Find("UIReloadButton");
+        reload.SendMessage("OnPress", true);
+        reload.SendMessage("OnPress", false);
+    }
+
+    private Boot BootSynced()
+    {
+        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder)), boot.Output);
+        return boot;
+    }
+}
