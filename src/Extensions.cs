@@ -164,4 +164,19 @@ public static class Extensions
     {
         return ButtonSet.Up(button, action, group);
     }
+
+    /// <summary>
+    /// Calls the function on each value and removes the entries it returns true for.
+    /// </summary>
+    public static void IterateAndRemove<TKey, TValue>(this System.Collections.Generic.Dictionary<TKey, TValue> dictionary, Func<TValue, bool> function)
+    {
+        var remove = new System.Collections.Generic.List<TKey>();
+        foreach (var pair in dictionary)
+        {
+            if (function(pair.Value))
+                remove.Add(pair.Key);
+        }
+        foreach (var key in remove)
+            dictionary.Remove(key);
+    }
 }

@@ -37,6 +37,7 @@ public class GameStarter : MonoBehaviour
         AddShop();
         AddVoxelEngine();
         AddPlayer();
+        AddCombat();
         AddSocial();
         WordFilter.WordFilterModule.InitModule((int) GameContext.Game);
         SolleTo.Content.ContentLoader.Load();
@@ -130,6 +131,45 @@ public class GameStarter : MonoBehaviour
     }
 
     /// <summary>
+    /// The raycasts and the combat services of the game layer.
+    /// </summary>
+    private static void AddCombat()
+    {
+        var game = (int) GameContext.Game;
+        Shared.Add<RaycastModule.RaycastController>(game);
+        CombatOnline.CombatOnlineModuleController.InitModulePermanent(game);
+        DamageIndicatorModule.DamageIndicatorModuleController.InitModule(game);
+    }
+
+    /// <summary>
+    /// The location's fight: the aim, the shots and their hits over the socket, with the client's
+    /// damage prediction checked against the server's.
+    /// </summary>
+    private static void AddCombatCurrent(int location)
+    {
+        CombatOnline.CombatOnlineModuleController.InitModule(location);
+        DamageIndicatorModule.DamageIndicatorModuleController.InitCurrent(location);
+        Shared.Add<ProjectilesModule.ProjectilesManager>(location);
+        Shared.Add<CombatOnline.WeaponReloadController>(location);
+        Shared.Add<PurchasePopupModule.RecommendedPopupController>(location);
+        Shared.Add<DeathScreenModule.DeathScreenController>(location);
+        Shared.Add<PlayerResourcesModule.NetworkPlayerResources>(location);
+        Shared.Add<FatClientDamageModule.FatClientDamageController>(location);
+        Shared.Add<FatClientDamageModule.FatClientDamageChecker>(location);
+        Shared.Add<FatClientDamageModule.FatClientNetworkController>(location);
+    }
+
+    /// <summary>
+    /// The combat HUD that no controller adds: the local player's health, subscribed to the player of
+    /// this location, and the cast bar.
+    /// </summary>
+    private static void AddCombatHud()
+    {
+        HudSystem.GuiModuleHolder.Add<PlayerModule.MyPlayer.MyPlayerHealthHud>().Resubscribe();
+        HudSystem.GuiModuleHolder.Add<PlayerModule.MyPlayer.CastBarHud>().Resubscribe();
+    }
+
+    /// <summary>
     /// The voxel engine's permanent services, with the content manager that hands it the voxel
     /// content while the game loads, the location model that the map's spawn point fills, and the
     /// map zone types with the services the zones use (prefabs, pop-ups, the requirement registry),
@@ -153,8 +193,8 @@ public class GameStarter : MonoBehaviour
 
     /// <summary>
     /// The location the sync names, from its spawn point (or its map's first opened one), with the
-    /// voxel engine's and the map zones' services of the location layer, and the voxel APIs of its
-    /// online layer.
+    /// voxel engine's and the map zones' services of the location layer (in the Editor state, the voxel
+    /// editor's too), and the voxel APIs of its online layer.
     /// </summary>
     private static void AddMap(int location)
     {
@@ -178,6 +218,15 @@ public class GameStarter : MonoBehaviour
         Shared.Add<TargetDesignation3D.TargetDesignation3DManager>(location);
         Shared.Add<PrivVoxelsModule.PrivVoxelsSpawnDataHolder>(location);
         Shared.Add<PrivVoxelsModule.PrivVoxelsSpawnController>(location);
+        if (Shared.Get<GameModel>().CurrentGameStateType == GameStateType.Editor)
+        {
+            Shared.Add<NguiTools.PrefabsManagerNGUI>((int) GameContext.Hud);
+            Shared.Add<CraftyVoxelEngine.Editor.VoxelEditorModel>(location);
+            Shared.Add<WindowsModule.DialogWindowManager>(location);
+            CraftyVoxelEngine.Editor.ArtikulSelectManager.Init(location);
+            CraftyVoxelEngine.Editor.AdditionalEditorsManager.InitModule(location);
+            Shared.Add<CraftyVoxelEngine.Editor.DeveloperVoxelEditorController>(location);
+        }
         var online = (int) GameContext.Online;
         Shared.Add<PrivVoxelsModule.PrivVoxelsOnline>(online);
         Shared.AddAlias<HttpVoxels.HttpMyVoxelsOnline, TcpIpVoxels.IMyVoxelsOnline>(online);
@@ -226,7 +275,61 @@ public class GameStarter : MonoBehaviour
         AddSocialOnline();
         AddMap(location);
         ChatModule.ChatModuleController.InitModule(location);
-        system_.InitContexts(location, (int) GameContext.Online);
+        AddCombatCurrent(location);
+        AddWorldMap(location);
+        system_.InitContexts(location, (int) GameContext.Hud, (int) GameContext.WorldMap, (int) GameContext.Online);
+        AddCombatHud();
+        AddMatch();
+    }
+
+    /// <summary>
+    /// On a PvP map, its match: the game mode its mode setting names (with the maps of that mode),
+    /// the ratings with the pushes that feed them, the stage clock, what the match progress widgets
+    /// reach (their prefabs, experience, the ready button, the tutorial's flags, the way out and the
+    /// appointment it sets), then the match context.
+    /// </summary>
+    private void AddMatch()
+    {
+        MapsModule.MapsEntries map;
+        MapsModule.ModeSettingsEntries settings;
+        if (!MapsModule.MapsModuleContentMap.Maps.TryGetValue(Shared.Get<LocationModel>().MapId, out map)
+            || !MapsModule.MapsModuleContentMap.ModeSettings.TryGetValue(map.ModeSettingId, out settings))
+        {
+            return;
+        }
+        var match = (int) GameContext.Match;
+        var mode = new PrimeModule.GameModeModel { Id = settings.ModeId };
+        foreach (var other in MapsModule.MapsModuleContentMap.Maps.Values)
+        {
+            if (MapsModule.MapsModuleContentMap.ModeSettings.TryGetValue(other.ModeSettingId, out settings) && settings.ModeId == mode.Id)
+            {
+                mode.maps.Add(other.id);
+            }
+        }
+        Shared.Add<PrimeModule.PrimeModel>(match).SetGameMode(mode);
+        Shared.Add<PlayersRatingsModule.PlayersRatingsModel>(match);
+        Shared.Add<PrimeModule.PrimeStageController>(match);
+        Shared.Add<PlayersRatingsOnlineModule.PlayersRatingsOnline>(match);
+        Shared.Add<NguiTools.PrefabsManagerNGUI>(match);
+        Shared.Add<ExperienceModule.ExperienceManager>(match);
+        Shared.Add<ReadyButtonModule.ReadyButtonController>(match);
+        Shared.Add<LastCraftGame.TutorialPermanentController>(match);
+        Shared.Add<PvpMapSelectionModule.PvpMapSelectionController>(match);
+        Shared.Add<PlayerModule.MyPlayer.MyPlayerAppointmentModel>(match);
+        system_.InitContexts(match);
+    }
+
+    /// <summary>
+    /// The world map's context: the prefabs and frame events its views take from it (its module
+    /// controller adds the rest there and the HUD button in the HUD context); in the location, the
+    /// spawn point models and the respawn at the nearest opened one.
+    /// </summary>
+    private static void AddWorldMap(int location)
+    {
+        Shared.Add<NguiTools.PrefabsManagerNGUI>(Contexts.WorldMap);
+        Shared.Add<UnityEvent>(Contexts.WorldMap);
+        Shared.Add<RelocationModule.SpawnsPoints.SpawnPointsController>(location);
+        Shared.Add<WorldMapModule.SpawnPointDeathBroadcaster>(location);
     }
 
     /// <summary>

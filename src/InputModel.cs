@@ -7,4 +7,12 @@ using SolleTo.Infrastructure;
 public class InputModel : SharedObject
 {
     public InputInstance CurrentInstance;
+
+    /// <summary>
+    /// The screen point the player aims at: the middle of the screen, under the crosshair.
+    /// </summary>
+    public UnityEngine.Vector2 Target
+    {
+        get { return new UnityEngine.Vector2(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height / 2f); }
+    }
 }

@@ -12,6 +12,8 @@ public class PrefabHolders
 	public static string GuiElementsPrefabHolder = "GuiElementsPrefabHolder";
 	public static string InGameMenu = "InGameMenu";
 	public static string PlayerControlsPrefabHolder = "PlayerControlsPrefabHolder";
+	public static string PlayerUiPrefabHolder = "PlayerUiPrefabHolder";
+	public static string DeathScreenPrefabHolder = "DeathScreenPrefabHolder";
 	public static string GameNotificationsPrefabHolder = "GameNotificationsPrefabHolder";
 	public static string BankPrefabsHolder = "BankPrefabsHolder";
 	public static string MarketPrefabsHolder = "MarketPrefabsHolder";
@@ -25,4 +27,10 @@ public class PrefabHolders
 	public static string InventoryViewModule = "InventoryViewModule";
 	public static string CreativeModePrefabsHolder = "CreativeModePrefabsHolder";
 	public static string TargetDesignation3dPrefabsHolder = "TargetDesignation3dPrefabsHolder";
+	public static string WorldMapModule = "WorldMapModule";
+	public static string CraftyVoxelEngineEditorPrefabsHolder = "CraftyVoxelEngineEditorPrefabsHolder";
+	public static string CraftyVoxelEngineEditorUiPrefabsHolder = "CraftyVoxelEngineEditorUiPrefabsHolder";
+	public static string SplashScreenPrefabHolder = "SplashScreenPrefabHolder";
+	public static string PlayersRatingsTableModule = "PlayersRatingsTableModule";
+	public static string MatchProgressWidgetPrefabsHolder = "MatchProgressWidgetPrefabsHolder";
 }

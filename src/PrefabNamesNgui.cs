@@ -302,4 +302,6 @@ public class PrefabNamesNgui
 	public static string UIVoxelEditorLevelStatsWindow = "UIVoxelEditorLevelStatsWindow";
 	public static string UIVoxelEditorMapsWindow = "UIVoxelEditorMapsWindow";
 	public static string UIVoxelEditorStatsWindow = "UIVoxelEditorStatsWindow";
+	public static string VoxelEditorHud = "VoxelEditorHud";
+	public static string VoxelEditorInfoPanel = "VoxelEditorInfoPanel";
 }

@@ -36,4 +36,9 @@ public static class Vector3Utils
     {
         return size + Vector3.one * amount;
     }
+
+    public static float GetDistance(Vector2 from, Vector2 to)
+    {
+        return Vector2.Distance(from, to);
+    }
 }

@@ -4,12 +4,14 @@ using System.Reflection;
 using System.Linq;
 using System.Text.Json.Nodes;
 using CraftyVoxelEngine;
+using CraftyVoxelEngine.Editor;
 using CreativeModeModule;
 using ExceptionsModule;
 using MapZonesModule;
 using PlayerModule;
 using PlayerModule.MyPlayer;
 using SolleTo.Requirements;
+using TargetDesignation3D;
 using UnityEngine;
 using Xunit;
 
@@ -225,6 +227,150 @@ public class VoxelTests : IDisposable
             slots[2].button.SendMessage("OnClick");
             Assert.Equal(32, me.SelectedArtikul);
             palette.Dispose();
+        }
+    }
+
+    [Fact]
+    public void TheCursorShowsOnTheVoxelAimedAtAndTheArrowTurnsToItsTargetAndHidesNearIt()
+    {
+        using (var boot = BootAtLocation())
+        {
+            var me = Shared.Get<MyPlayerModel>().model;
+            var cursorManager = Shared.Get<VoxelTargetCursorManager>();
+            me.Position = new Vector3(70.5f, 33, 57.5f);
+            boot.Frames(3);
+            Assert.Equal(new VoxelKey(70, 34, 60), cursorManager.CurrentKey);
+            Assert.Contains(EngineHost.RootObjects, root => root.name == "VoxelTargetCursor" && root.activeSelf);
+            me.Position = new Vector3(64, 50, 64);
+            boot.Frames(3);
+            Assert.DoesNotContain(EngineHost.RootObjects, root => root.name == "VoxelTargetCursor" && root.activeSelf);
+
+            var model = Shared.Get<TargetDesignation3DModel>();
+            var arrow = Shared.Get<TargetDesignation3DManager>();
+            Assert.True(arrow.Arrow.ready);
+            var pointer = Shared.Get<PlayerCameraModule.PlayerCameraManager>().Transform.GetComponentInChildren<TargetDesignation3DModelHolder>(true).transform;
+            model.target = new Vector3(80, 50, 64);
+            boot.Frames(60);
+            Assert.InRange(pointer.eulerAngles.y, 85f, 95f);
+            Assert.InRange(Vector3.Distance(arrow.ArrowModel.screenPosition, pointer.localPosition), 0f, 0.05f);
+
+            me.Position = new Vector3(78, 50, 64);
+            boot.Frames(60);
+            Assert.True(model.hiddenByDistance);
+            Assert.InRange(Vector3.Distance(arrow.ArrowModel.hiddenPosition, pointer.localPosition), 0f, 0.05f);
+        }
+    }
+
+    private Boot BootInEditor()
+    {
+        var boot = new Boot(() =>
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString());
+            Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", server_.HttpPort.ToString());
+        });
+        Shared.Get<GameModel>().CurrentGameStateType = GameStateType.Editor;
+        Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
+        return boot;
+    }
+
+    /// <summary>
+    /// The labels of the rows the window shows (its row template, of no text, aside).
+    /// </summary>
+    private static string[] Shown<T>(Component window, Func<T, UILabel> label) where T : Component
+    {
+        return window.GetComponentsInChildren<T>().Select(row => label(row).text).Where(text => !string.IsNullOrEmpty(text)).ToArray();
+    }
+
+    [Fact]
+    public void TheVoxelEditorCountsTheMapsVoxelsListsItsDropsAndLoadsAnotherMap()
+    {
+        using (var boot = BootInEditor())
+        {
+            var editor = Shared.Get<DeveloperVoxelEditorController>();
+            var hud = HudSystem.GuiModuleHolder.Get<VoxelEditorHud>();
+
+            var maps = editor.MapsWindow;
+            Assert.True(maps.Visible);
+            var mapRows = maps.Hierarchy.GetComponentsInChildren<UIVoxelEditorMapItemHierarchy>().Where(row => row.MapEntries != null).ToArray();
+            Assert.Equal(MapsModule.MapsModuleContentMap.Maps.Values.Select(map => map.title), mapRows.Select(row => row.labelTypeName.text));
+
+            hud.InfoPanel.statsButton.SendMessage("OnClick");
+            var stats = editor.LevelStatsWindow.Hierarchy;
+            Assert.Equal(new[] { "Stone", "Dirt", "Glass" }, Shown<UIVoxelEditorLevelStatsItemHierarchy>(stats, row => row.titleLabel));
+            Assert.Equal(new[] { "491520", "50335", "9" }, Shown<UIVoxelEditorLevelStatsItemHierarchy>(stats, row => row.countLabel));
+            var hard = stats.GetComponentsInChildren<Filters.FiltersWidgetItemHierarchy>().Single(item => item.Label.text == "Hard");
+            hard.Button.SendMessage("OnClick");
+            Assert.Empty(Shown<UIVoxelEditorLevelStatsItemHierarchy>(stats, row => row.titleLabel));
+            Assert.True(stats.GetComponentInChildren<NguiTools.FiltersListHierarchy>(true).NoItemsLabel.gameObject.activeSelf);
+            hud.InfoPanel.statsButton.SendMessage("OnClick");
+
+            hud.InfoPanel.artikulsButton.SendMessage("OnClick");
+            var artikuls = Shared.Get<ArtikulSelectManager>();
+            Assert.True(artikuls.IsVisible());
+            var window = UnityEngine.Object.FindObjectsOfType<UIVoxelEditorStatsWindowHierarchy>()[0];
+            Assert.Equal(new[] { "Stone block", "Dirt block", "Apple", "Pickaxe" }, Shown<UIArtikulSelectionTableItemHierarchy>(window, row => row.nameLabel));
+            var apple = window.GetComponentsInChildren<UIArtikulSelectionTableItemHierarchy>().Single(row => row.nameLabel.text == "Apple");
+            apple.toggleButton.SendMessage("OnClick");
+            boot.Frames(2);
+            Assert.Equal(new[] { "Apple" }, artikuls.GetSelectedArtikuls().Select(item => item.entry.title));
+            window.GetComponentsInChildren<Filters.FiltersWidgetItemHierarchy>().Single(item => item.Label.text == "Selected").Button.SendMessage("OnClick");
+            Assert.Equal(new[] { "Apple" }, Shown<UIArtikulSelectionTableItemHierarchy>(window, row => row.nameLabel));
+            window.filterWidget.SearchButton.SendMessage("OnClick");
+            window.filterWidget.SearchInput.value = "Dirt";
+            Assert.Equal(new[] { "Dirt block" }, Shown<UIArtikulSelectionTableItemHierarchy>(window, row => row.nameLabel));
+            artikuls.ToggleWindow();
+
+            mapRows.Single(row => row.MapEntries.id == 2).buttonLoad.SendMessage("OnClick");
+            Assert.False(maps.Visible);
+            Assert.Equal(2, Shared.Get<LocationModel>().MapId);
+            Assert.Equal(new VoxelKey(4, 1, 4), Shared.Get<VoxelEngine>().manager.sizeOfWorldInChunks);
+            Assert.Equal(1, VoxelAt(10, 8, 10));
+        }
+    }
+
+    [Fact]
+    public void TheAdditionalEditorsPanelTogglesCyclesItsEditorsAndRelaysAddSelectAndDelete()
+    {
+        using (var boot = BootInEditor())
+        {
+            var hud = HudSystem.GuiModuleHolder.Get<VoxelEditorHud>();
+            var editors = Shared.Get<AdditionalEditorsManager>();
+            hud.InfoPanel.extraEditorModeButton.SendMessage("OnClick");
+            var panel = hud.Hierarchy.zonesInfoContainer.GetComponentInChildren<UIVoxelAdditionalEditorPanelHierarchy>();
+            Assert.True(editors.IsEnable && panel.gameObject.activeInHierarchy);
+
+            var titles = new System.Collections.Generic.List<string>();
+            for (var i = 0; i < 4; i++)
+            {
+                hud.InfoPanel.changeExtraEditorButton.SendMessage("OnClick");
+                titles.Add(hud.Hierarchy.editorTitleLabel.text);
+            }
+            Assert.Equal(new[] { "Zones", "Spawn points", string.Empty, "Zones" }, titles);
+
+            // The cursor on the free cell before the glass window (70, 34, 59).
+            Shared.Get<MyPlayerModel>().model.Position = new Vector3(70.5f, 33, 57.5f);
+            boot.Frames(3);
+            var zones = Shared.Get<MapZonesManager>();
+            var count = zones.mapZones.Count;
+            panel.addButton.SendMessage("OnClick");
+            var added = editors.CurrentEditor.SelectedItem;
+            Assert.Equal(count + 1, zones.mapZones.Count);
+            Assert.True(zones.GetZone(0, new Vector3(71, 35, 60)) != null);
+
+            Assert.Same(added, editors.SelectItem(added));
+            Assert.Equal(zones.mapZones.ValuesList.Last().View.Data.id.ToString(), panel.idLabel.text);
+            panel.deleteButton.SendMessage("OnClick");
+            Assert.Equal(count, zones.mapZones.Count);
+            Assert.Equal(string.Empty, panel.idLabel.text);
+
+            // A spawn point added, then no editor active: Delete reaches none.
+            hud.InfoPanel.changeExtraEditorButton.SendMessage("OnClick");
+            var spawnPoints = MapsModule.MapsModuleContentMap.MapSpawnPoints.Count;
+            panel.addButton.SendMessage("OnClick");
+            Assert.Equal(spawnPoints + 1, MapsModule.MapsModuleContentMap.MapSpawnPoints.Count);
+            hud.InfoPanel.changeExtraEditorButton.SendMessage("OnClick");
+            panel.deleteButton.SendMessage("OnClick");
+            Assert.Equal(spawnPoints + 1, MapsModule.MapsModuleContentMap.MapSpawnPoints.Count);
         }
     }
 }

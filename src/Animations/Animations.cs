@@ -68,11 +68,13 @@ namespace Animations {
 	public class AnimationsContentMap : ContentMapBase {
 		public static AnimationSettingsEntries AnimationSettings;
 		public static Dictionary<int, AnimationsEntries> Animations;
+		public static Dictionary<int, AnimationClipsEntries> AnimationClips;
 
 		public override void Deserialize() {
 			AnimationsContentKeys.Deserialize();
 			AnimationSettings = FillSettings<AnimationSettingsEntries>("settings");
 			Animations = ReadInt<AnimationsEntries>(AnimationsContentKeys.animations);
+			AnimationClips = ReadInt<AnimationClipsEntries>("animation_clips");
 			base.Deserialize();
 		}
 	}

@@ -16,5 +16,14 @@ namespace BankModule
         {
             MessageBroadcaster.ReportInfo(string.Format(Localisations.Get("UI_Message_Buy_" + type), itemId, count));
         }
+
+        /// <summary>
+        /// Tells the player the money a match's reward gave (money type, then amount), then calls back.
+        /// </summary>
+        public void ExtractPvpReward(RemoteDataModule.TopRewardMessage reward, System.Action callback)
+        {
+            MessageBroadcaster.ReportInfo(string.Format(Localisations.Get("UI_Message_PvpReward"), reward.moneyType, reward.money));
+            callback.SafeInvoke();
+        }
     }
 }

@@ -1,5 +1,3 @@
-using Models;
-
 namespace CastActionsModule
 {
     public class CastActionsModuleController : ModuleController

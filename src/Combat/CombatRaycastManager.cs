@@ -78,7 +78,7 @@ namespace Combat
                 layerMask = layerMask,
                 cone = cone,
                 distance = distance + cameraManager_.TargetDistance,
-                mode = respectOffset && !myPlayerModel_.IsRangedWeapon && !combatInteraction_.IsInsturment ? RaycastMode.OffsetedZ : RaycastMode.Forward,
+                mode = respectOffset && !myPlayerModel_.IsRangedWeapon && !combatInteraction_.IsInsturment ? RaycasterMode.AllIn : RaycasterMode.Normal,
             };
 
             ProjectileRaycastHit result;
@@ -101,7 +101,7 @@ namespace Combat
                 layerMask = layerMask,
                 cone = null,
                 distance = distance + cameraManager_.TargetDistance,
-                mode = respectOffset && !myPlayerModel_.IsRangedWeapon && !combatInteraction_.IsInsturment ? RaycastMode.OffsetedZ : RaycastMode.Forward,
+                mode = respectOffset && !myPlayerModel_.IsRangedWeapon && !combatInteraction_.IsInsturment ? RaycasterMode.AllIn : RaycasterMode.Normal,
             };
 
             ProjectileRaycastHit result;

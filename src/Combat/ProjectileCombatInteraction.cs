@@ -7,7 +7,6 @@ namespace Combat
     using ProjectilesModule;
     using UnityEngine;
     using PlayerModule;
-    using SolleTo.Network;
     using CraftyVoxelEngine;
 
     /// <summary>

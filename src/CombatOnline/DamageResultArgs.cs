@@ -12,6 +12,8 @@ namespace CombatOnline {
 	}
 
 	public class TargetDamageResult {
+		public int id;
+		public string attackerId;
 		public string targetId;
 		public int health;
 		public int armor;
@@ -24,6 +26,17 @@ namespace CombatOnline {
 			this.targetId = targetId;
 
         }
+
+		public TargetDamageResult(string targetId, int health, int armor, int damage) {
+			this.targetId = targetId;
+			this.health = health;
+			this.armor = armor;
+			this.damage = damage;
+		}
+
+		public TargetDamageResult Clone() {
+			return (TargetDamageResult) MemberwiseClone();
+		}
 
 	}
 

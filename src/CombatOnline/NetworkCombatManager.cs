@@ -1,4 +1,3 @@
-using Network2;
 using Combat;
 
 namespace CombatOnline {
@@ -21,6 +20,10 @@ namespace CombatOnline {
         public override void OnDataLoaded() {
             combatInteraction_.MyPlayerMissed += HandleMyPlayerMissed;
             combatInteraction_.MyPlayerWeaponReload += HandleMyPlayerWeaponReload;
+            GetSharedObject(out combatOnlineListener_);
+            combatOnlineListener_.HitListMessageReceived += HandleHitList;
+            combatOnlineListener_.DeathMessageReceived += HandleDeath;
+            combatOnlineListener_.ReadyMessageReceived += HandleReady;
         }
 
 		private void HandleMyPlayerWeaponReload(PlayerModule.StringInt[] messages) {
@@ -37,6 +40,9 @@ namespace CombatOnline {
         public override void Dispose() {
             combatInteraction_.MyPlayerMissed -= HandleMyPlayerMissed;
             combatInteraction_.MyPlayerWeaponReload -= HandleMyPlayerWeaponReload;
+            combatOnlineListener_.HitListMessageReceived -= HandleHitList;
+            combatOnlineListener_.DeathMessageReceived -= HandleDeath;
+            combatOnlineListener_.ReadyMessageReceived -= HandleReady;
 		}
 
     }

@@ -45,6 +45,14 @@ namespace CraftyVoxelEngine
             return model_.rayHit.success && Validate(buildValidators_, silent, model_.rayHit.Free);
         }
 
+        /// <summary>
+        /// Whether a hit may dig the voxel aimed at: a melee one where digging is allowed.
+        /// </summary>
+        public bool CanDig(bool ranged)
+        {
+            return !ranged && model_.rayHit.success && AllowDig(true, model_.rayHit.Full);
+        }
+
         public bool AllowDig(bool silent, VoxelKey globalKey)
         {
             return Validate(digValidators_, silent, globalKey);

@@ -8,5 +8,10 @@ namespace CraftyVoxelEngine
     {
         public VoxelRaycastHit rayHit;
         public bool isCreativeMode;
+
+        /// <summary>
+        /// How far the item in hand reaches voxels.
+        /// </summary>
+        public float selectedItemDistance;
     }
 }

@@ -1,5 +1,4 @@
 using SolleTo;
-using Utils;
 
 namespace DamageIndicatorModule
 {

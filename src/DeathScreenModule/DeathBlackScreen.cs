@@ -1,6 +1,3 @@
-using PrefabHolders;
-using SolleTo.Infrastructure.PrefabsManagement;
-using PrefabNamesNgui;
 using NguiTools;
 using HudSystem;
 using DG.Tweening;

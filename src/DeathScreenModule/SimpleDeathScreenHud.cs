@@ -5,7 +5,6 @@ using InventoryModule;
 using PlayerModule;
 using UnityEngine;
 using PurchasePopupModule;
-using PrefabNamesNgui;
 
 
 

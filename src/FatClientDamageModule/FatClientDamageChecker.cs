@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using PlayerModule;
 using CombatOnline;
 using Combat;
+using RemoteDataModule;
 namespace FatClientDamageModule
 {
 	/// <summary>

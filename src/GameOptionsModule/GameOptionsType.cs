@@ -5,6 +5,7 @@ namespace GameOptionsModule
 	/// </summary>
 	public static class GameOptionsType
 	{
+		public const int MAP_BUTTON = 25;
 		public const int LINK_ACCOUNT = 26;
 		public const int CROSSHAIR = 32;
 	}

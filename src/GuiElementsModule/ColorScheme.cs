@@ -46,6 +46,10 @@ namespace GuiElementsModule
         public static string GOLD = "FFD24AFF";
         public static string SILVER = "C8D2DCFF";
         public static string BRONZE = "D08A4EFF";
+        // The ratings table: the own player's row, and the own and enemy teams' text.
+        public static string MY_PLAYER_SPRITE_COLOR = "4E7A3CFF";
+        public static string MY_TEAM_TEXT_COLOR = "9CD1E7FF";
+        public static string ENEMY_TEAM_TEXT_COLOR = "EA6D50FF";
 
         // Sprite names of the services an account links with.
         public static string FACEBOOK_ICON = "facebook_icon";

@@ -24,6 +24,15 @@ namespace HudSystem
         }
 
         /// <summary>
+        /// The one held, or a new one added.
+        /// </summary>
+        public static T GetOrAdd<T>() where T : GuiModlule, new()
+        {
+            T module;
+            return TryGet(out module) ? module : Add<T>();
+        }
+
+        /// <summary>
         /// Add, with the module held under the interface TAlias too.
         /// </summary>
         public static T AddAlias<T, TAlias>() where T : GuiModlule, TAlias, new()
@@ -58,11 +67,28 @@ namespace HudSystem
         }
 
         /// <summary>
+        /// Remove, for the module given (nothing when another one is held under its type).
+        /// </summary>
+        public static void Remove<T>(T module) where T : GuiModlule
+        {
+            GuiModlule held;
+            if (modules_.TryGetValue(typeof(T), out held) && held == module)
+            {
+                Remove<T>();
+            }
+        }
+
+        /// <summary>
         /// The one held; throws when none was added.
         /// </summary>
         public static T Get<T>() where T : GuiModlule
         {
             return (T) modules_[typeof(T)];
+        }
+
+        public static void Get<T>(out T module) where T : GuiModlule
+        {
+            module = Get<T>();
         }
     }
 }

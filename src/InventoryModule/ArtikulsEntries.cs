@@ -24,6 +24,7 @@ namespace InventoryModule
 		public bool autoaiming_enable;
 		public bool sniper_autoaiming_enable;
 		public float attack_cone;
+		public float hit_repulsion_force;
 
 		public int Id
 		{
@@ -102,6 +103,7 @@ namespace InventoryModule
 			WeaponRange = TryGetFloat("weapon_range", 0f);
 			WeaponOptimalRange = TryGetFloat("weapon_optimal_range", 0f);
 			attack_cone = TryGetFloat("attack_cone", 0f);
+			hit_repulsion_force = TryGetFloat("hit_repulsion_force", 0f);
 			UseConsumableAmmo = TryGetInt("use_consumable_ammo", 0) == 1;
 			base.Deserialize();
 		}

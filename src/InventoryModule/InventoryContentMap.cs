@@ -12,6 +12,7 @@ namespace InventoryModule
 		public static Dictionary<int, ArtikulsEntries> Artikuls;
 		public static Dictionary<int, WeaponTypesEntries> WeaponTypes;
 		public static Dictionary<int, ArtikulKindsEntries> ArtikulKinds;
+		public static Dictionary<int, BonusItemsEntries> BonusItems;
 		public static CraftSettingsEntry CraftSettings;
 
 		public override void Deserialize()
@@ -19,6 +20,7 @@ namespace InventoryModule
 			Artikuls = ReadInt<ArtikulsEntries>("artikuls");
 			WeaponTypes = ReadInt<WeaponTypesEntries>("weapon_types");
 			ArtikulKinds = ReadInt<ArtikulKindsEntries>("artikul_kinds");
+			BonusItems = ReadInt<BonusItemsEntries>("bonus_items");
 			base.Deserialize();
 		}
 

@@ -18,6 +18,14 @@ namespace InventoryModule
 		public bool IsBroken { get; set; }
 
 		/// <summary>
+		/// Puts the item's artikul in the slot.
+		/// </summary>
+		public void Insert(ArtikulItem item)
+		{
+			ArtikulId = item.artikulId;
+		}
+
+		/// <summary>
 		/// Null while the slot holds no known artikul.
 		/// </summary>
 		public ArtikulsEntries Entry

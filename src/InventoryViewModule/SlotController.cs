@@ -40,6 +40,11 @@ namespace InventoryViewModule
             }
         }
 
+        public void SetParent(Transform parent)
+        {
+            View.transform.SetParent(parent, false);
+        }
+
         public void SetVisible(bool visible)
         {
             View.gameObject.SetActive(visible);

@@ -320,6 +320,8 @@ namespace MapsModule
 		public int Id { get { return id; } }
 		public string Title { get { return title; } }
 		public string Picture { get { return picture; } }
+
+		public string GetFullPicturePath() { return SolleToContentKeys.GetFullPath44 + picture; }
 		public int ModeSettingId { get { return mode_setting_id; } }
 		public int VoxelRestoreTimeout { get { return voxel_restore_timeout; } }
 

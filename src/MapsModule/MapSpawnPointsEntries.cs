@@ -15,6 +15,12 @@ namespace MapsModule
 		public string rotation;
 		public int opened;
 		public int unlock_at_approach;
+		public int hide_if_closed;
+
+		public WorldMapModule.HideIfClosed HideIfClosed
+		{
+			get { return (WorldMapModule.HideIfClosed) hide_if_closed; }
+		}
 
 		/// <summary>
 		/// map_id under the name some callers read.
@@ -38,6 +44,7 @@ namespace MapsModule
 			rotation = TryGetString(MapsModuleContentKeys.rotation, string.Empty);
 			opened = TryGetInt(MapsModuleContentKeys.opened, 0);
 			unlock_at_approach = TryGetInt(MapsModuleContentKeys.unlock_at_approach, 0);
+			hide_if_closed = TryGetInt("hide_if_closed", 0);
 			base.Deserialize();
 		}
 	}

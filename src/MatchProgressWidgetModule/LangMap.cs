@@ -1,16 +1,8 @@
-using GameRepeater;
-using GuiDialogSystem.Data;
 using UnityEngine;
 using PlayerModule;
-using GuiDialogSystem.Loader;
-using BattlesManagerOnline;
-using CommonServices;
 using Online;
 using PlayersRatingsModule;
 using PlayersRatingsOnlineModule;
-using TimeService;
-using LocationSettingsModule;
-using RewardsService;
 
 
 namespace MatchProgressWidgetModule

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using PrefabNamesNgui = PrefabsHolderModule.PrefabNamesNgui;
 using BattleResult = PlayersRatingsModule.BattleResult;
 using PlayersRatingsModel = PlayersRatingsModule.PlayersRatingsModel;
 using PrefabsManagerNGUI = NguiTools.PrefabsManagerNGUI;
@@ -96,7 +95,7 @@ namespace MatchProgressWidgetModule
 			myPlayerModel_.IsReadyChanged -= HandleReadyChanged;
 			tutorialPermanentController_.QuitPrimeDisabledChanged -= UpdateWidgetsVisibility;
 
-			if(hierarchy_ != null) UnityEngine.Object.Destroy(hierarchy_);
+			if(hierarchy_ != null) UnityEngine.Object.Destroy(hierarchy_.gameObject);
 
 			window_ = null;
 

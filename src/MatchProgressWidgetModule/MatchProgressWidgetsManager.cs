@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using BonusViewModule;
 using SolleTo;
+using SolleTo.Content;
 using SolleTo.Infrastructure;
 using HudSystem;
 using MapsModule;
@@ -399,7 +400,8 @@ namespace MatchProgressWidgetModule
     {
         public override ModuleControllerPriority Priority
         {
-            get { return ModuleControllerPriority.Bridge; }
+            // After the HighLogic table controller, whose window the manager attaches to.
+            get { return ModuleControllerPriority.LowLogic; }
         }
 
         public const int CONTEXT = 10;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Localisations = LocalisationsService.Localisations;
 using DOTween = DG.Tweening.DOTween;
 using PrefabsManagerNGUI = NguiTools.PrefabsManagerNGUI;
 using PlayersRatingsModule;
@@ -48,7 +47,7 @@ namespace MatchProgressWidgetModule
 				return;
 
 			var prefabs = Shared.Get<PrefabsManagerNGUI>(10);
-			hierarchy_ = prefabs.InstantiateNGUIIn<MatchResultLabelHierarchy>(PrefabsHolderModule.PrefabNamesNgui.MatchResultLabelWidget, playersRatingsTableController_.TimeWidget.transform.parent.gameObject);
+			hierarchy_ = prefabs.InstantiateNGUIIn<MatchResultLabelHierarchy>(PrefabNamesNgui.MatchResultLabelWidget, playersRatingsTableController_.TimeWidget.transform.parent.gameObject);
 			hierarchy_.container.gameObject.SetActive(false);
 		}
 

@@ -33,6 +33,20 @@ namespace NguiTools
         }
 
         /// <summary>
+        /// The world map's form: the picture is put on the widget only while the allower still
+        /// allows it (the element may have been recycled meanwhile); the other flags change nothing here.
+        /// </summary>
+        public FileHolder SetUiTexture(UITexture uiTexture, string path, Action<UITexture> loaded, bool snap, float alpha,
+            bool fade, TextureAssignAllower allower, bool keep, bool force)
+        {
+            if (allower != null && !allower.allowAssign)
+            {
+                return new FileHolder(new LoadFileArgs(path, FileType.AssetBundle, Context));
+            }
+            return SetUiTexture(uiTexture, path, loaded, snap);
+        }
+
+        /// <summary>
         /// Lets go of a holder from SetUiTexture; null or a holder let go before is ignored.
         /// </summary>
         public void UnloadSafe(FileHolder holder)

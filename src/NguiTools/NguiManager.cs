@@ -58,6 +58,19 @@ namespace NguiTools
 			return iconsAtlas.HasSprite(spriteId);
 		}
 
+		/// <summary>
+		/// A texture icon: the file at iconPath (the atlas sprite id is for sprite icons only).
+		/// </summary>
+		public bool SetIconSprite(UITexture texture, string spriteId, string iconPath, bool snap, float alpha)
+		{
+			NguiFileManager files;
+			if (texture == null || string.IsNullOrEmpty(iconPath) || !this.TrtGetSharedObject(out files))
+				return false;
+			texture.alpha = alpha;
+			files.SetUiTexture(texture, iconPath, null, snap);
+			return true;
+		}
+
 		public bool SetIconSprite(UISprite spriteInstance, string spriteId, string iconPath = null, bool snap = false)
 		{
 			if (spriteInstance == null)

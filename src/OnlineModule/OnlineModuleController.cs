@@ -1,4 +1,3 @@
-using CombatOnline;
 using Online;
 using RemoteDataModule;
 
@@ -6,7 +5,7 @@ namespace OnlineModule
 {
 	/// <summary>
 	/// Adds the network's services: the connection, the sync and the SyncModels to the game context; the
-	/// push listeners and the ammo commands to the online context, each time it is made.
+	/// push listeners to the online context, each time it is made.
 	/// </summary>
 	public class OnlineModuleController : ModuleController
 	{
@@ -25,8 +24,6 @@ namespace OnlineModule
 					Shared.Add<CombatOnlineListener>(context);
 					Shared.Add<FacebookFriendsListener>(context);
 					Shared.Add<PrivVoxelsListener>(context);
-					// The AmmoOnline path of CombatOnlineModuleController.InitModule, which waits for the combat classes.
-					Shared.AddAlias<AmmoOnline, IAmmoOnline>(context);
 					break;
 			}
 		}

@@ -33,7 +33,7 @@ namespace PlayerCameraModule
         /// <summary>
         /// The cameras that draw with the player camera.
         /// </summary>
-        public CameraTransform Camera { get; private set; }
+        public CameraStack Camera { get; private set; }
 
         /// <summary>
         /// A camera on the object that clears the given buffers and draws the layers of the mask, at
@@ -62,7 +62,7 @@ namespace PlayerCameraModule
             GetSharedObject(out unityEvent_);
             PlayerCamera = new GameObject("PlayerCamera", typeof(Camera)).GetComponent<Camera>();
             Transform = PlayerCamera.transform;
-            Camera = new CameraTransform(PlayerCamera);
+            Camera = new CameraStack(PlayerCamera);
             cameraManager_.PlayerCamera = PlayerCamera;
             unityEvent_.Subscribe(UnityEventType.LateUpdate, LateUpdate);
         }
@@ -108,6 +108,8 @@ namespace PlayerCameraModule
             Transform.rotation = Quaternion.Euler(pitch_, yaw_, 0f);
             Vector3 target = myPlayerModel_.model.Position + Vector3.up * MyPlayerInputContentMap.PlayerSettings.cameraHeight;
             Transform.position = target - Transform.forward * TargetDistance;
+            Camera.Distance = TargetDistance;
+            Camera.TargetWithOffset = target;
         }
     }
 }

@@ -10,5 +10,6 @@ namespace PlayerModule
         public int currentArmor;
         public int damage;
         public bool damagedInCombat;
+        public HealthChangeReason reason;
     }
 }

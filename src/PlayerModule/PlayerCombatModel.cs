@@ -5,6 +5,26 @@ namespace PlayerModule
     /// </summary>
     public class PlayerCombatModel
     {
-        public bool InCombat { get; set; }
+        public event System.Action InCombatChanged;
+
+        public bool InCombat
+        {
+            get { return inCombat_; }
+            set
+            {
+                if (inCombat_ != value)
+                {
+                    inCombat_ = value;
+                    InCombatChanged.SafeInvoke();
+                }
+            }
+        }
+
+        private bool inCombat_;
+
+        /// <summary>
+        /// When the local player last hit this one (UnityEvent.time).
+        /// </summary>
+        public float attackedMyPlayerMoment;
     }
 }

@@ -7,5 +7,26 @@ namespace PlayerModule
     public class PlayerConflictStatus
     {
         public bool? InConflictByZoneRules;
+
+        /// <summary>
+        /// In a zone without fights.
+        /// </summary>
+        public bool InSafeZone
+        {
+            get { return InConflictByZoneRules == false; }
+        }
+
+        /// <summary>
+        /// Both may fight where they stand.
+        /// </summary>
+        public bool InConflictWith(PlayerModel other)
+        {
+            return !InSafeZone && !other.conflictStatus.InSafeZone;
+        }
+
+        public bool InConflictWithMyPlayer()
+        {
+            return InConflictWith(Shared.Get<MyPlayer.MyPlayerModel>().model);
+        }
     }
 }

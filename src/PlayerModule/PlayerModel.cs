@@ -20,6 +20,7 @@ namespace PlayerModule
         public readonly PlayerVisualModel visual = new PlayerVisualModel();
         public readonly PlayerVisibilityModel visibility = new PlayerVisibilityModel();
         public readonly PlayerConflictStatus conflictStatus = new PlayerConflictStatus();
+        public readonly ProjectilesModule.ProjectileTarget projectileTarget = new ProjectilesModule.ProjectileTarget();
 
         /// <summary>
         /// The visibility in force: the visibility model's.
@@ -50,6 +51,30 @@ namespace PlayerModule
 
         public bool IsMyPlayer { get; private set; }
 
+        /// <summary>
+        /// Set once the model is dropped from the location.
+        /// </summary>
+        public bool Disposed { get; private set; }
+
+        /// <summary>
+        /// Raised when the player's team in a match changes.
+        /// </summary>
+        public event Action SideChanged;
+
+        private int side_;
+
+        public int Side
+        {
+            get { return side_; }
+            set
+            {
+                if (side_ == value)
+                    return;
+                side_ = value;
+                SideChanged.SafeInvoke();
+            }
+        }
+
         public bool IsMob
         {
             get { return Type == PlayerType.Mob; }
@@ -57,9 +82,92 @@ namespace PlayerModule
 
         public Vector3 Position { get; set; }
 
+        /// <summary>
+        /// The facing, as Euler angles.
+        /// </summary>
+        public Vector3 Rotation { get; set; }
+
+        /// <summary>
+        /// Set by the server's death; a dead player is no target. Turning true fires Died, turning
+        /// false again Respawned.
+        /// </summary>
+        public bool IsDead
+        {
+            get { return isDead_; }
+            set
+            {
+                var died = value && !isDead_;
+                var respawned = !value && isDead_;
+                isDead_ = value;
+                if (died)
+                {
+                    Died.SafeInvoke();
+                }
+                if (respawned)
+                {
+                    Respawned.SafeInvoke();
+                }
+            }
+        }
+
+        private bool isDead_;
+
+        public event Action Died;
+
+        public event Action Respawned;
+
+        /// <summary>
+        /// What the player means to do (GlobalVars.WillType).
+        /// </summary>
+        public int Will { get; set; }
+
+        /// <summary>
+        /// The cast action under way, 0 for none.
+        /// </summary>
+        public int CastAction { get; private set; }
+
+        /// <summary>
+        /// The action the player ends up doing; a cast gives CAST, anything else ends it.
+        /// </summary>
+        public event Action<PlayerActionArgs> ResultAction;
+
+        public void SetCastAction(int castActionId)
+        {
+            CastAction = castActionId;
+            Will = GlobalVars.WillType.CAST;
+            ResultAction.SafeInvoke(new PlayerActionArgs { willAction = Will, resultAction = GlobalVars.WillType.CAST });
+        }
+
+        public void ResetCastAction()
+        {
+            CastAction = 0;
+        }
+
+        /// <summary>
+        /// A knockback: direction, force and whether a ranged weapon gave it.
+        /// </summary>
+        public event Action<Vector3, float, bool> PushPlayer;
+
+        public void InvokePushPlayer(Vector3 direction, float force, bool ranged)
+        {
+            PushPlayer.SafeInvoke(direction, force, ranged);
+        }
+
         public int HealthCurrent { get; private set; }
 
         public int ArmorCurrent { get; private set; }
+
+        /// <summary>
+        /// The full health and armour: the most the player has had, unless set (a mob's from its entry).
+        /// </summary>
+        public int HealthMax { get; set; }
+
+        public int ArmorMax { get; set; }
+
+        /// <summary>
+        /// Who dealt the last damage, if known.
+        /// </summary>
+        public PlayerModel AttackerId { get; set; }
 
         public bool Aiming { get; set; }
 
@@ -93,12 +201,15 @@ namespace PlayerModule
             int lost = HealthCurrent + ArmorCurrent - newHealth - newArmor;
             HealthCurrent = newHealth;
             ArmorCurrent = newArmor;
+            HealthMax = Math.Max(HealthMax, newHealth);
+            ArmorMax = Math.Max(ArmorMax, newArmor);
             HealthChanged.SafeInvoke(new HealthChangedArgs
             {
                 currentHealth = newHealth,
                 currentArmor = newArmor,
                 damage = Math.Max(lost, 0),
-                damagedInCombat = reason == HealthChangeReason.Attacked
+                damagedInCombat = reason == HealthChangeReason.Attacked,
+                reason = reason
             });
         }
 
@@ -112,6 +223,7 @@ namespace PlayerModule
         /// </summary>
         public void Dispose()
         {
+            Disposed = true;
             graphics.Dispose();
         }
 

@@ -7,7 +7,8 @@ namespace PlayerModule
     /// <summary>
     /// The players and mobs of the current location by persId, the local player among them.
     /// Each player (not a mob, which brings its own) gets the stub body through the graphics
-    /// loader; a model removed, or left at the end, loses its graphics.
+    /// loader, another player's with its model on its colliders; a model removed, or left at the
+    /// end, loses its graphics.
     /// </summary>
     public class PlayerModelsHolder : SharedObject
     {
@@ -56,6 +57,15 @@ namespace PlayerModule
                 model.graphics.AddItem(GraphicsItemType.Stub).Load(0);
                 model.graphics.Instance.transform.position = model.Position;
                 model.visual.Transform = model.graphics.Instance.transform;
+                if (!model.IsMyPlayer && model.graphics.BodyModel.Instance != null)
+                {
+                    // Another player's body is a target: it carries its model, on the characters' layer.
+                    foreach (var collider in model.graphics.BodyModel.Instance.GetComponentsInChildren<UnityEngine.Collider>())
+                    {
+                        collider.gameObject.layer = RaycastModule.LayerManager.CHARACTERS_LAYER;
+                        collider.gameObject.AddComponent<PlayerModelHolder>().Model = model;
+                    }
+                }
             }
         }
     }

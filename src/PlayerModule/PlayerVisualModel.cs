@@ -11,5 +11,10 @@ namespace PlayerModule
         public Transform Transform { get; set; }
 
         public float NicknameAnchorHeight { get; set; }
+
+        /// <summary>
+        /// Whether the third-person camera shows the body.
+        /// </summary>
+        public readonly PlayerVisibilitySwitch byCamera3Rd = new PlayerVisibilitySwitch();
     }
 }

@@ -1,4 +1,3 @@
-using Nicknames;
 using PlayerModule;
 using UnityEngine;
 

@@ -1,9 +1,7 @@
-using BattlePassModule;
 using HudSystem;
 using SolleTo.Infrastructure;
 using JetBrains.Annotations;
 using Newtonsoft.Json;
-using RewardsService;
 
 namespace PlayersRatingsModule
 {

@@ -1,15 +1,9 @@
-using BonusService;
 using HudSystem;
-using GuiDialogSystem.Loader;
 using PlayersRatingsTableModule;
 using UnityEngine;
 using PlayerModule;
-using BattlePassModule;
-using GameAnalyticsSDK;
 using FacebookFriendsModule;
 using PlayersRatingsModule;
-using TimeService;
-using RewardsService;
 
 namespace PlayersRatingsOnlineModule
 {

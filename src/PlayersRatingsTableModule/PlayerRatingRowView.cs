@@ -102,7 +102,7 @@ namespace PlayersRatingsTableModule
 
         public void UpdateMode()
         {
-            if (mode_ == PlayerRatingViewMode.Disabled)
+            if (mode_ == PlayerRatingViewMode.None)
             {
                 hierarchy.gameObject.SetActive(false);
                 return;
@@ -168,7 +168,7 @@ namespace PlayersRatingsTableModule
                 hierarchy.scoreLabel.text = model.points.ToString();
                 hierarchy.placeLabel.text = place.ToString();
             }
-            // Kills are set for every mode but Disabled.
+            // Kills are set for every mode that has a model.
             if (model == null)
                 return;
 

@@ -1,4 +1,3 @@
-using UberStrike.DataCenter.Common.Entities;
 using UnityEngine;
 
 namespace PlayersRatingsTableModule

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NguiTools;
+using JetBrains.Annotations;
 using SolleTo.Infrastructure;
 using HudSystem;
 using PlayerModule.MyPlayer;

@@ -1,3 +1,4 @@
+using JetBrains.Annotations;
 using SolleTo.Infrastructure;
 
 namespace PlayersRatingsTableModule

@@ -1,4 +1,3 @@
-using FxModule;
 using InventoryModule;
 using UnityEngine;
 

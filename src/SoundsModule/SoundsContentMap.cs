@@ -10,10 +10,18 @@ namespace SoundsModule
         /// </summary>
         public static Dictionary<int, SoundsEntries> Sounds;
 
+        public static SoundSettingsEntry SoundSettings;
+
         public override void Deserialize()
         {
             Sounds = ReadInt<SoundsEntries>("sounds");
             base.Deserialize();
+        }
+
+        public override void DeserializeSettings()
+        {
+            SoundSettings = new SoundSettingsEntry();
+            SoundSettings.Deserialize();
         }
     }
 }

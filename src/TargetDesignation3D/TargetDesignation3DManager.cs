@@ -6,7 +6,8 @@ namespace TargetDesignation3D
 {
     /// <summary>
     /// The 3D pointer of the current map before the player camera: each frame the direction from the
-    /// player to the model's target is set, and the pointer turns toward it.
+    /// player to the model's target is set, and the pointer turns toward it; it hides while there is
+    /// no target or the player is near it.
     /// </summary>
     public class TargetDesignation3DManager : SharedObject
     {
@@ -26,7 +27,7 @@ namespace TargetDesignation3D
             GetSharedObject(out myPlayerModel_);
             GetSharedObject(out unityEvent_);
             ArrowModel = new TargetDesignation3DArrowModel();
-            Arrow = new TargetDesignation3DArrow(ArrowModel, GetSharedObject<PlayerCameraManager>().Transform, EffectsLayer, Context);
+            Arrow = new TargetDesignation3DArrow(ArrowModel, GetSharedObject<PlayerCameraManager>().Transform, EffectsLayer, (int) GameContext.Game);
             unityEvent_.Subscribe(UnityEventType.Update, Update);
         }
 
@@ -42,6 +43,7 @@ namespace TargetDesignation3D
         private void Update()
         {
             model_.direction = model_.target - myPlayerModel_.model.Position;
+            model_.hidden = !model_.target.HasValue || model_.hiddenByDistance;
             Arrow.Update();
         }
     }

@@ -6,6 +6,7 @@ namespace WindowsModule
     public enum GameWindows
     {
         AccountLink,
-        AccountLinkSelect
+        AccountLinkSelect,
+        WorldMap
     }
 }

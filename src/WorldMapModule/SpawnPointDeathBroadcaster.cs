@@ -34,16 +34,8 @@ namespace WorldMapModule
 
         private void HandlePlayerDied()
         {
-            // Counted down inside the callback, so PreSpawn runs once the callback has fired
-            // twice.
-            var skipFrames = 2;
-            UnityEvent.OnNextUpdate(() =>
-            {
-                if (--skipFrames <= 0)
-                {
-                    PreSpawn();
-                }
-            }, 2);
+            // Two frames after the death; OnNextUpdate calls its action once.
+            UnityEvent.OnNextUpdate(PreSpawn, 2);
         }
 
         private void PreSpawn()

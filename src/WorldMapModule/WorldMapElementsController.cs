@@ -83,6 +83,7 @@ namespace WorldMapModule
 			}
 			
 			// Runs the initial cull immediately, without waiting for the map to move.
+			center_ = null;
 			HandleUpdate();
 		}
 

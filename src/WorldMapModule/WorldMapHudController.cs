@@ -15,7 +15,7 @@ namespace WorldMapModule
             // The HUD button is registered once per data load. Dispose removes it again.
             hud_ = GuiModuleHolder.Add<WorldMapHud>();
             hud_.ButtonClicked += HandleHudButtonClicked;
-            gameOptionsController_.AddHandler(GameOption.MapButton, HandleOptionChanged);
+            gameOptionsController_.AddHandler(GameOptionsType.MAP_BUTTON, HandleOptionChanged);
         }
 
         public override void Dispose()

@@ -3,7 +3,6 @@ using GraphicsLoaderModule;
 using NguiTools;
 using UnityEngine;
 using WindowsModule;
-using Scenario;
 
 namespace WorldMapModule
 {

@@ -9,7 +9,8 @@ namespace GameServer
 	/// <summary>
 	/// Starts the server on 127.0.0.1 (by default on the ports the game's settings ship) and logs
 	/// what it receives. Lines on standard input: "push CMD {json}" sends a push to every TCP player,
-	/// "quit" stops. Without standard input it runs until it is stopped.
+	/// "match MAP MODE SECONDS CRITICAL" sets the PvP match the players who connect after join,
+	/// "kill PERS_ID" scores a kill for the player, "finish" ends the match, "quit" stops. Without standard input it runs until it is stopped.
 	/// </summary>
 	public static class Program
 	{
@@ -36,6 +37,19 @@ namespace GameServer
 					if (parts[0] == "push" && parts.Length > 1)
 					{
 						server.Push(parts[1], parts.Length > 2 ? JsonNode.Parse(parts[2]).AsObject() : new JsonObject());
+					}
+					else if (parts[0] == "match" && parts.Length > 2)
+					{
+						var numbers = (parts[1] + " " + parts[2]).Split(' ');
+						server.Match = new Match(int.Parse(numbers[0]), int.Parse(numbers[1]), int.Parse(numbers[2]), int.Parse(numbers[3]));
+					}
+					else if (parts[0] == "kill" && parts.Length > 1)
+					{
+						server.Match?.Kill(parts[1]);
+					}
+					else if (parts[0] == "finish")
+					{
+						server.Match?.Finish();
 					}
 				}
 				catch (Exception e) when (e is JsonException || e is InvalidOperationException)

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.Json.Nodes;
@@ -21,6 +22,7 @@ namespace GameServer
 		private readonly TcpListener http_;
 		private readonly List<TcpConnection> connections_ = new List<TcpConnection>();
 		private readonly Dictionary<int, Player> httpPlayers_ = new Dictionary<int, Player>();
+		private readonly Combat combat_ = new Combat();
 		private int lastPlayerId_;
 
 		public Server(int tcpPort, int httpPort)
@@ -57,11 +59,30 @@ namespace GameServer
 		/// </summary>
 		public void Push(string cmd, JsonObject data)
 		{
+			combat_.Pushed(cmd, data);
 			lock (connections_)
 			{
 				foreach (var connection in connections_)
 				{
 					connection.Send(Message(cmd, data));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Sends each player connected over TCP the push the function makes for it (none for null).
+		/// </summary>
+		public void Push(string cmd, Func<Player, JsonObject> data)
+		{
+			lock (connections_)
+			{
+				foreach (var connection in connections_)
+				{
+					var message = data(connection.Player);
+					if (message != null)
+					{
+						connection.Send(Message(cmd, message));
+					}
 				}
 			}
 		}
@@ -142,9 +163,19 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// The PvP match every TCP player joins at its sync, on the match's map; null for none.
+		/// </summary>
+		public Match Match { get; set; }
+
 		internal Player NewPlayer()
 		{
-			return new Player(Interlocked.Increment(ref lastPlayerId_));
+			var player = new Player(Interlocked.Increment(ref lastPlayerId_));
+			if (Match != null)
+			{
+				player.Node["location"] = new JsonObject { ["map_id"] = Match.MapId, ["to_spawn_point_id"] = 0 };
+			}
+			return player;
 		}
 
 		/// <summary>
@@ -166,7 +197,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The answer to a command, with its seq: the sync gets the player's node, the ammo commands the
-		/// player's weapons, the shop's commands what Shop answers, any other command an empty answer.
+		/// player's weapons, the shop's and the fight's commands what Shop and Combat answer, any other
+		/// command an empty answer.
 		/// </summary>
 		internal JsonObject Answer(Player player, JsonObject request)
 		{
@@ -183,6 +215,9 @@ namespace GameServer
 					case string shop when Shop.Handles(shop):
 						answer = Shop.Answer(player, request, Log);
 						break;
+					case string combat when Combat.Handles(combat):
+						answer = combat_.Answer(player, request, ConnectedPlayers());
+						break;
 					case string facebook when Facebook.Handles(facebook):
 						answer = Facebook.Answer(player, request);
 						break;
@@ -195,6 +230,7 @@ namespace GameServer
 						break;
 					case "miss":
 					case "weapon_reload":
+						Combat.Reload(player, request);
 						answer = new JsonObject { ["weapons"] = player.Node["weapons"].DeepClone() };
 						break;
 					default:
@@ -204,6 +240,17 @@ namespace GameServer
 			}
 			answer["seq"] = request["seq"]?.DeepClone();
 			return answer;
+		}
+
+		/// <summary>
+		/// The players connected over TCP, by their pers_id.
+		/// </summary>
+		private Dictionary<string, Player> ConnectedPlayers()
+		{
+			lock (connections_)
+			{
+				return connections_.ToDictionary(connection => (string) connection.Player.Node["pers_id"], connection => connection.Player);
+			}
 		}
 
 		internal static JsonObject Message(string cmd, JsonObject data)
@@ -234,7 +281,8 @@ namespace GameServer
 		/// <summary>
 		/// A TCP player: each command answered, the sync followed by the "ready" push and, the first
 		/// time, "player_in" pushes (this player to the others in, each of them to this one), a chat line
-		/// ("player_message") pushed to the other players with the speaker's pers_id, and "player_exit"
+		/// ("player_message") and a hit's damage ("hit_list") pushed to the other players with the
+		/// speaker's or attacker's pers_id, and "player_exit"
 		/// to the others when it goes.
 		/// </summary>
 		private void ServeTcp(TcpClient client)
@@ -248,11 +296,17 @@ namespace GameServer
 			JsonObject request;
 			while ((request = connection.Receive()) != null)
 			{
-				connection.Send(Answer(connection.Player, request));
+				var answer = Answer(connection.Player, request);
+				connection.Send(answer);
+				if ((string) request["cmd"] == "hit_multi")
+				{
+					PushToOthers(connection, Message("hit_list", new JsonObject { ["time"] = (double) DateTimeOffset.UtcNow.ToUnixTimeSeconds(), ["actor"] = connection.Player.Node["pers_id"]?.DeepClone(), ["damage_list"] = answer["damage_list"].DeepClone() }));
+				}
 				if ((string) request["cmd"] == "sync")
 				{
 					connection.Send(Message("ready", connection.Player.Ready()));
 					Enter(connection);
+					Match?.Join(this, connection.Player);
 				}
 				if ((string) request["cmd"] == "player_message")
 				{

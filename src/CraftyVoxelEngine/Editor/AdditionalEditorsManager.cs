@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SolleTo.Infrastructure;
 using HudSystem;
 using NguiTools;
-using SharedData;
 using UnityEngine;
 
 namespace CraftyVoxelEngine.Editor
@@ -83,7 +82,7 @@ namespace CraftyVoxelEngine.Editor
 
         private void MoveToGround()
         {
-            if(CurrentEditor == null)return;
+            if(activeEditorIndex_ == -1)return;
             CurrentEditor.MoveToGround();
         }
 
@@ -231,9 +230,9 @@ namespace CraftyVoxelEngine.Editor
 
         public void DeleteItem()
         {
-            // Depends on mode being enabled rather than on the active index, so CurrentEditor must
-            // not be null whenever mode is on.
-            if (!isEnable_) return;
+            // Needs the mode on and an editor active: after the cycle passes the last editor,
+            // CurrentEditor still holds it.
+            if (!isEnable_ || activeEditorIndex_ == -1) return;
             WindowsModule.DialogWindowManager dialogWindowManager;
             this.GetSharedObject(out dialogWindowManager);
             CurrentEditor.DeleteItem();

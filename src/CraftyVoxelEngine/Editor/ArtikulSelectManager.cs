@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Content;
 using SolleTo.Infrastructure;
 using Filters;
 using NguiTools;
-using SharedData;
 using UnityEngine;
 
 namespace CraftyVoxelEngine.Editor
@@ -74,6 +72,7 @@ namespace CraftyVoxelEngine.Editor
         public override void Init()
         {
             GetSharedObject(out prefabsManager_);
+            prefabsManager_.Load(PrefabHolders.CraftyVoxelEngineEditorUiPrefabsHolder);
             artikuls_ = new List<object>();
 
             statsWindow_ = new VoxelEditorStatsWindow();
@@ -218,8 +217,7 @@ namespace CraftyVoxelEngine.Editor
     public class ArtikulSelectUtils
     {
         /// <summary>
-        /// Static and never cleared, so entries from earlier calls stay in the result after the map
-        /// changes.
+        /// Static, and emptied by each call before the current map's artikuls are gathered.
         /// </summary>
         private static Dictionary<int, InventoryModule.ArtikulsEntries> droppableArtikuls_;
         public static List<InventoryModule.ArtikulsEntries> FindUsebleArtikuls()
@@ -228,6 +226,7 @@ namespace CraftyVoxelEngine.Editor
             {
                 droppableArtikuls_ = new Dictionary<int, InventoryModule.ArtikulsEntries>();
             }
+            droppableArtikuls_.Clear();
 
             VoxelEditorModel model = Shared.Get<VoxelEditorModel>();
             LoadArtikulsFromVoxels();

@@ -6,6 +6,7 @@ namespace CraftyVoxelEngine.Editor
     public static class Editors
     {
         public const int Zones = 1;
+        public const int SpawnPoints = 2;
 
         /// <summary>
         /// The title the editor HUD shows for an editor type.
@@ -16,6 +17,8 @@ namespace CraftyVoxelEngine.Editor
             {
                 case Zones:
                     return "Zones";
+                case SpawnPoints:
+                    return "Spawn points";
                 default:
                     return "Editor " + editorType;
             }

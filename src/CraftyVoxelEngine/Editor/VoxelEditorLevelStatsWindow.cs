@@ -239,7 +239,7 @@ namespace CraftyVoxelEngine.Editor
     /// </summary>
     private void FilteredListChanged(List<UIVoxelEditorLevelStatsItemHierarchy> filtersList)
     {
-      int count = items_.Count;
+      int count = filtersList.Count;
 
       foreach (var sourceItem in items_)
       {

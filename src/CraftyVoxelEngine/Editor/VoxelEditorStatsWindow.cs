@@ -1,3 +1,4 @@
+using NguiTools;
 using SolleTo.Infrastructure;
 using UnityEngine;
 using WindowsModule;

@@ -41,6 +41,10 @@ namespace Pathfinding.Core {
 			pathNodesPool = new FastPool<PathNode<T>>(700);
 		}
 
+		public static PathArgs<T> Get(T start, IAlgorithm<T> algorithm) {
+			return Get(start, algorithm, null);
+		}
+
 		public static PathArgs<T> Get(T start, IAlgorithm<T> algorithm, PathArgsCallback<T> callback) {
 			var args = pool_.Get();
 			args.Init(start, algorithm, callback);

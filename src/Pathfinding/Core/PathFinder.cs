@@ -78,6 +78,14 @@ namespace Pathfinding.Core {
 			AsyncWorkManager.AddWork(work);
 		}
 
+		/// <summary>
+		/// CalculateAndConstructPath on the caller's thread; returns the args with resultPath set.
+		/// </summary>
+		public PathArgs<T> CalculateAndConstructPathSync(PathArgs<T> args) {
+			CalculateAndConstructPathAsync(args);
+			return args;
+		}
+
 		private void CalculateAndConstructPathAsync(PathArgs<T> args) {
 			CalculateTask(args);
 			args.resultPath = ConstructPath(args);

@@ -82,7 +82,7 @@ namespace PlayerModule.MyPlayer
             }
         }
 
-        void HideCast()
+        public void HideCast()
         {
             castBarWidgetHierarchy_.Widget.gameObject.SetActive(false);
             StopTimer();

@@ -34,6 +34,45 @@ namespace PlayerModule.MyPlayer
 
         public bool LookingAtEnemy;
 
+        /// <summary>
+        /// The enemy the aim rests on while LookingAtEnemy, else null.
+        /// </summary>
+        public string LookingAtPersId;
+
+        /// <summary>
+        /// Whether the device may kill the player; the combat managers leave that to the server.
+        /// </summary>
+        public bool CanDie = true;
+
+        /// <summary>
+        /// Why the player last died.
+        /// </summary>
+        public DeathReason DeathReason;
+
+        /// <summary>
+        /// Raised when the player becomes ready for a match's battle, or stops being ready.
+        /// </summary>
+        public event Action IsReadyChanged;
+
+        private bool isReady_;
+
+        public bool IsReady
+        {
+            get { return isReady_; }
+            set
+            {
+                if (isReady_ == value)
+                    return;
+                isReady_ = value;
+                IsReadyChanged.SafeInvoke();
+            }
+        }
+
+        public bool IsRangedWeapon
+        {
+            get { return model.weapon.IsRanged; }
+        }
+
         private ExpLevelSyncModel expLevel_;
 
         public MyPlayerModel()

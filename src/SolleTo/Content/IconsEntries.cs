@@ -30,5 +30,16 @@ namespace SolleTo.Content
         public string GetFullPath() {
             return SolleToContentKeys.GetFullPath44 + file_path;
         }
+
+        /// <summary>
+        /// The icon's sprite in the icons atlas, named by its id.
+        /// </summary>
+        public string AtlasSpriteName {
+            get { return id.ToString(); }
+        }
+
+        public string GetFullFilePath() {
+            return GetFullPath();
+        }
     }
 }

@@ -33,5 +33,12 @@ namespace SolleTo.Utils
             }
             return value;
         }
+
+        public static TValue[] DictionaryValuesToArray<TKey, TValue>(this Dictionary<TKey, TValue> dictionary)
+        {
+            var values = new TValue[dictionary.Count];
+            dictionary.Values.CopyTo(values, 0);
+            return values;
+        }
     }
 }

@@ -1,7 +1,4 @@
-using SolleTo.Context;
-using SolleTo.Context.Controller;
 using SolleTo.Infrastructure;
-using Scenario;
 using UnityEngine;
 
 namespace WorldMapModule.Logistics

@@ -21,8 +21,7 @@ namespace WorldMapModule.Logistics
 		public PathNode<SpawnPointPathNode> BestNode { get; private set; }
 
 		/// <summary>
-		/// Writes the edge length onto the source node as a side effect; ProcessNode reads that
-		/// stored Cost back.
+		/// Writes the edge length onto the source node as a side effect.
 		/// </summary>
 		public float CalculateDistance(SpawnPointPathNode from, SpawnPointPathNode to)
 		{
@@ -59,9 +58,8 @@ namespace WorldMapModule.Logistics
 
 		public void ProcessNode(PathNode<SpawnPointPathNode> pathNode)
 		{
-			// Adds the edge length last stored on the world node by CalculateDistance to the
-			// distance already travelled.
-			pathNode.Cost = pathNode.Distance + pathNode.WorldNode.Cost;
+			// The distance travelled already includes the edge into this node.
+			pathNode.Cost = pathNode.Distance;
 		}
 	}
 }

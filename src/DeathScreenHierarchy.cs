@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// A death screen: the frame and its dark background, the reason and the killer, the items lost
+/// and the place for the resurrect button.
+/// </summary>
+public class DeathScreenHierarchy : MonoBehaviour
+{
+	public UIPanel panel;
+	public UIWidget widget;
+	public UIWidget background;
+	public UILabel yourKillerTitle;
+	public UILabel yourKiller;
+	public UIWidget lostItemsWidget;
+	public UILabel lostItemsTitle;
+	public UILabel lostItemsHint;
+	public UIGrid lostItemsGrid;
+	public UIWidget ressurectWidget;
+}

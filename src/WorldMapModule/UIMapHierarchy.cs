@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace WorldMapModule
+{
+    /// <summary>
+    /// The view of the global map in the world map window.
+    /// </summary>
+    public class UIMapHierarchy : MonoBehaviour
+    {
+    }
+}

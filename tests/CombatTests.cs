@@ -1,0 +1,181 @@
+using System;
+using System.IO;
+using System.Text.Json.Nodes;
+using InventoryModule;
+using MyPlayerInput;
+using PlayerModule;
+using PlayerModule.MyPlayer;
+using SolleTo.Infrastructure;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The fight's jobs through the start and the server stand-in: aim and hit, then the rules they
+/// rest on.
+/// </summary>
+public class CombatTests : IDisposable
+{
+    private const int PISTOL = 10;
+
+    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
+    private readonly StringWriter serverLog_ = new StringWriter();
+
+    public CombatTests()
+    {
+        server_.Log = TextWriter.Synchronized(serverLog_);
+        server_.Start();
+    }
+
+    public void Dispose()
+    {
+        server_.Dispose();
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.Save();
+    }
+
+    [Fact]
+    public void AimingAtAnEnemyAndAttackingHitsItWithTheServersDamageAndAttackingNothingMisses()
+    {
+        using (var boot = BootSynced())
+        {
+            var me = Shared.Get<MyPlayerModel>();
+            var ann = Enter(boot, "p7", 80, 5, 6f);
+            Assert.True(boot.FramesUntil(() => me.LookingAtEnemy), boot.Output);
+            Assert.Equal("p7", me.LookingAtPersId);
+
+            // The client predicts 80 and 5 less the pistol's 20 from a health it holds wrong; the
+            // server's reply puts the right values back.
+            ann.SetHealth(HealthChangeReason.ServerSync, 50, 5);
+            PressKey(boot, KeyCode.V);
+            Assert.True(boot.FramesUntil(() => ann.HealthCurrent == 65), boot.Output);
+            Assert.Equal(0, ann.ArmorCurrent);
+            Assert.Contains("\"cmd\":\"hit_multi\"", serverLog_.ToString());
+
+            server_.Push("player_exit", JsonNode.Parse("""{"pers_id": "p7"}""").AsObject());
+            Assert.True(boot.FramesUntil(() => !me.LookingAtEnemy), boot.Output);
+            PressKey(boot, KeyCode.V);
+            Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("\"cmd\":\"miss\"")), boot.Output);
+        }
+    }
+
+    [Fact]
+    public void TheReloadButtonSendsTheReloadAndTheReplyRefillsTheClip()
+    {
+        using (var boot = BootSynced())
+        {
+            var me = Shared.Get<MyPlayerModel>();
+            var weapon = (MyPlayerWeaponModel) me.model.weapon;
+            me.model.SelectedArtikul = PISTOL;
+            weapon.AmmoClipSize = 8;
+            weapon.SetMiravexItem(new MiravexItem(InventoryContentMap.Artikuls[PISTOL]) { ClipAmmo = 3, TotalAmmo = 20 });
+            Shared.Get<GameModel>().CurrentGameHudState = 1;
+            Assert.True(HostUi.Press("UIReloadButton", true) && HostUi.Press("UIReloadButton", false));
+            Assert.True(boot.FramesUntil(() => weapon.CurrentClipAmmo == 8), boot.Output);
+            Assert.Equal(15, weapon.MiravexItem.TotalAmmo);
+            Assert.False(weapon.Reloading);
+            Assert.Contains("\"cartridge_slots\":[{\"name\":\"10\",\"count\":8}]", serverLog_.ToString());
+        }
+    }
+
+    [Fact]
+    public void TakingDamageMovesTheHealthBarsAndPointsAnArrowAtTheAttacker()
+    {
+        using (var boot = BootSynced())
+        {
+            var me = Shared.Get<MyPlayerModel>().model;
+            Enter(boot, "p7", 100, 0, -6f);
+            Shared.Get<GameModel>().CurrentGameHudState = 1;
+            me.SetHealth(HealthChangeReason.ServerSync, 100, 10);
+            server_.Push("hit_list", JsonNode.Parse("""{"time": 1, "actor": "p7", "damage_list": [{"target": "p1", "damage": 30, "health": 80, "armor": 0}]}""").AsObject());
+            Assert.True(boot.FramesUntil(() => me.HealthCurrent == 80), boot.Output);
+            Assert.Equal(0, me.ArmorCurrent);
+            var health = HostUi.Find("UIPlayerHealthWidget").GetComponent<PlayerHealthWidgetHierarchy>();
+            Assert.Equal((0.8f, 0f, "80"), (health.healthSlider.value, health.armorSlider.value, health.healthLabel.text));
+            boot.Frames(5);
+            var arrow = HostUi.Find("UIDamageIndicator");
+            Assert.True(arrow != null, HostUi.Screen());
+            Assert.Equal(180f, Mathf.Abs(Mathf.DeltaAngle(0f, arrow.transform.localEulerAngles.z)), 1f);
+        }
+    }
+
+    [Fact]
+    public void TheServersDeathFadesToTheDeathScreenWithTheKillerAndTheRespawnClosesIt()
+    {
+        using (var boot = BootSynced())
+        {
+            var me = Shared.Get<MyPlayerModel>().model;
+            var ann = Enter(boot, "p7", 100, 0, 6f);
+            server_.Push("death", JsonNode.Parse("""{"pers_id": "p1", "reason": "killer", "actor": "p7"}""").AsObject());
+            Assert.True(boot.FramesUntil(() => me.IsDead), boot.Output);
+            boot.Frames(2);
+            Assert.NotNull(HostUi.Find("DeathBlackScreen"));
+            Assert.True(boot.FramesUntil(() => HostUi.Find("DeathScreen") != null), boot.Output);
+            var screen = HostUi.Find("DeathScreen").GetComponent<DeathScreenHierarchy>();
+            Assert.Equal($"Ann [FFFF00][{ann.experience.Level}][-]", screen.yourKiller.text);
+
+            server_.Push("ready", JsonNode.Parse("""{"health": 100, "armor": 0, "position": {"x": 60, "y": 33, "z": 60}, "rotation": {"x": 0, "y": 0, "z": 0}, "started": 0}""").AsObject());
+            Assert.True(boot.FramesUntil(() => !me.IsDead), boot.Output);
+            Assert.Null(HostUi.Find("DeathScreen"));
+            Assert.Equal(new Vector3(60, 33, 60), me.Position);
+        }
+    }
+
+    [Fact]
+    public void ACastOnAShapeShowsTheBarForItsDurationAndMovingOrDyingInterruptsIt()
+    {
+        using (var boot = BootSynced())
+        {
+            var me = Shared.Get<MyPlayerModel>().model;
+            var casts = Shared.Get<CastActionsModule.PlayerCastActionsController>();
+            Shared.Get<GameModel>().CurrentGameHudState = 1;
+            var results = "";
+            Assert.True(casts.TryCastAction(1, CastActionsModule.CastTargetType.Shape, 5, success => results += success + " "));
+            boot.Frames(2);
+            Assert.True(casts.Casting);
+            var bar = HostUi.Find("UICastBarWidget").GetComponent<CastBarWidgetHierarchy>();
+            Assert.True(bar.Widget.gameObject.activeInHierarchy);
+            boot.Frames(30, 0.05f);
+            Assert.Equal("True ", results);
+            Assert.False(bar.Widget.gameObject.activeInHierarchy);
+
+            casts.TryCastAction(1, CastActionsModule.CastTargetType.Shape, 5, success => results += success + " ");
+            me.Position += new Vector3(5f, 0f, 0f);
+            boot.Frames(2);
+            casts.TryCastAction(1, CastActionsModule.CastTargetType.Shape, 5, success => results += success + " ");
+            server_.Push("death", JsonNode.Parse("""{"pers_id": "p1", "reason": "water"}""").AsObject());
+            Assert.True(boot.FramesUntil(() => me.IsDead), boot.Output);
+            Assert.Equal("True False False ", results);
+            Assert.False(casts.Casting);
+        }
+    }
+
+    private PlayerModel Enter(Boot boot, string persId, int health, int armor, float ahead)
+    {
+        var me = Shared.Get<MyPlayerModel>().model;
+        var at = me.Position + new Vector3(0f, MyPlayerInputContentMap.PlayerSettings.cameraHeight - 0.5f, ahead);
+        server_.Push("player_in", new JsonObject
+        {
+            ["pers_id"] = persId, ["nickname"] = "Ann", ["health"] = health, ["armor"] = armor, ["selected_artikul"] = 10,
+            ["position"] = new JsonObject { ["x"] = (double) at.x, ["y"] = (double) at.y, ["z"] = (double) at.z },
+        });
+        var holder = Shared.Get<PlayerModelsHolder>();
+        Assert.True(boot.FramesUntil(() => holder.Models.ContainsKey(persId)), boot.Output);
+        return holder.Models[persId];
+    }
+
+    private static void PressKey(Boot boot, KeyCode key)
+    {
+        EngineHost.SetKey(key, true);
+        boot.Frames(2);
+        EngineHost.SetKey(key, false);
+        boot.Frames(8);
+    }
+
+    private Boot BootSynced()
+    {
+        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder)), boot.Output);
+        return boot;
+    }
+}

@@ -1,0 +1,219 @@
+using System;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
+using ExperienceModule;
+using PlayerModule;
+using PlayerModule.MyPlayer;
+using PlayersRatingsTableModule;
+using SoundsModule;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The PvP match's jobs through the start and the stand-in server's match: this game is the first
+/// player, the second a plain connection the test opens to the same server.
+/// </summary>
+public class PvpTests : IDisposable
+{
+    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
+    private GameServer.TcpConnection other_;
+
+    public PvpTests()
+    {
+        server_.Start();
+    }
+
+    public void Dispose()
+    {
+        other_?.Close();
+        server_.Dispose();
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+    }
+
+    [Fact]
+    public void ADeathmatchShowsTheScoreHudAndTheTableByPointsFollowingTheRatingSync()
+    {
+        server_.Match = new GameServer.Match(2, 7, 300, 30);
+        using (var boot = BootInMatch())
+        {
+            var table = Shared.Get<PlayersRatingsTableController>();
+            Assert.True(table.WindowVisible);
+            Assert.Contains("PvpScoreDmHud\n      timeWidget\n        timeValueLabel \"5:00\"", HostUi.Screen());
+            Assert.Equal((1, 2), (Place("Player1"), Place("Player2")));
+
+            server_.Match.Kill("p2");
+            Assert.True(boot.FramesUntil(() => Place("Player2") == 1), HostUi.Screen());
+            Assert.Equal(2, Place("Player1"));
+            server_.Match.Kill("p1");
+            server_.Match.Kill("p1");
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("myScoreLabel \"2\"")), HostUi.Screen());
+            Assert.Equal((1, 2), (Place("Player1"), Place("Player2")));
+
+            Assert.True(HostUi.Click("PvpScoreDmHud/button"));
+            boot.Frames(2);
+            Assert.False(table.WindowVisible);
+            Assert.True(HostUi.Click("PvpScoreDmHud/button"));
+            boot.Frames(2);
+            Assert.True(table.WindowVisible);
+        }
+    }
+
+    [Fact]
+    public void TheTeamTablesBlocksFollowTheOwnSide()
+    {
+        server_.Match = new GameServer.Match(3, 8, 300, 30);
+        using (var boot = BootInMatch())
+        {
+            Assert.Equal("Player1", Block("leftBlock"));
+            Assert.Equal("Player2", Block("rightBlock"));
+
+            server_.Push("player_rating_sync", JsonNode.Parse("""
+                { "players": [ { "pers_id": "p1", "side": 2 }, { "pers_id": "p2", "side": 1, "kills": 3, "points": 3 } ],
+                  "teams": [ { "side": 1, "kills": 3 }, { "side": 2, "kills": 0 } ] }
+                """).AsObject());
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("enemyScoreLabel \"3\"")), HostUi.Screen());
+            Assert.Equal("Player1", Block("leftBlock"));
+            Assert.Equal("Player2", Block("rightBlock"));
+            Assert.Contains("myScoreLabel \"0\"", HostUi.Screen());
+        }
+    }
+
+    [Fact]
+    public void TheTimeLeftCountsDownFromTheStageAndTurnsRedWithTheCriticalSoundInTheCriticalTime()
+    {
+        server_.Match = new GameServer.Match(2, 7, 300, 30);
+        using (var boot = BootInMatch())
+        {
+            server_.Push("start_stage", new JsonObject { ["seconds_left"] = 72, ["critical_seconds"] = 70 });
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("timeValueLabel \"1:12\"")), HostUi.Screen());
+            var label = Shared.Get<PlayersRatingsTableController>().Hud.timeWidget.timeValueLabel;
+            Assert.Equal(Color.white, label.color);
+            Assert.Empty(Shared.Get<SoundManager>().Playing);
+
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("timeValueLabel \"1:10\"")), HostUi.Screen());
+            Assert.Contains(Shared.Get<SoundManager>().Playing, sound => sound.Sound.file == "battle_timer_critical");
+            Assert.NotEqual(Color.white, label.color);
+            Assert.True(label.color.r > label.color.g);
+        }
+    }
+
+    [Fact]
+    public void TheResultFreezesTheTableAndTheWidgetsGiveTheRewardThenTheWayOn()
+    {
+        server_.Match = new GameServer.Match(2, 7, 300, 30);
+        using (var boot = BootInMatch())
+        {
+            server_.Match.Kill("p1");
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("myScoreLabel \"1\"")), HostUi.Screen());
+            Assert.True(HostUi.Click("PvpScoreDmHud/button"));
+            server_.Match.Finish();
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("MatchProgressWidgetContainer")), HostUi.Screen());
+            var table = Shared.Get<PlayersRatingsTableController>();
+            Assert.True(table.WindowVisible);
+            Assert.DoesNotContain("TimeLeftWidget", HostUi.Screen());
+            Assert.Contains("text \"Your place 1\"", HostUi.Screen());
+            Assert.Contains("BonusMONEY1 \"100\"", HostUi.Screen());
+            Assert.Contains("BonusEXP \"50\"", HostUi.Screen());
+            Assert.True(HostUi.Click("PvpScoreDmHud/button"));
+            Assert.True(table.WindowVisible);
+
+            var exp = 0;
+            Shared.Get<ExperienceManager>().ExpGainCompleted += gained => exp = gained;
+            Assert.True(HostUi.Click("right/UIMediumWideButton"));
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("SuggestedMapWidget")), HostUi.Screen());
+            Assert.Equal(50, exp);
+            Assert.Contains("Reward: 100 of money 1", boot.Output);
+            Assert.Contains("label \"Arena 2\"", HostUi.Screen());
+            Assert.DoesNotContain("MatchRewardsWidget", HostUi.Screen());
+
+            var appointment = Shared.Get<MyPlayerAppointmentModel>();
+            Assert.True(HostUi.Click("SuggestedMapWidget/button"));
+            Assert.Equal(4, appointment.locationByAppointment);
+            Assert.True(HostUi.Click("left/UIMediumWideButton"));
+            Assert.Equal(1, appointment.locationByAppointment);
+        }
+    }
+
+    [Fact]
+    public void TheBannerShowsVictoryInItsColourWithItsSound()
+    {
+        server_.Match = new GameServer.Match(3, 8, 300, 30);
+        using (var boot = BootInMatch())
+        {
+            server_.Match.Kill("p1");
+            server_.Match.Finish();
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("text \"Result victory\"")), HostUi.Screen());
+            Assert.Contains(Shared.Get<SoundManager>().Playing, sound => sound.Sound.file == "battle_victory");
+            boot.Frames(50);
+            var banner = UnityEngine.Object.FindObjectOfType<MatchProgressWidgetModule.MatchResultLabelHierarchy>();
+            Assert.Equal(ColorUtils.HexToColor(GuiElementsModule.ColorScheme.YELLOW), banner.text.color);
+        }
+    }
+
+    [Fact]
+    public void ADefeatShowsRedWithItsSoundAndOnlyTheConfirmButton()
+    {
+        server_.Match = new GameServer.Match(3, 8, 300, 30);
+        using (var boot = BootInMatch())
+        {
+            server_.Match.Kill("p2");
+            server_.Match.Finish();
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("text \"Result defeat\"")), HostUi.Screen());
+            Assert.Contains(Shared.Get<SoundManager>().Playing, sound => sound.Sound.file == "battle_defeat");
+            Assert.Contains("center\n        UIMediumWideButton \"OK\"", HostUi.Screen());
+            Assert.DoesNotContain("MatchRewardsWidget", HostUi.Screen());
+            Assert.DoesNotContain("Take reward", HostUi.Screen());
+            boot.Frames(50);
+            var banner = UnityEngine.Object.FindObjectOfType<MatchProgressWidgetModule.MatchResultLabelHierarchy>();
+            Assert.Equal(ColorUtils.HexToColor(GuiElementsModule.ColorScheme.RED), banner.text.color);
+        }
+    }
+
+    [Fact]
+    public void APlayerWhoLeftLosesHisRowAtTheNextRatingSync()
+    {
+        server_.Match = new GameServer.Match(2, 7, 300, 30);
+        using (var boot = BootInMatch())
+        {
+            other_.Close();
+            Assert.True(boot.FramesUntil(() => !Shared.Get<PlayerModelsHolder>().Models.ContainsKey("p2")), boot.Output);
+            server_.Match.Kill("p1");
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("myScoreLabel \"1\"")), HostUi.Screen());
+            Assert.DoesNotContain("Player2", HostUi.Screen());
+            Assert.Equal(1, Place("Player1"));
+        }
+    }
+
+    /// <summary>
+    /// The place the player's row shows.
+    /// </summary>
+    private static int Place(string nickname)
+    {
+        var row = Regex.Match(HostUi.Screen(), "placeLabel \"(\\d+)\"\\s+nicknameLabel \"" + nickname);
+        return row.Success ? int.Parse(row.Groups[1].Value) : 0;
+    }
+
+    /// <summary>
+    /// The nicknames of a block's player rows.
+    /// </summary>
+    private static string Block(string name)
+    {
+        var screen = HostUi.Screen();
+        var block = screen.Substring(screen.IndexOf(name));
+        block = block.Substring(0, block.IndexOf("headerContainer"));
+        return string.Join(",", Regex.Matches(block, "nicknameLabel \"(Player\\d)").Select(m => m.Groups[1].Value));
+    }
+
+    private Boot BootInMatch()
+    {
+        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayersRatingsTableController table)), boot.Output);
+        other_ = new GameServer.TcpConnection(new TcpClient("127.0.0.1", server_.TcpPort) { ReceiveTimeout = 5000 }, null);
+        other_.Send(new JsonObject { ["cmd"] = "sync", ["seq"] = 1 });
+        Assert.True(boot.FramesUntil(() => Shared.Get<PlayerModelsHolder>().Models.ContainsKey("p2")), boot.Output);
+        boot.Frames(5);
+        return boot;
+    }
+}

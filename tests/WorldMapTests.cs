@@ -1,0 +1,125 @@
+using System;
+using System.Linq;
+using MapsModule;
+using PlayerModule.MyPlayer;
+using UnityEngine;
+using WorldMapModule;
+using WorldMapModule.Logistics;
+using Xunit;
+
+/// <summary>
+/// The world map's jobs through the start and the stand-in server: the map window from the HUD
+/// button, the route over the spawn point links; then the rules they rest on.
+/// </summary>
+public class WorldMapTests : IDisposable
+{
+    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
+
+    public WorldMapTests()
+    {
+        server_.Start();
+    }
+
+    public void Dispose()
+    {
+        server_.Dispose();
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        WorldMapContentMap.WorldMapSettings.worldMap_Locked = 0;
+    }
+
+    [Fact]
+    public void TheMapButtonOpensTheWorldMapWithEveryTitleIconAndImageAndAClickSelectsTheIcon()
+    {
+        using (var boot = BootSynced())
+        {
+            Assert.True(HostUi.Click("WorldMapButton"));
+            boot.Frames(5);
+            var screen = HostUi.Screen();
+            Assert.True(screen.Contains("WorldMapTitle [1]Island"), screen + boot.Output);
+            Assert.Contains("label \"Shore\"", screen);
+            Assert.Contains("label \"Arena gate\"", screen);
+            Assert.NotNull(HostUi.Find("WorldMapImage [5]Sea"));
+
+            var controller = Shared.Get<WorldMapController>();
+            Assert.True(HostUi.Click("WorldMapIcon [4]Arena gate/button"));
+            Assert.Equal(4, controller.SelectedIcon.Id);
+            Assert.Contains("WorldMapIconSelectionOpened [map_selection_opened]", HostUi.Screen());
+            Assert.True(HostUi.Click("WorldMapIcon [3]Hill/button"));
+            Assert.Contains("WorldMapIconSelectionClosed [map_selection_closed]", HostUi.Screen());
+        }
+    }
+
+    [Fact]
+    public void WalkingIntoATransitionZoneOpensTheWorldMap()
+    {
+        using (var boot = BootSynced())
+        {
+            Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
+            Shared.Get<MyPlayerModel>().model.Position = new Vector3(12, 33, 120);
+            boot.Frames(2);
+            Assert.True(Shared.Get<WorldMapController>().WorldMap.Visible, boot.Output);
+        }
+    }
+
+    [Fact]
+    public void AfterDeathThePlayerRespawnsAtTheNearestOpenedSpawnPointOfTheMap()
+    {
+        using (var boot = BootSynced())
+        {
+            Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
+            var me = Shared.Get<MyPlayerModel>().model;
+            me.Position = new Vector3(22, 40, 22);
+            me.IsDead = true;
+            boot.Frames(4);
+            Assert.Equal(new Vector3(64, 33, 64), me.Position);
+
+            me.IsDead = false;
+            Shared.Get<SpawnModelsHolder>().spawnModels[2].Opened = true;
+            me.Position = new Vector3(22, 40, 22);
+            me.IsDead = true;
+            boot.Frames(4);
+            Assert.Equal(new Vector3(20, 40, 20), me.Position);
+        }
+    }
+
+    [Fact]
+    public void ALockedMapRefusesBeforeCombatDoesAndCombatRefusesTheOpenMap()
+    {
+        using (var boot = BootSynced())
+        {
+            var window = Shared.Get<WorldMapController>().WorldMap;
+            Shared.Get<MyPlayerModel>().model.combat.InCombat = true;
+            WorldMapContentMap.WorldMapSettings.worldMap_Locked = 1;
+            Assert.True(HostUi.Click("WorldMapButton"));
+            boot.Frames(2);
+            Assert.Contains("World map locked", HostUi.Screen());
+
+            WorldMapContentMap.WorldMapSettings.worldMap_Locked = 0;
+            Assert.True(HostUi.Click("WorldMapButton"));
+            boot.Frames(2);
+            Assert.Contains("Travel restricted in combat", HostUi.Screen());
+            Assert.False(window.Visible);
+        }
+    }
+
+    [Fact]
+    public void TheRouteBetweenTwoSpawnPointsIsTheShortestOverTheLinks()
+    {
+        using (var boot = BootSynced())
+        {
+            Assert.Equal(100, Shared.Get<LogisticsController>().MakePath(2, 3).pathLength);
+            var route = Shared.Get<LogisticsController>().MakePath(1, 3);
+            Assert.True(route.pathFound);
+            Assert.Equal(new[] { (1, 0), (2, 30), (3, 100) }, route.path.Select(p => (p.id, p.distance)));
+            Assert.Equal(130, route.pathLength);
+            Assert.False(Shared.Get<LogisticsController>().MakePath(1, 99).pathFound);
+        }
+    }
+
+    private Boot BootSynced()
+    {
+        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        Assert.True(boot.FramesUntil(() => Shared.TryGet(out WorldMapController controller) && controller.enable), boot.Output);
+        return boot;
+    }
+}
