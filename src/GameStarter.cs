@@ -131,7 +131,10 @@ public class GameStarter : MonoBehaviour
     }
 
     /// <summary>
-    /// The raycasts and the combat services of the game layer.
+    /// The raycasts and the combat services of the game layer, with the experience events that the
+    /// kills and the match rewards raise, and the server's game mode (which the nickname tags and the
+    /// match read) with the prefabs of the nickname tags; the weapon sights (crosshair and scope) and
+    /// how far other players are drawn, which thermal vision changes.
     /// </summary>
     private static void AddCombat()
     {
@@ -139,11 +142,17 @@ public class GameStarter : MonoBehaviour
         Shared.Add<RaycastModule.RaycastController>(game);
         CombatOnline.CombatOnlineModuleController.InitModulePermanent(game);
         DamageIndicatorModule.DamageIndicatorModuleController.InitModule(game);
+        Shared.Add<ExperienceModule.ExperienceManager>(game);
+        Shared.Add<PrimeModule.PrimeModel>(SharedType.PerServer);
+        Shared.Add<NguiTools.PrefabsManagerNGUI>(SharedType.PerServer);
+        Shared.Add<WeaponSightsModule.WeaponSightsPermanentController>(game);
+        Shared.Add<PlaymateFarClippingModule.PlaymateFarClippingModel>(game);
     }
 
     /// <summary>
     /// The location's fight: the aim, the shots and their hits over the socket, with the client's
-    /// damage prediction checked against the server's.
+    /// damage prediction checked against the server's; the damage arrows, the reload, the death
+    /// screens, the kill experience and the pop-ups' place the death screen resets.
     /// </summary>
     private static void AddCombatCurrent(int location)
     {
@@ -153,6 +162,7 @@ public class GameStarter : MonoBehaviour
         Shared.Add<CombatOnline.WeaponReloadController>(location);
         Shared.Add<PurchasePopupModule.RecommendedPopupController>(location);
         Shared.Add<DeathScreenModule.DeathScreenController>(location);
+        Shared.Add<ExperienceModule.KillExpController>(location);
         Shared.Add<PlayerResourcesModule.NetworkPlayerResources>(location);
         Shared.Add<FatClientDamageModule.FatClientDamageController>(location);
         Shared.Add<FatClientDamageModule.FatClientDamageChecker>(location);
@@ -306,12 +316,11 @@ public class GameStarter : MonoBehaviour
                 mode.maps.Add(other.id);
             }
         }
-        Shared.Add<PrimeModule.PrimeModel>(match).SetGameMode(mode);
+        Shared.Get<PrimeModule.PrimeModel>(SharedType.PerServer).SetGameMode(mode);
         Shared.Add<PlayersRatingsModule.PlayersRatingsModel>(match);
         Shared.Add<PrimeModule.PrimeStageController>(match);
         Shared.Add<PlayersRatingsOnlineModule.PlayersRatingsOnline>(match);
         Shared.Add<NguiTools.PrefabsManagerNGUI>(match);
-        Shared.Add<ExperienceModule.ExperienceManager>(match);
         Shared.Add<ReadyButtonModule.ReadyButtonController>(match);
         Shared.Add<LastCraftGame.TutorialPermanentController>(match);
         Shared.Add<PvpMapSelectionModule.PvpMapSelectionController>(match);

@@ -1,5 +1,5 @@
 /// <summary>
-/// Context numbers under the names some modules use (see GameContext).
+/// The context of the GUI's per-server services (see GameContext, SharedType.PerServer).
 /// </summary>
 public static class GuiModulesContext
 {

@@ -14,6 +14,9 @@ public class PrefabHolders
 	public static string PlayerControlsPrefabHolder = "PlayerControlsPrefabHolder";
 	public static string PlayerUiPrefabHolder = "PlayerUiPrefabHolder";
 	public static string DeathScreenPrefabHolder = "DeathScreenPrefabHolder";
+	public static string ExpiriencePrefabsHolder = "ExpiriencePrefabsHolder";
+	public static string PlayerNicknamePrefabsHolder = "PlayerNicknamePrefabsHolder";
+	public static string WeaponSightsPrefabsHolder = "WeaponSightsPrefabsHolder";
 	public static string GameNotificationsPrefabHolder = "GameNotificationsPrefabHolder";
 	public static string BankPrefabsHolder = "BankPrefabsHolder";
 	public static string MarketPrefabsHolder = "MarketPrefabsHolder";

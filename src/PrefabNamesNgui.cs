@@ -23,6 +23,7 @@ public class PrefabNamesNgui
 	public static string UIGrenadeButton = "UIGrenadeButton";
 	public static string UICrossHair = "UICrossHair";
 	public static string UIAimScope = "UIAimScope";
+	public static string UICrosshair = "UICrosshair";
 	public static string FUIAutoShootButton = "FUIAutoShootButton";
 	public static string UIAutoShootWidget = "UIAutoShootWidget";
 	public static string DeathScreen = "DeathScreen";

@@ -40,6 +40,8 @@ public class CombatTests : IDisposable
         using (var boot = BootSynced())
         {
             var me = Shared.Get<MyPlayerModel>();
+            // North of the safe zone around the spawn, where fights are allowed.
+            me.model.Position = new Vector3(64f, 33f, 84f);
             var ann = Enter(boot, "p7", 80, 5, 6f);
             Assert.True(boot.FramesUntil(() => me.LookingAtEnemy), boot.Output);
             Assert.Equal("p7", me.LookingAtPersId);
@@ -52,10 +54,52 @@ public class CombatTests : IDisposable
             Assert.Equal(0, ann.ArmorCurrent);
             Assert.Contains("\"cmd\":\"hit_multi\"", serverLog_.ToString());
 
-            server_.Push("player_exit", JsonNode.Parse("""{"pers_id": "p7"}""").AsObject());
+            PressKey(boot, KeyCode.V);
+            PressKey(boot, KeyCode.V);
+            PressKey(boot, KeyCode.V);
+            PressKey(boot, KeyCode.V);
+            Assert.True(boot.FramesUntil(() => ann.IsDead), boot.Output);
+            Assert.Same(me.model, ann.AttackerId);
             Assert.True(boot.FramesUntil(() => !me.LookingAtEnemy), boot.Output);
+            server_.Push("player_exit", JsonNode.Parse("""{"pers_id": "p7"}""").AsObject());
             PressKey(boot, KeyCode.V);
             Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("\"cmd\":\"miss\"")), boot.Output);
+        }
+    }
+
+    [Fact]
+    public void InTheSafeZoneAroundTheSpawnNoEnemyIsAimedAtAndAnAttackMisses()
+    {
+        using (var boot = BootSynced())
+        {
+            var me = Shared.Get<MyPlayerModel>();
+            var ann = Enter(boot, "p7", 80, 5, 6f);
+            Assert.True(boot.FramesUntil(() => me.model.conflictStatus.InSafeZone), boot.Output);
+            boot.Frames(2);
+            Assert.False(me.LookingAtEnemy);
+            PressKey(boot, KeyCode.V);
+            Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("\"cmd\":\"miss\"")), boot.Output);
+            Assert.Equal(80, ann.HealthCurrent);
+        }
+    }
+
+    [Fact]
+    public void AHitWithTheBareHandOnAVoxelDigsIt()
+    {
+        using (var boot = BootSynced())
+        {
+            Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
+            // Before the glass window (x 70, z 60), within the hand's reach.
+            var me = Shared.Get<MyPlayerModel>().model;
+            me.Position = new Vector3(70.5f, 33, 58.5f);
+            me.SelectedArtikul = 1;
+            boot.Frames(2);
+            var core = Shared.Get<CraftyVoxelEngine.VoxelEngine>().core;
+            CraftyVoxelEngine.Voxel voxel;
+            Assert.True(core.GetVoxel(new VoxelKey(70, 34, 60), out voxel) && voxel.Value == 3);
+            PressKey(boot, KeyCode.V);
+            Assert.True(core.GetVoxel(new VoxelKey(70, 34, 60), out voxel));
+            Assert.Equal(0, voxel.Value);
         }
     }
 
@@ -147,6 +191,78 @@ public class CombatTests : IDisposable
             Assert.True(boot.FramesUntil(() => me.IsDead), boot.Output);
             Assert.Equal("True False False ", results);
             Assert.False(casts.Casting);
+        }
+    }
+
+    [Fact]
+    public void AKillsExpShowsAFloatingNoteThatFliesToTheLevelWidget()
+    {
+        using (var boot = BootSynced())
+        {
+            var gained = 0;
+            Shared.Get<ExperienceModule.ExperienceManager>().ExpGainCompleted += exp => gained += exp;
+            Shared.Get<GameModel>().CurrentGameHudState = 1;
+            server_.Push("exp_item", JsonNode.Parse("""{"pers_id": "p1", "exp": 25}""").AsObject());
+            Assert.True(boot.FramesUntil(() => HostUi.Find("KillExpWidget") != null), boot.Output);
+            var note = HostUi.Find("KillExpWidget").GetComponent<ExperienceModule.KillExpWidgetHierarchy>();
+            Assert.Equal("+25 exp", note.expLabel.text);
+            Assert.True(boot.FramesUntil(() => gained == 25), boot.Output);
+            Assert.False(note.gameObject.activeSelf);
+        }
+    }
+
+    [Fact]
+    public void EachVisiblePlayerShowsATagWithNicknameLevelAndHealthThatFollowsIt()
+    {
+        using (var boot = BootSynced())
+        {
+            var ann = Enter(boot, "p7", 100, 0, 6f);
+            Assert.True(boot.FramesUntil(() => HostUi.Find("UINickname") != null), boot.Output);
+            var tag = HostUi.Find("UINickname").GetComponent<NicknameHierarchy>();
+            Assert.Contains("Ann", tag.nicknameLabel.text);
+            Assert.Contains(ann.experience.Level.ToString(), tag.levelLabel.text);
+            var at = tag.transform.localPosition;
+
+            ann.SetHealth(HealthChangeReason.Attacked, 40, 0);
+            ann.graphics.Instance.transform.position += new Vector3(1f, 0f, 0f);
+            boot.Frames(3);
+            Assert.Equal(0.4f, tag.healthSlider.value, 2);
+            Assert.True(boot.FramesUntil(() => HostUi.Find("UINickname") != null), boot.Output);
+
+            ann.graphics.Instance.transform.position += new Vector3(0f, 0f, -20f);
+            boot.Frames(3);
+            Assert.Null(HostUi.Find("UINickname"));
+        }
+    }
+
+    [Fact]
+    public void TheThermalBuffTurnsThermalVisionOnAndItsEndOffAndTheScopeShowsWhileAimingWithASight()
+    {
+        using (var boot = BootSynced())
+        {
+            var me = Shared.Get<MyPlayerModel>().model;
+            var thermal = Shared.Get<ThermalImagingModule.ThermalImagingPermanentController>();
+            var clipping = Shared.Get<PlaymateFarClippingModule.PlaymateFarClippingModel>();
+            var buff = ThermalImagingModule.ThermalImagingContentMap.ThermalImagingSettings.thermalImagingBuffId;
+            me.buffs.Add(new BuffsModule.BuffModel { id = buff });
+            boot.Frames(1);
+            Assert.True(thermal.ThermalImagingActivated);
+            Assert.True(HostUi.Find("ThermalImagingCamera").GetComponent<Camera>().enabled);
+            Assert.Equal(120f, clipping.MaxPlaymateDistance);
+            me.buffs.Remove(buff);
+            boot.Frames(1);
+            Assert.False(thermal.ThermalImagingActivated);
+            Assert.False(HostUi.Find("ThermalImagingCamera").GetComponent<Camera>().enabled);
+            Assert.Equal(80f, clipping.MaxPlaymateDistance);
+
+            me.SelectedArtikul = PISTOL;
+            Assert.NotNull(HostUi.Find("UICrosshair"));
+            Assert.Null(HostUi.Find("UIAimScope"));
+            me.Aiming = true;
+            Assert.NotNull(HostUi.Find("UIAimScope"));
+            Assert.Null(HostUi.Find("UICrosshair"));
+            me.SelectedArtikul = 20;
+            Assert.Null(HostUi.Find("UIAimScope"));
         }
     }
 

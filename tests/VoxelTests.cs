@@ -1,14 +1,13 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json.Nodes;
 using CraftyVoxelEngine;
 using CraftyVoxelEngine.Editor;
 using CreativeModeModule;
 using ExceptionsModule;
 using MapZonesModule;
-using PlayerModule;
 using PlayerModule.MyPlayer;
 using SolleTo.Requirements;
 using TargetDesignation3D;

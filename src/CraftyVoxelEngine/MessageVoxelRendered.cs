@@ -5,7 +5,6 @@ namespace CraftyVoxelEngine
     /// </summary>
     public class MessageVoxelRendered : DataSerializable
     {
-        public int voxelId;
         public Mesh[] meshHolder;
     }
 }

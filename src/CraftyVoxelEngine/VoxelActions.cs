@@ -27,7 +27,7 @@ namespace CraftyVoxelEngine
         /// </summary>
         public void RenderVoxel(int voxelId, bool immediate, Action<DataSerializable> callback)
         {
-            var message = new MessageVoxelRendered { voxelId = voxelId, meshHolder = new[] { new Mesh() } };
+            var message = new MessageVoxelRendered { meshHolder = new[] { new Mesh() } };
             if (immediate)
             {
                 callback.SafeInvoke(message);

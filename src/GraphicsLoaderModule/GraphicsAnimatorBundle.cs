@@ -22,6 +22,39 @@ namespace GraphicsLoaderModule
 
         public GraphicsItemModel BodyModel { get; private set; }
 
+        /// <summary>
+        /// Whether the graphics are shown; EnabledChanged fires on a change.
+        /// </summary>
+        public bool Enabled
+        {
+            get { return enabled_; }
+            set
+            {
+                if (enabled_ != value)
+                {
+                    enabled_ = value;
+                    EnabledChanged.SafeInvoke();
+                }
+            }
+        }
+
+        private bool enabled_ = true;
+
+        public event Action EnabledChanged;
+
+        /// <summary>
+        /// Fires when an item has loaded.
+        /// </summary>
+        public event Action Loaded;
+
+        /// <summary>
+        /// The body is still loading.
+        /// </summary>
+        public bool Loading
+        {
+            get { return BodyModel != null && BodyModel.Status == LoadingStatus.Loading; }
+        }
+
         public GraphicsItemController AddItem(GraphicsItemType type)
         {
             if (Instance == null)
@@ -30,6 +63,7 @@ namespace GraphicsLoaderModule
             }
             GraphicsService service = GraphicsTypeManager.Instance.GetService(type);
             var item = new GraphicsItemController(service, Instance.transform);
+            item.Loaded += () => Loaded.SafeInvoke();
             items_.Add(item);
             if (service != null && service.IsBody)
             {

@@ -13,6 +13,11 @@ namespace GraphicsLoaderModule
         private readonly Transform parent_;
         private LoadGraphicsItemTask task_;
 
+        /// <summary>
+        /// Fires when the item's instance is made.
+        /// </summary>
+        public event Action Loaded;
+
         public GraphicsItemController(GraphicsService service, Transform parent)
         {
             parent_ = parent;
@@ -77,6 +82,7 @@ namespace GraphicsLoaderModule
             {
                 Service.PostInstantiate(this);
                 Model.Status = LoadingStatus.Instantiated;
+                Loaded.SafeInvoke();
             }
             else
             {

@@ -23,6 +23,16 @@ namespace PlayerModule
         public readonly ProjectilesModule.ProjectileTarget projectileTarget = new ProjectilesModule.ProjectileTarget();
 
         /// <summary>
+        /// A mob's own model; null for a player.
+        /// </summary>
+        public ISimpleMobModel mob;
+
+        /// <summary>
+        /// The player's components (nickname tag, fx ...), made by the holder of the location's players.
+        /// </summary>
+        public TaggedComponentsModule.ComponentsHolder components;
+
+        /// <summary>
         /// The visibility in force: the visibility model's.
         /// </summary>
         public PlayerVisibilityModel resultVisibility
@@ -86,6 +96,14 @@ namespace PlayerModule
         /// The facing, as Euler angles.
         /// </summary>
         public Vector3 Rotation { get; set; }
+
+        /// <summary>
+        /// The context of the per-frame services the player's components use.
+        /// </summary>
+        public int SharedContext
+        {
+            get { return (int) GameContext.Game; }
+        }
 
         /// <summary>
         /// Set by the server's death; a dead player is no target. Turning true fires Died, turning
@@ -169,7 +187,27 @@ namespace PlayerModule
         /// </summary>
         public PlayerModel AttackerId { get; set; }
 
-        public bool Aiming { get; set; }
+        /// <summary>
+        /// Aiming through the weapon's sight; AimingChanged fires on a change.
+        /// </summary>
+        public bool Aiming
+        {
+            get { return aiming_; }
+            set
+            {
+                if (aiming_ != value)
+                {
+                    aiming_ = value;
+                    AimingChanged.SafeInvoke();
+                }
+            }
+        }
+
+        private bool aiming_;
+
+        public event Action AimingChanged;
+
+        public readonly BuffsModule.PlayerBuffsModel buffs = new BuffsModule.PlayerBuffsModel();
 
         public int SkinId { get; set; }
 
@@ -219,11 +257,12 @@ namespace PlayerModule
         }
 
         /// <summary>
-        /// Drops the graphics.
+        /// Drops the components and the graphics.
         /// </summary>
         public void Dispose()
         {
             Disposed = true;
+            components?.Dispose();
             graphics.Dispose();
         }
 

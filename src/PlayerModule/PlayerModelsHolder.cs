@@ -7,11 +7,17 @@ namespace PlayerModule
     /// <summary>
     /// The players and mobs of the current location by persId, the local player among them.
     /// Each player (not a mob, which brings its own) gets the stub body through the graphics
-    /// loader, another player's with its model on its colliders; a model removed, or left at the
-    /// end, loses its graphics.
+    /// loader, another player's with its model on its colliders, and the components of its tags; a
+    /// model removed, or left at the end, loses them.
     /// </summary>
     public class PlayerModelsHolder : SharedObject
     {
+        /// <summary>
+        /// The component tags of a player: its actions (3), body animation (5), combat (9) and
+        /// thermal image (14).
+        /// </summary>
+        private static readonly int[] PLAYER_TAGS = { 3, 5, 9, 14 };
+
         public readonly DicList<string, PlayerModel> Models = new DicList<string, PlayerModel>();
 
         public List<PlayerModel> PlayersList
@@ -57,6 +63,7 @@ namespace PlayerModule
                 model.graphics.AddItem(GraphicsItemType.Stub).Load(0);
                 model.graphics.Instance.transform.position = model.Position;
                 model.visual.Transform = model.graphics.Instance.transform;
+                model.components = new TaggedComponentsModule.ComponentsHolder(model, PLAYER_TAGS);
                 if (!model.IsMyPlayer && model.graphics.BodyModel.Instance != null)
                 {
                     // Another player's body is a target: it carries its model, on the characters' layer.

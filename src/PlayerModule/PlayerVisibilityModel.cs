@@ -5,6 +5,21 @@ namespace PlayerModule
     /// </summary>
     public class PlayerVisibilityModel : IVisible
     {
-        public bool Visible { get; set; } = true;
+        public bool Visible
+        {
+            get { return visible_; }
+            set
+            {
+                if (visible_ != value)
+                {
+                    visible_ = value;
+                    VisibleChanged.SafeInvoke();
+                }
+            }
+        }
+
+        private bool visible_ = true;
+
+        public event System.Action VisibleChanged;
     }
 }

@@ -13,6 +13,26 @@ namespace PlayerModule
         public float NicknameAnchorHeight { get; set; }
 
         /// <summary>
+        /// Shows the whole nickname tag whatever the distance; ForceEnableFullNicknameChanged fires on a change.
+        /// </summary>
+        public bool ForceEnableFullNickname
+        {
+            get { return forceEnableFullNickname_; }
+            set
+            {
+                if (forceEnableFullNickname_ != value)
+                {
+                    forceEnableFullNickname_ = value;
+                    ForceEnableFullNicknameChanged.SafeInvoke();
+                }
+            }
+        }
+
+        private bool forceEnableFullNickname_;
+
+        public event System.Action ForceEnableFullNicknameChanged;
+
+        /// <summary>
         /// Whether the third-person camera shows the body.
         /// </summary>
         public readonly PlayerVisibilitySwitch byCamera3Rd = new PlayerVisibilitySwitch();

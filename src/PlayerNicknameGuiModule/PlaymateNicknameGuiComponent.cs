@@ -1,5 +1,4 @@
 using SolleTo.Infrastructure;
-using SolleTo.MobsModule;
 using GuiElementsModule;
 using PlayerModule;
 using PlayerModule.MyPlayer;

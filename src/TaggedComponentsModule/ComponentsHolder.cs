@@ -12,8 +12,16 @@ namespace TaggedComponentsModule
 
         private readonly List<IComponent> components_ = new List<IComponent>();
 
-        public ComponentsHolder(params int[] tags)
+        public ComponentsHolder(params int[] tags) : this(null, tags)
         {
+        }
+
+        /// <summary>
+        /// The components of an owner (a player's model), which they read when their holder is set.
+        /// </summary>
+        public ComponentsHolder(object owner, params int[] tags)
+        {
+            Owner = owner;
             if (assigners_ == null)
             {
                 assigners_ = AssemblyScanner.CreateInstances<ComponentAssigner>();
@@ -30,6 +38,20 @@ namespace TaggedComponentsModule
             {
                 component.Init();
             }
+        }
+
+        public object Owner { get; private set; }
+
+        /// <summary>
+        /// Disposes the components that need it.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (IComponent component in components_)
+            {
+                (component as System.IDisposable)?.Dispose();
+            }
+            components_.Clear();
         }
 
         public T AddComponent<T>() where T : IComponent, new()

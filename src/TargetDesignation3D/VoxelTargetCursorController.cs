@@ -29,16 +29,6 @@ namespace TargetDesignation3D
 
         public byte Rotation { get; private set; }
 
-        public bool Visible
-        {
-            get { return cursor_.activeSelf; }
-        }
-
-        public Vector3 Position
-        {
-            get { return cursor_.transform.position; }
-        }
-
         /// <summary>
         /// Moves the cursor onto the voxel at the position and shows it.
         /// </summary>

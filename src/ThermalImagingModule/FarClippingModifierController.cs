@@ -1,4 +1,3 @@
-using SolleTo.Infrastructure.Console;
 using PlayerModule;
 using PlayerModule.MyPlayer;
 

@@ -1,7 +1,6 @@
 using System;
 using BuffsModule;
 using SolleTo.Infrastructure;
-using SolleTo.Infrastructure.Console;
 using PlayerCameraModule;
 using PlayerModule.MyPlayer;
 using UnityEngine;

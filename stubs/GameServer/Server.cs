@@ -282,7 +282,8 @@ namespace GameServer
 		/// A TCP player: each command answered, the sync followed by the "ready" push and, the first
 		/// time, "player_in" pushes (this player to the others in, each of them to this one), a chat line
 		/// ("player_message") and a hit's damage ("hit_list") pushed to the other players with the
-		/// speaker's or attacker's pers_id, and "player_exit"
+		/// speaker's or attacker's pers_id, a "death" to every player for each target the hit killed,
+		/// and "player_exit"
 		/// to the others when it goes.
 		/// </summary>
 		private void ServeTcp(TcpClient client)
@@ -301,6 +302,10 @@ namespace GameServer
 				if ((string) request["cmd"] == "hit_multi")
 				{
 					PushToOthers(connection, Message("hit_list", new JsonObject { ["time"] = (double) DateTimeOffset.UtcNow.ToUnixTimeSeconds(), ["actor"] = connection.Player.Node["pers_id"]?.DeepClone(), ["damage_list"] = answer["damage_list"].DeepClone() }));
+					foreach (var killed in answer["damage_list"].AsArray().Where(damage => (int) damage["health"] == 0))
+					{
+						Push("death", new JsonObject { ["pers_id"] = killed["target"].DeepClone(), ["reason"] = "killer", ["actor"] = connection.Player.Node["pers_id"]?.DeepClone() });
+					}
 				}
 				if ((string) request["cmd"] == "sync")
 				{

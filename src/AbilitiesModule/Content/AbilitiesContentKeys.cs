@@ -1,6 +1,5 @@
 using SolleTo.Content;
 using SolleTo.Infrastructure;
-using SolleTo.Serialization;
 
 namespace AbilitiesModule.Content
 {

@@ -1,0 +1,10 @@
+namespace BuffsModule
+{
+    /// <summary>
+    /// A buff on a player, by its id.
+    /// </summary>
+    public class BuffModel
+    {
+        public int id;
+    }
+}
