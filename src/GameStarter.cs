@@ -287,9 +287,12 @@ public class GameStarter : MonoBehaviour
         ChatModule.ChatModuleController.InitModule(location);
         AddCombatCurrent(location);
         AddWorldMap(location);
+        Shared.Add<RequirementsModule.RequirementController>(location);
         system_.InitContexts(location, (int) GameContext.Hud, (int) GameContext.WorldMap, (int) GameContext.Online);
         AddCombatHud();
         AddMatch();
+        // In the location the game asks for the play HUD (state 1 of the shipped HUD state matrix).
+        Shared.Get<GameModel>().CurrentGameHudState = 1;
     }
 
     /// <summary>
