@@ -38,6 +38,7 @@ public class GameStarter : MonoBehaviour
         AddVoxelEngine();
         AddPlayer();
         AddCombat();
+        AddMobsGrid();
         AddSocial();
         WordFilter.WordFilterModule.InitModule((int) GameContext.Game);
         SolleTo.Content.ContentLoader.Load();
@@ -128,6 +129,7 @@ public class GameStarter : MonoBehaviour
         Shared.Add<MyPlayerInput.GameLocker>(game);
         Shared.Add<PlayerCameraModule.PlayerCameraManager>(game);
         Shared.Add<PlayerCameraModule.CameraDistancePcController>(game);
+        StatsModule.StatsModuleController.InitPermanentModule(game);
     }
 
     /// <summary>
@@ -243,6 +245,28 @@ public class GameStarter : MonoBehaviour
     }
 
     /// <summary>
+    /// The mobs grids of the maps, built in the loading queue.
+    /// </summary>
+    private static void AddMobsGrid()
+    {
+        var game = (int) GameContext.Game;
+        Shared.Add<MobsGridModule.MobsGridModel>(game);
+        Shared.Add<MobsGridModule.MobsGridManager>(game);
+        Shared.Get<BatchQueuesModel>().AddQueue("loadMobsGrid", true).Add(new MobsGridModule.LoadMobsGridTask(game));
+    }
+
+    /// <summary>
+    /// The location's mobs (with the grid of its map), and at the online layer the mob pushes over TCP (the connection the start
+    /// makes) with the sender of the owned mobs' states.
+    /// </summary>
+    private static void AddMobs(int location)
+    {
+        Shared.Add<MobsModule.MobEntitiesHolder>(location);
+        Shared.Add<MobsGridModule.MobsGridController>(location);
+        MobsModule.Online.MobsOnlineModuleController.InitModule((int) GameContext.Online, false);
+    }
+
+    /// <summary>
     /// The shop's services that nothing else adds: the restart-on-focus switch the bank blocks, the
     /// account the purchase reports read, the pop-ups, the player's skins, what the inventory holds;
     /// then the market and the web view at the game layer.
@@ -281,13 +305,15 @@ public class GameStarter : MonoBehaviour
         var location = (int) GameContext.Location;
         Shared.Add<NguiTools.PrefabsManagerNGUI>(location);
         Shared.Add<PlayerModule.PlayerModelsHolder>(location);
-        Shared.Add<PrimePlayers.NetworkPlayersManager>((int) GameContext.Online);
+        Shared.AddAlias<PrimePlayers.NetworkPlayersManager, PrimePlayers.IPlayersOnline>((int) GameContext.Online);
         AddSocialOnline();
+        AddMobs(location);
         AddMap(location);
         ChatModule.ChatModuleController.InitModule(location);
         AddCombatCurrent(location);
         AddWorldMap(location);
         Shared.Add<RequirementsModule.RequirementController>(location);
+        StatsModule.StatsModuleController.InitModule(location, false);
         system_.InitContexts(location, (int) GameContext.Hud, (int) GameContext.WorldMap, (int) GameContext.Online);
         AddCombatHud();
         AddMatch();

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LocationModule;
 using RemoteData;
 using UnityEngine;
 
@@ -63,7 +62,7 @@ namespace MobsGridModule
             for (float lon = from.x; lon < to.x; lon++)
             {
                 float lat = from.z + latitude * (lon - from.x) / longitude;
-                Vector3 position = model_.ToGridCell(new Vector3(lon, 0, lat));
+                Vector3 position = new Vector3(lon, 0, lat);
                 cell = GetCellAt(position);
                 // Only back-to-back repeats are dropped. A cell seen again after a different one
                 // is added again, and empty spots do not reset prevCell.

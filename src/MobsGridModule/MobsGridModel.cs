@@ -1,6 +1,4 @@
 using SolleTo;
-using MainModule;
-using MobModule;
 using UnityEngine;
 
 namespace MobsGridModule {

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using SolleTo.Data;
 using SolleTo.Infrastructure;
-using SolleTo.Infrastructure.Console;
-using SolleTo.Infrastructure.Json;
 using SolleTo.Utils;
 using MobsModule;
 using MobsModule.Content;
@@ -10,7 +7,7 @@ using MobsModule.Online;
 using PlayerModule;
 using PlayerModule.MyPlayer;
 using PrimePlayers;
-using RemoteDataModule;
+using RemoteData;
 using UnityEngine;
 
 namespace MobsOfflineModule

@@ -1,9 +1,8 @@
-using SolleTo.Infrastructure.Json;
 using MobsModule;
 using MobsModule.Content;
 using MobsModule.Online;
 using PlayerModule.MyPlayer;
-using RemoteDataModule;
+using RemoteData;
 
 namespace MobsOfflineModule
 {

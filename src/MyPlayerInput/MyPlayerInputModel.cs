@@ -14,5 +14,7 @@ namespace MyPlayerInput
         public bool jumpingPending;
 
         public bool rotateEnabled = true;
+
+        public float moveSpeed { get { return MyPlayerInputContentMap.PlayerSettings.moveSpeed; } }
     }
 }

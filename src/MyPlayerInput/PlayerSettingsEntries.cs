@@ -5,7 +5,7 @@ namespace MyPlayerInput
 	/// <summary>
 	/// The player input settings, read under the keys of MyPlayerInputContentKeys: how far (in
 	/// pixels) and how long (in seconds) a press may last to count as a click, the touch
-	/// sensitivity, and the height of the camera's target above the player's feet.
+	/// sensitivity, the height of the camera's target above the player's feet, and the move speed.
 	/// </summary>
 	public class PlayerSettingsEntries : SettingsItem
 	{
@@ -13,6 +13,7 @@ namespace MyPlayerInput
 		public float clickTimeTreshold;
 		public float touchSensitivity;
 		public float cameraHeight;
+		public float moveSpeed;
 
 		public override void Deserialize()
 		{
@@ -20,6 +21,7 @@ namespace MyPlayerInput
 			clickTimeTreshold = TryGetFloat(MyPlayerInputContentKeys.clickTimeTreshold, 0f);
 			touchSensitivity = TryGetFloat(MyPlayerInputContentKeys.touchSensitivity, 0f);
 			cameraHeight = TryGetFloat(MyPlayerInputContentKeys.cameraHeight, 0f);
+			moveSpeed = TryGetFloat(MyPlayerInputContentKeys.moveSpeed, 0f);
 			base.Deserialize();
 		}
 	}

@@ -9,6 +9,25 @@ namespace PlayerModule
         public bool? InConflictByZoneRules;
 
         /// <summary>
+        /// Immune to hits by its role (a mob the server marks immune).
+        /// </summary>
+        public bool ImmuneByRole { get; private set; }
+
+        public void Init()
+        {
+            InConflictByZoneRules = null;
+            ImmuneByRole = false;
+        }
+
+        /// <summary>
+        /// One makes immune, any other value not.
+        /// </summary>
+        public void SetImmune(int? immune)
+        {
+            ImmuneByRole = immune == 1;
+        }
+
+        /// <summary>
         /// In a zone without fights.
         /// </summary>
         public bool InSafeZone

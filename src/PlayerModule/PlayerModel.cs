@@ -98,6 +98,35 @@ namespace PlayerModule
         public Vector3 Rotation { get; set; }
 
         /// <summary>
+        /// The head's pitch (x) and yaw (y) apart from the body's facing.
+        /// </summary>
+        public Vector3 HeadRotation { get; set; }
+
+        public event Action PositionChanged;
+
+        /// <summary>
+        /// Places the player and raises PositionChanged; interpolated says the view may move there
+        /// smoothly.
+        /// </summary>
+        public void SetPosition(Vector3 position, Vector3 rotation, bool interpolated = false)
+        {
+            Position = position;
+            Rotation = rotation;
+            PositionChanged?.Invoke();
+        }
+
+        /// <summary>
+        /// A mob's: its attack-collision effects, its gender and body kind; the server's presence
+        /// report, the owner's clock (ms) and the action last received.
+        /// </summary>
+        public FxEntries[] attackCollisionFx;
+        public int gender;
+        public BodyType BodyType { get; set; }
+        public OnlineStatus onlineStatus;
+        public int clientTime;
+        public int networkAction;
+
+        /// <summary>
         /// The context of the per-frame services the player's components use.
         /// </summary>
         public int SharedContext
@@ -208,6 +237,8 @@ namespace PlayerModule
         public event Action AimingChanged;
 
         public readonly BuffsModule.PlayerBuffsModel buffs = new BuffsModule.PlayerBuffsModel();
+
+        public StatsModule.PlayerStatsModel stats;
 
         public int SkinId { get; set; }
 

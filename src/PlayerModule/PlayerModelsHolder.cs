@@ -39,9 +39,21 @@ namespace PlayerModule
             Models.Clear();
         }
 
+        /// <summary>
+        /// A remote model added, or one about to be removed.
+        /// </summary>
+        public event System.Action<PlayerModel> RemoteModelAdded;
+        public event System.Action<PlayerModel> RemoteModelRemoved;
+
+        /// <summary>
+        /// Off: each players-update lists all the mobs around, and those it leaves out go.
+        /// </summary>
+        public bool directInOutLogic;
+
         public void AddRemoteModel(PlayerModel model)
         {
             Add(model);
+            RemoteModelAdded?.Invoke(model);
         }
 
         public void RemoveRemoteModel(string persId)
@@ -50,6 +62,7 @@ namespace PlayerModule
             if (Models.TryGetValue(persId, out model))
             {
                 Models.Remove(persId);
+                RemoteModelRemoved?.Invoke(model);
                 model.Dispose();
             }
         }

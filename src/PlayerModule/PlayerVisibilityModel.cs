@@ -20,6 +20,13 @@ namespace PlayerModule
 
         private bool visible_ = true;
 
+        /// <summary>
+        /// A mob: placed by the server's reports; shown by the scenarios (a mob a scenario hides is
+        /// kept when the server leaves it out).
+        /// </summary>
+        public bool ByServerPosition;
+        public bool ByScenario = true;
+
         public event System.Action VisibleChanged;
     }
 }

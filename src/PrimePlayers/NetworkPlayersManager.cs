@@ -1,23 +1,48 @@
+using System;
 using Online;
 using PlayerModule;
+using RemoteData;
 using RemoteDataModule;
+using SolleTo.Utils;
 using UnityEngine;
 
 namespace PrimePlayers
 {
     /// <summary>
     /// Keeps the other players in PlayerModelsHolder as the server reports them: a player_in push
-    /// adds the player (or refreshes one already there), a player_exit push removes it.
+    /// adds the player (or refreshes one already there), a player_exit push removes it. Each
+    /// players_update push is handed on as ActorsStatusChanged; NetworkUpdating ticks the senders at
+    /// the network send tick.
     /// </summary>
-    public class NetworkPlayersManager : OnlineMessengerApi
+    public class NetworkPlayersManager : OnlineMessengerApi, IPlayersOnline
     {
         private PlayerModelsHolder playersHolder_;
+        private UnityTimer tick_;
+
+        public event Action NetworkUpdating;
+
+        public event Action<PlayersUpdateMessage> ActorsStatusChanged;
 
         public override void Init()
         {
             GetSharedObject(out playersHolder_);
             AddCommandHandler<PlayerInMessage>(ServerCommands.playerInMessage, HandlePlayerIn);
             AddCommandHandler<PlayerExitMessage>(ServerCommands.playerExitMessage, HandlePlayerExit);
+            AddCommandHandler<PlayersUpdateMessage>(ServerCommands.playersUpdateMessage, InvokePlayersUpdate);
+            tick_ = GetSharedObject<UnityTimerManager>().SetTimer(OnlineModule.OnlineContentMap.OnlineModule.networkPlayerSendTick);
+            tick_.repeat = true;
+            tick_.Completed += () => NetworkUpdating.SafeInvoke();
+        }
+
+        public override void Dispose()
+        {
+            tick_.Stop();
+            base.Dispose();
+        }
+
+        public void InvokePlayersUpdate(PlayersUpdateMessage message)
+        {
+            ActorsStatusChanged.SafeInvoke(message);
         }
 
         private void HandlePlayerIn(PlayerInMessage message)

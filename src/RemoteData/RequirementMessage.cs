@@ -1,3 +1,4 @@
+using System;
 using NativeAmf;
 
 namespace RemoteData
@@ -30,6 +31,7 @@ namespace RemoteData
             requirementId = GetString("requirement_id", false);
             key1          = GetInt("key1", false);
             value         = GetInt("value", false);
+            intId         = HashCode.Combine(requirementId, key1);
         }
 
         public override AmfPtr Serialize()

@@ -1,4 +1,5 @@
 using NativeAmf;
+using UnityEngine;
 
 namespace RemoteData
 {
@@ -10,6 +11,22 @@ namespace RemoteData
 		public double x;
 		public double y;
 		public double z;
+
+		public VectorMessage()
+		{
+		}
+
+		public VectorMessage(Vector3 vector)
+		{
+			x = vector.x;
+			y = vector.y;
+			z = vector.z;
+		}
+
+		public Vector3 ToVector3()
+		{
+			return new Vector3((float) x, (float) y, (float) z);
+		}
 
 		public override void Deserialize()
 		{

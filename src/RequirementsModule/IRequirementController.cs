@@ -1,9 +1,6 @@
-using SolleTo.Context;
 using SolleTo.Infrastructure;
 using SolleTo.Requirements;
-using LocationSettingsModule;
 using PlayerModule;
-using UberStrike.DataCenter.Common.Entities;
 
 namespace RequirementsModule
 {

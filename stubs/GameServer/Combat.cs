@@ -21,6 +21,11 @@ namespace GameServer
 
 		private readonly Dictionary<string, JsonObject> pushed_ = new Dictionary<string, JsonObject>();
 
+		/// <summary>
+		/// The state of a mob by its pers_id, a target too.
+		/// </summary>
+		public Func<string, JsonObject> Mob { get; set; }
+
 		public static bool Handles(string cmd)
 		{
 			return cmd == "hit_multi";
@@ -83,7 +88,7 @@ namespace GameServer
 				foreach (var target in request["targets"]?.AsArray().Select(id => (string) id) ?? Enumerable.Empty<string>())
 				{
 					Player other;
-					JsonObject state = players.TryGetValue(target, out other) ? other.Node : pushed_.GetValueOrDefault(target);
+					JsonObject state = players.TryGetValue(target, out other) ? other.Node : pushed_.GetValueOrDefault(target) ?? Mob?.Invoke(target);
 					if (state == null)
 					{
 						continue;

@@ -38,7 +38,7 @@ namespace GameServer
 				"location": { "map_id": 1, "to_spawn_point_id": 1 },
 				"exp_level": { "level": 3, "exp_acc": 250, "exp": 40 },
 				"weapons": [ { "item_id": 101, "ammo": 30 }, { "item_id": 102, "ammo": 8 } ],
-				"requirements": [],
+				"requirements": [ { "requirement_id": "KILL_MOB", "key1": 1, "value": 1 } ],
 				"unlocked_artikuls": [ { "artikul_id": 31, "ctime": 0 } ],
 				"ads_limit": { "ctime": 1700000000, "view_cnt": 2 },
 				"mail_storage_item": [ { "item_id": 1, "object_id": 40, "value": 3, "ctime": 0 } ],

@@ -23,12 +23,14 @@ namespace GameServer
 		private readonly List<TcpConnection> connections_ = new List<TcpConnection>();
 		private readonly Dictionary<int, Player> httpPlayers_ = new Dictionary<int, Player>();
 		private readonly Combat combat_ = new Combat();
+		private readonly Mobs mobs_ = new Mobs();
 		private int lastPlayerId_;
 
 		public Server(int tcpPort, int httpPort)
 		{
 			tcp_ = new TcpListener(IPAddress.Loopback, tcpPort);
 			http_ = new TcpListener(IPAddress.Loopback, httpPort);
+			combat_.Mob = mobs_.Get;
 		}
 
 		/// <summary>
@@ -218,6 +220,9 @@ namespace GameServer
 					case string combat when Combat.Handles(combat):
 						answer = combat_.Answer(player, request, ConnectedPlayers());
 						break;
+					case string mobs when Mobs.Handles(mobs):
+						answer = mobs_.Answer(player, request);
+						break;
 					case string facebook when Facebook.Handles(facebook):
 						answer = Facebook.Answer(player, request);
 						break;
@@ -280,7 +285,8 @@ namespace GameServer
 
 		/// <summary>
 		/// A TCP player: each command answered, the sync followed by the "ready" push and, the first
-		/// time, "player_in" pushes (this player to the others in, each of them to this one), a chat line
+		/// time, "player_in" pushes (this player to the others in, each of them to this one), "mob_in" for
+		/// each mob, a "players_update" to all after a mob_states, "mob_out" for a mob a hit killed, a chat line
 		/// ("player_message") and a hit's damage ("hit_list") pushed to the other players with the
 		/// speaker's or attacker's pers_id, a "death" to every player for each target the hit killed,
 		/// and "player_exit"
@@ -305,13 +311,25 @@ namespace GameServer
 					foreach (var killed in answer["damage_list"].AsArray().Where(damage => (int) damage["health"] == 0))
 					{
 						Push("death", new JsonObject { ["pers_id"] = killed["target"].DeepClone(), ["reason"] = "killer", ["actor"] = connection.Player.Node["pers_id"]?.DeepClone() });
+						if (mobs_.Remove((string) killed["target"]))
+						{
+							Push("mob_out", new JsonObject { ["mob_pers_id"] = killed["target"].DeepClone() });
+						}
 					}
 				}
 				if ((string) request["cmd"] == "sync")
 				{
 					connection.Send(Message("ready", connection.Player.Ready()));
 					Enter(connection);
+					foreach (var mobIn in mobs_.Enter(connection.Player))
+					{
+						connection.Send(Message("mob_in", mobIn));
+					}
 					Match?.Join(this, connection.Player);
+				}
+				if ((string) request["cmd"] == "mob_states")
+				{
+					Push("players_update", mobs_.Update());
 				}
 				if ((string) request["cmd"] == "player_message")
 				{

@@ -19,6 +19,8 @@ namespace MobsModule.Content
 
         private string groupIds_;
         private MobGroupsEntries[] groups_;
+        private string fxIds_;
+        private FxEntries[] mobFxs_;
 
         public int Gender { get; set; }
 
@@ -29,6 +31,11 @@ namespace MobsModule.Content
         public int RespawnTimeMin { get; set; }
 
         public int RespawnTimeMax { get; set; }
+
+        /// <summary>
+        /// 1 when a killed mob of this kind comes back after its respawn time.
+        /// </summary>
+        public int Restorable { get; set; }
 
         public bool IsNPC { get; set; }
 
@@ -60,6 +67,32 @@ namespace MobsModule.Content
             }
         }
 
+        /// <summary>
+        /// The mob's effects, named by the "fx" column (ids separated by ';'); built on first read once
+        /// the fx table is loaded.
+        /// </summary>
+        public FxEntries[] MobFxs
+        {
+            get
+            {
+                if (mobFxs_ == null && FxEngineModule.FxEngineContentMap.Fx != null)
+                {
+                    var list = new List<FxEntries>();
+                    foreach (var fxId in fxIds_.Split(new[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        FxEntries fx;
+                        int key;
+                        if (int.TryParse(fxId, out key) && FxEngineModule.FxEngineContentMap.Fx.TryGetValue(key, out fx))
+                        {
+                            list.Add(fx);
+                        }
+                    }
+                    mobFxs_ = list.ToArray();
+                }
+                return mobFxs_;
+            }
+        }
+
         public override void Deserialize()
         {
             id = TryGetInt("id", 0);
@@ -71,11 +104,13 @@ namespace MobsModule.Content
             height = TryGetFloat("height", 0f);
             size = TryGetFloat("size", 0f);
             groupIds_ = TryGetString("groups", string.Empty);
+            fxIds_ = TryGetString("fx", string.Empty);
             Gender = TryGetInt("gender", 0);
             HealthMax = TryGetInt("health_max", 0);
             ArmorMax = TryGetInt("armor_max", 0);
             RespawnTimeMin = TryGetInt("respawn_time_min", 0);
             RespawnTimeMax = TryGetInt("respawn_time_max", 0);
+            Restorable = TryGetInt("restorable", 0);
             IsNPC = TryGetInt("is_npc", 0) == 1;
             IsStationary = TryGetInt("is_stationary", 0) == 1;
             base.Deserialize();

@@ -13,5 +13,7 @@ namespace MobsModule.Online
         event Action<MobChangeOwnerMessage> MobOwnerChange;
         event Action<SyncMobsResponse> SyncResponseRecieved;
         void SendSyncMobs();
+        void InvokeIn(MobInMessage message);
+        void InvokeOut(MobOutMessage message);
     }
 }

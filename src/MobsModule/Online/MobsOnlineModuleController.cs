@@ -1,4 +1,3 @@
-using Events;
 
 namespace MobsModule.Online
 {
@@ -15,7 +14,7 @@ namespace MobsModule.Online
             if (!http)
             {
                 Shared.AddAlias<MobsClientOnline, IMobsClientOnline>(layer);
-                Shared.Add<MobsMasterClientOnline>(layer);
+                Shared.Add<TcpIpMobsOnlineJunkHeavy>(layer);
             }
         }
     }

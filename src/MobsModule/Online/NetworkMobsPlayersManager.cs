@@ -1,9 +1,8 @@
 using System.Collections.Generic;
-using Events;
 using MobsModule.Content;
 using PlayerModule;
 using RemoteData;
-using ArtikulGraphics;
+using FxEngineModule;
 using SolleTo.Infrastructure;
 using ExceptionsModule;
 using MobsModule.Online;
@@ -135,8 +134,8 @@ namespace MobsModule.Online
 				{
 					FxEntries fxEntry = entries.MobFxs[i];
                     MomentsEntries moment;
-					ArtikulGraphicsMap.Moments.TryGetValue(fxEntry.moment_id, out moment);
-					if(moment == null || moment.name != "attackCollision")
+					FxEngineContentMap.Moments.TryGetValue(fxEntry.MomentId, out moment);
+					if(moment == null || moment.Name != "attackCollision")
 						continue;
 					fxList = new[]{fxEntry};
 					break;
@@ -207,7 +206,7 @@ namespace MobsModule.Online
 			}
 			if(playersHolder_.directInOutLogic == false)
 			{
-				for(int i = 0; i < mobEntitiesHolder_.EntitiesList.Count; i++)
+				for(int i = mobEntitiesHolder_.EntitiesList.Count - 1; i >= 0; i--)
 				{
 					MobEntity mobEntity = mobEntitiesHolder_.EntitiesList[i];
 					if(!mobsInSync_.ContainsKey(mobEntity.Model))

@@ -23,7 +23,7 @@ namespace MobsModule.Online
             for(int i = 0; i < mobsHolder_.EntitiesList.Count; i++)
             {
                 MobEntity entity = mobsHolder_.EntitiesList[i];
-                PlayerModule.PlayerModel model = entity.Playmate.Model;
+                PlayerModule.PlayerModel model = entity.Model;
                 if(model.mob.MyMob == false)
                     continue;
                 UnityEngine.Vector3 position = model.Position;

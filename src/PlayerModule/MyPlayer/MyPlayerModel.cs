@@ -45,6 +45,11 @@ namespace PlayerModule.MyPlayer
         public bool CanDie = true;
 
         /// <summary>
+        /// The share the speed stat adds to the move speed (0.2 for 20 percent).
+        /// </summary>
+        public float speedBoost;
+
+        /// <summary>
         /// Why the player last died.
         /// </summary>
         public DeathReason DeathReason;

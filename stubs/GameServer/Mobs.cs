@@ -1,0 +1,133 @@
+// The stand-in game server: the mobs of the maps, from the game's tables shipped beside the server.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+	/// <summary>
+	/// One mob for each map mob behaviour, at its spawn point with its kind's health, owned by the
+	/// first player that enters (who then sends its state). Answers sync_mobs with them all, takes
+	/// the owner's mob_states, and a mob killed by a hit goes.
+	/// </summary>
+	public sealed class Mobs
+	{
+		private readonly Dictionary<string, JsonObject> mobs_;
+
+		public Mobs()
+		{
+			var kinds = Table("mobs").ToDictionary(mob => (int) mob["id"]);
+			var mapMobs = Table("map_mobs").ToDictionary(mapMob => (int) mapMob["id"]);
+			mobs_ = Table("map_mob_behaviors").Where(behavior => mapMobs.ContainsKey((int) behavior["map_mob_id"])).ToDictionary(
+				behavior => "mob" + behavior["id"],
+				behavior =>
+				{
+					var mobId = (int) mapMobs[(int) behavior["map_mob_id"]]["mob_id"];
+					return new JsonObject
+					{
+						["mob_pers_id"] = "mob" + behavior["id"],
+						["mob_id"] = mobId,
+						["behavior_id"] = (int) behavior["id"],
+						["health"] = (int) kinds[mobId]["health_max"],
+						["armor"] = (int) kinds[mobId]["armor_max"],
+						["position"] = Vector((string) behavior["spawn_point"]),
+						["rotation"] = Vector((string) behavior["spawn_rotation"])
+					};
+				});
+		}
+
+		public static bool Handles(string cmd)
+		{
+			return cmd == "sync_mobs" || cmd == "mob_states";
+		}
+
+		/// <summary>
+		/// The state of the mob of that pers_id, which hits change; null for none.
+		/// </summary>
+		public JsonObject Get(string persId)
+		{
+			lock (mobs_)
+			{
+				return mobs_.GetValueOrDefault(persId);
+			}
+		}
+
+		/// <summary>
+		/// The mob_in pushes for a player that enters: the mobs with no owner become its.
+		/// </summary>
+		public IEnumerable<JsonObject> Enter(Player player)
+		{
+			lock (mobs_)
+			{
+				foreach (var mob in mobs_.Values.Where(mob => mob["owner_id"] == null))
+				{
+					mob["owner_id"] = player.Node["pers_id"]?.DeepClone();
+				}
+				return mobs_.Values.Select(mob => new JsonObject { ["mob"] = mob.DeepClone() }).ToList();
+			}
+		}
+
+		/// <summary>
+		/// The answer to sync_mobs, or to mob_states after the states of the player's own mobs are
+		/// taken.
+		/// </summary>
+		public JsonObject Answer(Player player, JsonObject request)
+		{
+			lock (mobs_)
+			{
+				if ((string) request["cmd"] == "mob_states")
+				{
+					foreach (var state in request["mobs"]?.AsArray() ?? new JsonArray())
+					{
+						JsonObject mob;
+						if (mobs_.TryGetValue((string) state["mob_pers_id"], out mob) && (string) mob["owner_id"] == (string) player.Node["pers_id"])
+						{
+							foreach (var field in state.AsObject().Where(field => field.Key != "mob_pers_id"))
+							{
+								mob[field.Key] = field.Value?.DeepClone();
+							}
+						}
+					}
+					return new JsonObject();
+				}
+				return Update();
+			}
+		}
+
+		/// <summary>
+		/// All the mobs, as a players_update push and the sync_mobs answer carry them.
+		/// </summary>
+		public JsonObject Update()
+		{
+			lock (mobs_)
+			{
+				return new JsonObject { ["mobs"] = new JsonArray(mobs_.Values.Select(mob => (JsonNode) mob.DeepClone()).ToArray()) };
+			}
+		}
+
+		/// <summary>
+		/// Takes out a mob a hit killed; false when there is none of that pers_id.
+		/// </summary>
+		public bool Remove(string persId)
+		{
+			lock (mobs_)
+			{
+				return mobs_.Remove(persId);
+			}
+		}
+
+		private static IEnumerable<JsonObject> Table(string name)
+		{
+			return JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "content", name + ".json")))
+				.AsArray().Select(row => row.AsObject());
+		}
+
+		private static JsonObject Vector(string value)
+		{
+			var parts = value.Split(';').Select(part => double.Parse(part, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+			return new JsonObject { ["x"] = parts[0], ["y"] = parts[1], ["z"] = parts[2] };
+		}
+	}
+}
