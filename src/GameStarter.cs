@@ -245,24 +245,29 @@ public class GameStarter : MonoBehaviour
     }
 
     /// <summary>
-    /// The mobs grids of the maps, built in the loading queue.
+    /// The kill requirements, and the mobs grids of the maps, built in the loading queue.
     /// </summary>
     private static void AddMobsGrid()
     {
         var game = (int) GameContext.Game;
+        Shared.Get<SolleTo.Requirements.RequirementModel>().AddRequirement(new MobsModule.KillMobRequirement());
+        Shared.Get<SolleTo.Requirements.RequirementModel>().AddRequirement(new MobsModule.KillMobGroupRequirement());
         Shared.Add<MobsGridModule.MobsGridModel>(game);
         Shared.Add<MobsGridModule.MobsGridManager>(game);
         Shared.Get<BatchQueuesModel>().AddQueue("loadMobsGrid", true).Add(new MobsGridModule.LoadMobsGridTask(game));
     }
 
     /// <summary>
-    /// The location's mobs (with the grid of its map), and at the online layer the mob pushes over TCP (the connection the start
-    /// makes) with the sender of the owned mobs' states.
+    /// The location's mobs (with the grid of its map): the map's mobs flagged offline made here, the
+    /// others from the server's in and out pushes over TCP (the connection the start makes), with the
+    /// sender of the owned mobs' states at the online layer.
     /// </summary>
     private static void AddMobs(int location)
     {
         Shared.Add<MobsModule.MobEntitiesHolder>(location);
         Shared.Add<MobsGridModule.MobsGridController>(location);
+        Shared.Add<MobsOfflineModule.OfflineMobsManager>(location).offlineMobsOnly = true;
+        Shared.Get<PlayerModule.PlayerModelsHolder>(location).directInOutLogic = true;
         MobsModule.Online.MobsOnlineModuleController.InitModule((int) GameContext.Online, false);
     }
 

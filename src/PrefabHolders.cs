@@ -28,6 +28,7 @@ public class PrefabHolders
 	public static string ChatModulePrefabsHolder = "ChatModulePrefabsHolder";
 	public static string MapZonesPrefabsHolder = "MapZonesPrefabsHolder";
 	public static string InventoryViewModule = "InventoryViewModule";
+	public static string InventotyPrefabHolder = "InventotyPrefabHolder";
 	public static string CreativeModePrefabsHolder = "CreativeModePrefabsHolder";
 	public static string TargetDesignation3dPrefabsHolder = "TargetDesignation3dPrefabsHolder";
 	public static string WorldMapModule = "WorldMapModule";

@@ -1,11 +1,16 @@
 using System;
 using System.IO;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Text.Json.Nodes;
+using Combat;
+using CombatOnline;
+using MarketModule;
 using MobsGridModule;
 using MobsModule;
 using PlayerModule;
 using PlayerModule.MyPlayer;
+using RequirementsModule;
 using UnityEngine;
 using Xunit;
 
@@ -42,7 +47,7 @@ public class MobsTests : IDisposable
         }
         using (var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString())))
         {
-            Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder) && holder.Models.ContainsKey("mob2")), boot.Output);
+            Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder) && holder.Models.ContainsKey("mob1")), boot.Output);
             var models = Shared.Get<PlayerModelsHolder>().Models;
             var wolf = models["mob1"];
             Assert.Equal(new Vector3(30f, 33f, 30f), wolf.Position);
@@ -55,15 +60,74 @@ public class MobsTests : IDisposable
             other_.Send(JsonNode.Parse("{\"cmd\":\"mob_states\",\"seq\":2,\"mobs\":[{\"mob_pers_id\":\"mob1\",\"position\":{\"x\":35,\"y\":33,\"z\":30}}]}").AsObject());
             Assert.True(boot.FramesUntil(() => wolf.Position.x == 35f), boot.Output);
 
-            server_.Push("mob_out", new JsonObject { ["mob_pers_id"] = "mob2" });
-            Assert.True(boot.FramesUntil(() => !models.ContainsKey("mob2")), boot.Output);
+            server_.Push("mob_out", new JsonObject { ["mob_pers_id"] = "mob1" });
+            Assert.True(boot.FramesUntil(() => !models.ContainsKey("mob1")), boot.Output);
             // A desync asks for all the mobs again.
             Exc.Report(3202, "Desync");
-            Assert.True(boot.FramesUntil(() => models.ContainsKey("mob2")), boot.Output);
+            Assert.True(boot.FramesUntil(() => models.ContainsKey("mob1")), boot.Output);
 
             var me = Shared.Get<MyPlayerModel>().model.persId;
             server_.Push("mob_change_owner", new JsonObject { ["mob_pers_id"] = "mob1", ["owner_id"] = me });
-            Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("player 2: {\"mobs\":[{\"mob_pers_id\":\"mob1\"")), boot.Output);
+            Assert.True(boot.FramesUntil(() => Regex.IsMatch(serverLog_.ToString(), "player 2: {\"mobs\":.*\"mob_pers_id\":\"mob1\"")), boot.Output);
+        }
+    }
+
+    [Fact]
+    public void TheOfflineMobsAppearNearThePlayerAndOnlyARestorableOneComesBack()
+    {
+        using (var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString())))
+        {
+            // The player stands at (64, 33, 64): the trader (62, 33, 66) and the second wolf (70, 33, 60) are in view.
+            Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder) && holder.Models.ContainsKey("mob1_inst3_beh3")
+                && holder.Models.ContainsKey("mob2_inst2_beh2")), boot.Output);
+            var models = Shared.Get<PlayerModelsHolder>().Models;
+            var wolf = models["mob1_inst3_beh3"];
+            Assert.Equal(new Vector3(70f, 33f, 60f), wolf.Position);
+            Assert.True(wolf.mob.MyMob);
+
+            var trader = models["mob2_inst2_beh2"];
+            Kill(wolf);
+            Kill(trader);
+            boot.Frames(4, 1f);
+            Assert.True(models.ContainsKey("mob1_inst3_beh3"));
+            boot.Frames(2, 1f);
+            Assert.False(models.ContainsKey("mob1_inst3_beh3"));
+            Assert.False(models.ContainsKey("mob2_inst2_beh2"));
+            // The wolf comes back after its 30 s; the trader is not restorable.
+            boot.Frames(30, 1f);
+            Assert.True(models.ContainsKey("mob1_inst3_beh3"));
+            Assert.False(models.ContainsKey("mob2_inst2_beh2"));
+        }
+    }
+
+    private static void Kill(PlayerModel mob)
+    {
+        mob.SetHealth(HealthChangeReason.Attacked, 0, 0);
+        mob.IsDead = true;
+    }
+
+    [Fact]
+    public void KillingAMobAdvancesTheKillTasksOfItsKindAndOfItsGroup()
+    {
+        using (var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString())))
+        {
+            Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder) && holder.Models.ContainsKey("mob1")), boot.Output);
+            var controller = Shared.Get<RequirementController>();
+            var kills = controller.GetTaskModel(new StoreLotDisplayRequirementsEntries { RequirementId = "KILL_MOB", Key1 = 1, Value = 3 });
+            var groupKills = controller.GetTaskModel(new StoreLotDisplayRequirementsEntries { RequirementId = "KILL_MOB_GROUP", Key1 = 1, Value = 1 });
+            Assert.Equal("Wolf", controller.GetItemTitle(kills));
+            Assert.Equal("Beasts", controller.GetItemTitle(groupKills));
+            Assert.Equal(1, kills.CurrentValue);
+            Assert.False(groupKills.Complete);
+
+            // The pistol's 20 kills the wolf's 50 at the third hit.
+            for (var i = 0; i < 3; i++)
+            {
+                Shared.Get<NetworkCombatManager>().SendHit(new HitEventArgs { targets = new[] { "mob1" } }, new LocalDamageArgs());
+            }
+            Assert.True(boot.FramesUntil(() => groupKills.Complete), boot.Output);
+            Assert.Equal(2, kills.CurrentValue);
+            Assert.False(Shared.Get<PlayerModelsHolder>().Models.ContainsKey("mob1"));
         }
     }
 

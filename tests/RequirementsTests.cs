@@ -2,6 +2,7 @@ using System;
 using System.Text.Json.Nodes;
 using MarketModule;
 using RequirementsModule;
+using ScenarioModule;
 using UnityEngine;
 using Xunit;
 
@@ -35,7 +36,7 @@ public class RequirementsTests : IDisposable
             Assert.False(task.Complete);
 
             var widget = new RequirementTaskWidget<RequirementTaskModel>(task, Hierarchy());
-            Assert.Equal("Kill mobs", widget.Hierarchy.titleLabel.text);
+            Assert.Equal("Wolf", widget.Hierarchy.titleLabel.text);
             Assert.False(widget.Hierarchy.doneSprite.gameObject.activeSelf);
 
             server_.Push("requirements_update", JsonNode.Parse("""{"requirements_update": [{"requirement_id": "KILL_MOB", "key1": 1, "value": 3}]}""").AsObject());
@@ -61,6 +62,21 @@ public class RequirementsTests : IDisposable
             server_.Push("requirements_update", JsonNode.Parse("""{"requirements_update": [{"requirement_id": "IN_MAP_ZONE", "key1": 4, "value": 1}]}""").AsObject());
             Assert.True(boot.FramesUntil(() => zone.Complete), boot.Output);
             Assert.Equal("Reach a zone", controller.GetItemTitle(zone));
+        }
+    }
+
+    [Fact]
+    public void TheScenarioTablesLoadAndEachQuestScenarioGetsItsActivateAndCancelRequirements()
+    {
+        using (var boot = new Boot())
+        {
+            Assert.True(boot.FramesUntil(() => Shared.TryGet(out ScenariosPermanentController controller) && ScenarioContentMap.QuestScenarios[1].cancelRequirements != null), boot.Output);
+            var hunt = ScenarioContentMap.QuestScenarios[1];
+            Assert.True(hunt.hasRequirements);
+            Assert.Equal("KILL_MOB", Assert.Single(hunt.activateRequirements).RequirementId);
+            Assert.Equal(1f, Assert.Single(hunt.cancelRequirements).Value);
+            Assert.Equal(4, Assert.Single(ScenarioContentMap.QuestScenarios[2].activateRequirements).Key1);
+            Assert.Equal(1, ScenarioContentMap.QuestScenarioList[1].ScId);
         }
     }
 

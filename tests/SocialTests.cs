@@ -67,6 +67,33 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
+    public void TheSocialButtonTogglesTheSocialWindowWhoseFacebookTabListsTheFriends()
+    {
+        using (var boot = BootSynced())
+        {
+            Facebook.Unity.FB.LogOut();
+            Shared.Get<GameModel>().CurrentGameHudState = 1;
+            Shared.Get<GameNotificationsManager>().Get(11).Value = 2;
+            boot.Frames(2);
+            Assert.Contains("SocialButtonHud [social_icon]", HostUi.Screen());
+            Assert.Equal("2", Text("SocialButtonHud/notificationContainer/FUINotification/label"));
+
+            Click(boot, "SocialButtonHud/button");
+            Assert.Equal("Facebook friends", Text("Tab0"));
+            Click(boot, "FacebookSubwindow/connectButton");
+            Assert.True(boot.FramesUntil(() => Text("FacebookSubwindow/table/1/userNameLabel") == "Maria"), boot.Output);
+            Assert.Equal("Level 4", Text("FacebookSubwindow/table/2/level"));
+            Assert.Equal(ColorUtils.HexToColor(GuiElementsModule.ColorScheme.GOLD), HostUi.Find("table/1/placeIcon").GetComponent<UISprite>().color);
+            Assert.Null(HostUi.Find("table/3/sendButton"));
+
+            Click(boot, "backButtonHolder/UICloseButton");
+            Assert.Null(HostUi.Find("FacebookSubwindow"));
+            Click(boot, "SocialButtonHud/button");
+            Assert.NotNull(HostUi.Find("table/1"));
+        }
+    }
+
+    [Fact]
     public void FacebookFriendsGoToTheServerAndGiftsCountUpToTheLimit()
     {
         using (var boot = BootSynced())

@@ -1,3 +1,4 @@
+using MobsModule.Content;
 using PlayerModule;
 
 namespace MobsModule
@@ -12,6 +13,11 @@ namespace MobsModule
 		public MobEntity(PlayerModel model, bool viewMode = false) : base(model)
 		{
 			viewMode_ = viewMode;
+		}
+
+		public MobsEntries MobEntries
+		{
+			get { return mob_.Entries; }
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Scenario.StandardScenarios;
 using UnityEngine;
 
 namespace ScenarioModule

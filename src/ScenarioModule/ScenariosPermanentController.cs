@@ -3,7 +3,7 @@ using SolleTo;
 
 namespace ScenarioModule
 {
-	public class ScenariosPermanentController : SolleTo.SharedObject
+	public class ScenariosPermanentController : SharedObject
 	{
 		public override void OnDataLoaded()
 		{

@@ -8,18 +8,20 @@ using System.Text.Json.Nodes;
 namespace GameServer
 {
 	/// <summary>
-	/// One mob for each map mob behaviour, at its spawn point with its kind's health, owned by the
+	/// One mob for each map mob behaviour not flagged offline (the game makes those), at its spawn point with its kind's health, owned by the
 	/// first player that enters (who then sends its state). Answers sync_mobs with them all, takes
 	/// the owner's mob_states, and a mob killed by a hit goes.
 	/// </summary>
 	public sealed class Mobs
 	{
 		private readonly Dictionary<string, JsonObject> mobs_;
+		private readonly Dictionary<int, int[]> groups_;
 
 		public Mobs()
 		{
 			var kinds = Table("mobs").ToDictionary(mob => (int) mob["id"]);
-			var mapMobs = Table("map_mobs").ToDictionary(mapMob => (int) mapMob["id"]);
+			groups_ = kinds.ToDictionary(kind => kind.Key, kind => ((string) kind.Value["groups"] ?? "").Split(';', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray());
+			var mapMobs = Table("map_mobs").Where(mapMob => (int) mapMob["offline"] != 1).ToDictionary(mapMob => (int) mapMob["id"]);
 			mobs_ = Table("map_mob_behaviors").Where(behavior => mapMobs.ContainsKey((int) behavior["map_mob_id"])).ToDictionary(
 				behavior => "mob" + behavior["id"],
 				behavior =>
@@ -108,14 +110,40 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Takes out a mob a hit killed; false when there is none of that pers_id.
+		/// Takes out a mob the player's hit killed and counts the kill in its KILL_MOB (by the mob's
+		/// kind) and KILL_MOB_GROUP (by each group of the kind) requirements: the requirements_update
+		/// push, or null when there is no mob of that pers_id. The player is locked by the caller.
 		/// </summary>
-		public bool Remove(string persId)
+		public JsonObject Kill(Player player, string persId)
 		{
+			JsonObject mob;
 			lock (mobs_)
 			{
-				return mobs_.Remove(persId);
+				if (!mobs_.Remove(persId, out mob))
+				{
+					return null;
+				}
 			}
+			var mobId = (int) mob["mob_id"];
+			var updates = new JsonArray(Count(player, "KILL_MOB", mobId));
+			foreach (var group in groups_[mobId])
+			{
+				updates.Add(Count(player, "KILL_MOB_GROUP", group));
+			}
+			return new JsonObject { ["requirements_update"] = updates };
+		}
+
+		private static JsonNode Count(Player player, string requirementId, int key)
+		{
+			var requirements = player.Node["requirements"].AsArray();
+			var requirement = requirements.FirstOrDefault(item => (string) item["requirement_id"] == requirementId && (int) item["key1"] == key);
+			if (requirement == null)
+			{
+				requirement = new JsonObject { ["requirement_id"] = requirementId, ["key1"] = key, ["value"] = 0 };
+				requirements.Add(requirement);
+			}
+			requirement["value"] = (int) requirement["value"] + 1;
+			return requirement.DeepClone();
 		}
 
 		private static IEnumerable<JsonObject> Table(string name)

@@ -286,7 +286,7 @@ namespace GameServer
 		/// <summary>
 		/// A TCP player: each command answered, the sync followed by the "ready" push and, the first
 		/// time, "player_in" pushes (this player to the others in, each of them to this one), "mob_in" for
-		/// each mob, a "players_update" to all after a mob_states, "mob_out" for a mob a hit killed, a chat line
+		/// each mob, a "players_update" to all after a mob_states, "mob_out" for a mob a hit killed (and the killer's "requirements_update"), a chat line
 		/// ("player_message") and a hit's damage ("hit_list") pushed to the other players with the
 		/// speaker's or attacker's pers_id, a "death" to every player for each target the hit killed,
 		/// and "player_exit"
@@ -311,9 +311,15 @@ namespace GameServer
 					foreach (var killed in answer["damage_list"].AsArray().Where(damage => (int) damage["health"] == 0))
 					{
 						Push("death", new JsonObject { ["pers_id"] = killed["target"].DeepClone(), ["reason"] = "killer", ["actor"] = connection.Player.Node["pers_id"]?.DeepClone() });
-						if (mobs_.Remove((string) killed["target"]))
+						JsonObject requirements;
+						lock (connection.Player)
+						{
+							requirements = mobs_.Kill(connection.Player, (string) killed["target"]);
+						}
+						if (requirements != null)
 						{
 							Push("mob_out", new JsonObject { ["mob_pers_id"] = killed["target"].DeepClone() });
+							connection.Send(Message("requirements_update", requirements));
 						}
 					}
 				}
