@@ -162,6 +162,7 @@ public class GameStarter : MonoBehaviour
         DamageIndicatorModule.DamageIndicatorModuleController.InitCurrent(location);
         Shared.Add<ProjectilesModule.ProjectilesManager>(location);
         Shared.Add<CombatOnline.WeaponReloadController>(location);
+        Shared.Add<AutoShootModule.AutoAimingController>(location);
         Shared.Add<PurchasePopupModule.RecommendedPopupController>(location);
         Shared.Add<DeathScreenModule.DeathScreenController>(location);
         Shared.Add<ExperienceModule.KillExpController>(location);

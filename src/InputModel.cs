@@ -9,6 +9,14 @@ public class InputModel : SharedObject
     public InputInstance CurrentInstance;
 
     /// <summary>
+    /// The point auto-aim steers the camera to, or null without a target; found within
+    /// autoAimMaxAngle degrees of the view's middle.
+    /// </summary>
+    public UnityEngine.Vector3? autoAimTarget;
+
+    public float autoAimMaxAngle;
+
+    /// <summary>
     /// The screen point the player aims at: the middle of the screen, under the crosshair.
     /// </summary>
     public UnityEngine.Vector2 Target

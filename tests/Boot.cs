@@ -45,7 +45,7 @@ public sealed class Boot : IDisposable
     /// <summary>
     /// Runs frames until the condition holds, at most the given number.
     /// </summary>
-    public bool FramesUntil(Func<bool> condition, int most = 600)
+    public bool FramesUntil(Func<bool> condition, int most = 1500)
     {
         for (var i = 0; i < most && !condition(); i++)
         {

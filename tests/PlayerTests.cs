@@ -174,6 +174,34 @@ public class PlayerTests : IDisposable
     }
 
     [Fact]
+    public void WithOptionTwentyAutoAimTargetsTheNearestVisibleEnemyInRange()
+    {
+        using (var boot = BootSynced())
+        {
+            var me = Shared.Get<MyPlayerModel>().model;
+            // North of the safe zone around the spawn; the pistol's optimal range is 30: p8, nearer the
+            // middle of the view, is out of it.
+            me.Position = new Vector3(64f, 33f, 84f);
+            var holder = Shared.Get<PlayerModelsHolder>();
+            foreach (var (id, x, z) in new[] { ("p7", 2f, 10f), ("p8", -1f, 40f) })
+            {
+                var at = me.Position + new Vector3(x, MyPlayerInputContentMap.PlayerSettings.cameraHeight - 0.5f, z);
+                server_.Push("player_in", new JsonObject { ["pers_id"] = id, ["nickname"] = "Ann", ["health"] = 80, ["selected_artikul"] = PISTOL,
+                    ["position"] = new JsonObject { ["x"] = (double) at.x, ["y"] = (double) at.y, ["z"] = (double) at.z } });
+                Assert.True(boot.FramesUntil(() => holder.Models.ContainsKey(id)), boot.Output);
+            }
+            var input = Shared.Get<PlayerCameraManager>().InputModel;
+            var options = Shared.Get<GameOptionsController>();
+            options.SetValue(20, true);
+            Assert.True(boot.FramesUntil(() => input.autoAimTarget.HasValue), boot.Output);
+            Assert.Equal(holder.Models["p7"].graphics.BodyModel.colliders[0].bounds.center, input.autoAimTarget.Value);
+            options.SetValue(20, false);
+            boot.Frames(2);
+            Assert.Null(input.autoAimTarget);
+        }
+    }
+
+    [Fact]
     public void TouchSensitivityFollowsOptionNineteenAndTheLockStopsInput()
     {
         using (var boot = new Boot())

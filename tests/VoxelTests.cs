@@ -9,7 +9,6 @@ using CreativeModeModule;
 using ExceptionsModule;
 using MapZonesModule;
 using PlayerModule.MyPlayer;
-using SolleTo.Requirements;
 using TargetDesignation3D;
 using UnityEngine;
 using Xunit;
@@ -181,7 +180,7 @@ public class VoxelTests : IDisposable
     }
 
     [Fact]
-    public void AZoneWithoutFightsClearsThePlayersConflictFlagAndEnteringAZoneSignalsItsTask()
+    public void AZoneWithoutFightsClearsThePlayersConflictFlagAndEnteringAZoneCompletesItsTask()
     {
         using (var boot = BootAtLocation())
         {
@@ -192,15 +191,10 @@ public class VoxelTests : IDisposable
             boot.Frames(31);
             Assert.Null(status.InConflictByZoneRules);
 
-            IRequirement requirement;
-            Assert.True(Shared.Get<RequirementModel>().TryGetRequirement("IN_MAP_ZONE", out requirement));
-            var task = requirement.GetTask();
-            task.Init(4);
-            var changed = 0;
-            task.Changed += () => changed++;
+            var task = Shared.Get<RequirementsModule.RequirementController>().GetTaskModel(new MarketModule.StoreLotDisplayRequirementsEntries { RequirementId = "IN_MAP_ZONE", Key1 = 4, Value = 1 });
+            Assert.False(task.Complete);
             WalkTo(boot, 100.5f, 100.5f);
-            Assert.Equal(1, changed);
-            task.Dispose();
+            Assert.True(task.Complete);
         }
     }
 

@@ -15,7 +15,7 @@ namespace AutoShootModule
     /// While the option is on, writes an auto-aim point into the camera input model every frame, or
     /// null when there is no target.
     /// </summary>
-    public class AutoAimingController : SolleTo.Infrastructure.SharedObject
+    public class AutoAimingController : SharedObject
     {
         PlayerModelsHolder playerModelsHolder_;
         MyPlayerModel myPlayerModel_;

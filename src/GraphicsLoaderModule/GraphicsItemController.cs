@@ -62,6 +62,7 @@ namespace GraphicsLoaderModule
                 instance.transform.SetParent(parent_, false);
                 instance.SetActive(true);
             }
+            Model.colliders = instance != null ? instance.GetComponentsInChildren<Collider>() : null;
         }
 
         public void Dispose()

@@ -18,5 +18,15 @@ namespace GraphicsLoaderModule
         public LoadingStatus Status { get; set; }
 
         public GameObject Instance { get; set; }
+
+        /// <summary>
+        /// The body's width; half of it counts beyond a weapon's range.
+        /// </summary>
+        public float width;
+
+        /// <summary>
+        /// The colliders of the instance, set when it is made.
+        /// </summary>
+        public Collider[] colliders;
     }
 }

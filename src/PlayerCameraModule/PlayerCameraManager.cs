@@ -31,6 +31,11 @@ namespace PlayerCameraModule
         public Transform Transform { get; private set; }
 
         /// <summary>
+        /// The shared input, which carries the auto-aim target.
+        /// </summary>
+        public InputModel InputModel { get; private set; }
+
+        /// <summary>
         /// The cameras that draw with the player camera.
         /// </summary>
         public CameraStack Camera { get; private set; }
@@ -60,9 +65,12 @@ namespace PlayerCameraModule
             GetSharedObject(out inputManager_);
             GetSharedObject(out gameOptions_);
             GetSharedObject(out unityEvent_);
+            InputModel = GetSharedObject<InputModel>();
             PlayerCamera = new GameObject("PlayerCamera", typeof(Camera)).GetComponent<Camera>();
             Transform = PlayerCamera.transform;
             Camera = new CameraStack(PlayerCamera);
+            // Auto-aim takes targets within half the view's angle, those on the screen.
+            InputModel.autoAimMaxAngle = PlayerCamera.fieldOfView / 2f;
             cameraManager_.PlayerCamera = PlayerCamera;
             unityEvent_.Subscribe(UnityEventType.LateUpdate, LateUpdate);
         }

@@ -11,6 +11,7 @@ namespace RequirementsModule
     public class RequirementController : SharedObject, IRequirementController
     {
         private readonly Dictionary<string, RequirementTaskModel> tasks_ = new Dictionary<string, RequirementTaskModel>();
+        private readonly List<RequirementTaskController> watchers_ = new List<RequirementTaskController>();
         private RequirementsSyncModel syncModel_;
         private RequirementModel      requirementModel_;
 
@@ -26,6 +27,8 @@ namespace RequirementsModule
         {
             syncModel_.RequirementsSynchronized -= HandleRequirementsSynchronized;
             syncModel_.RequirementsChanged      -= HandleRequirementChanged;
+            foreach (var watcher in watchers_)
+                watcher.Dispose();
         }
 
         /// <summary>
@@ -43,8 +46,31 @@ namespace RequirementsModule
                 task = new RequirementTaskModel(entry.RequirementId, entry.Key1, (int) entry.Value, checkType);
                 tasks_[key] = task;
                 task.SetCurrentValue(SyncedValue(entry.RequirementId, entry.Key1));
+                Watch(task);
             }
             return task;
+        }
+
+        /// <summary>
+        /// Hands the task to its kind's task controller, where the kind has one: each change it
+        /// signals sets the value the kind reads, or marks the task reached where the kind holds
+        /// no value (a zone entered).
+        /// </summary>
+        private void Watch(RequirementTaskModel task)
+        {
+            IRequirement requirement;
+            if (!requirementModel_.TryGetRequirement(task.RequirementId, out requirement))
+                return;
+            var watcher = requirement.GetTask();
+            if (watcher == null)
+                return;
+            watcher.Init(task.Key1);
+            watcher.Changed += () =>
+            {
+                int value;
+                task.SetCurrentValue(requirement.TryGetValue(task.Key1, out value) ? value : 1);
+            };
+            watchers_.Add(watcher);
         }
 
         public bool CheckRequirement(IRequirementsEntry requirement)
