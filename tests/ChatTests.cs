@@ -16,23 +16,14 @@ using Xunit;
 /// second is a plain connection the test opens to the same server. Then the word filter and the
 /// rules the chat rests on.
 /// </summary>
-public class ChatTests : IDisposable
+public class ChatTests : ServerTests
 {
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
-    private readonly StringWriter serverLog_ = new StringWriter();
     private GameServer.TcpConnection other_;
 
-    public ChatTests()
-    {
-        server_.Log = TextWriter.Synchronized(serverLog_);
-        server_.Start();
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         other_?.Close();
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        base.Dispose();
     }
 
     [Fact]
@@ -153,7 +144,7 @@ public class ChatTests : IDisposable
     /// </summary>
     private Boot BootWithOtherPlayer()
     {
-        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        var boot = BootOnServer();
         Assert.True(boot.FramesUntil(() => Shared.TryGet(out ChatController chat)), boot.Output);
         var client = new TcpClient("127.0.0.1", server_.TcpPort) { ReceiveTimeout = 5000 };
         other_ = new GameServer.TcpConnection(client, null);

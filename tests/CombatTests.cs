@@ -13,23 +13,13 @@ using Xunit;
 /// The fight's jobs through the start and the server stand-in: aim and hit, then the rules they
 /// rest on.
 /// </summary>
-public class CombatTests : IDisposable
+public class CombatTests : ServerTests
 {
     private const int PISTOL = 10;
 
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
-    private readonly StringWriter serverLog_ = new StringWriter();
-
-    public CombatTests()
+    public override void Dispose()
     {
-        server_.Log = TextWriter.Synchronized(serverLog_);
-        server_.Start();
-    }
-
-    public void Dispose()
-    {
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        base.Dispose();
         PlayerPrefs.DeleteAll();
         PlayerPrefs.Save();
     }
@@ -290,7 +280,7 @@ public class CombatTests : IDisposable
 
     private Boot BootSynced()
     {
-        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        var boot = BootOnServer();
         Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder)), boot.Output);
         return boot;
     }

@@ -18,23 +18,14 @@ using Xunit;
 /// The mobs' jobs through the start and the stand-in server: the mobs of the map are owned by the
 /// first player in, a plain connection the test opens before the game connects.
 /// </summary>
-public class MobsTests : IDisposable
+public class MobsTests : ServerTests
 {
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
-    private readonly StringWriter serverLog_ = new StringWriter();
     private GameServer.TcpConnection other_;
 
-    public MobsTests()
-    {
-        server_.Log = TextWriter.Synchronized(serverLog_);
-        server_.Start();
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         other_?.Close();
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        base.Dispose();
     }
 
     [Fact]
@@ -45,7 +36,7 @@ public class MobsTests : IDisposable
         while ((int?) other_.Receive()["seq"] != 1)
         {
         }
-        using (var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString())))
+        using (var boot = BootOnServer())
         {
             Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder) && holder.Models.ContainsKey("mob1")), boot.Output);
             var models = Shared.Get<PlayerModelsHolder>().Models;
@@ -75,7 +66,7 @@ public class MobsTests : IDisposable
     [Fact]
     public void TheOfflineMobsAppearNearThePlayerAndOnlyARestorableOneComesBack()
     {
-        using (var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString())))
+        using (var boot = BootOnServer())
         {
             // The player stands at (64, 33, 64): the trader (62, 33, 66) and the second wolf (70, 33, 60) are in view.
             Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder) && holder.Models.ContainsKey("mob1_inst3_beh3")
@@ -109,7 +100,7 @@ public class MobsTests : IDisposable
     [Fact]
     public void KillingAMobAdvancesTheKillTasksOfItsKindAndOfItsGroup()
     {
-        using (var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString())))
+        using (var boot = BootOnServer())
         {
             Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder) && holder.Models.ContainsKey("mob1")), boot.Output);
             var controller = Shared.Get<RequirementController>();
@@ -134,7 +125,7 @@ public class MobsTests : IDisposable
     [Fact]
     public void TheGridOfTheMapAnswersTheCellAtAPointAndTheCellsAlongALine()
     {
-        using (var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString())))
+        using (var boot = BootOnServer())
         {
             Assert.True(boot.FramesUntil(() => Shared.TryGet(out MobsGridController grid)), boot.Output);
             var controller = Shared.Get<MobsGridController>();

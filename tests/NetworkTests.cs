@@ -16,24 +16,8 @@ using Xunit;
 /// The network's jobs through the start and the stand-in game server, which each test starts on free
 /// ports and points the game at, then the rules they rest on.
 /// </summary>
-public class NetworkTests : IDisposable
+public class NetworkTests : ServerTests
 {
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
-    private readonly StringWriter serverLog_ = new StringWriter();
-
-    public NetworkTests()
-    {
-        server_.Log = TextWriter.Synchronized(serverLog_);
-        server_.Start();
-    }
-
-    public void Dispose()
-    {
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
-        Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", null);
-    }
-
     [Fact]
     public void TheStartConnectsSyncsAndReportsTheServersEnd()
     {

@@ -18,21 +18,13 @@ using Xunit;
 /// The player's jobs through the start: the models the server fills, the input rules, the controls
 /// HUD, the camera and the input settings; then the rules they rest on.
 /// </summary>
-public class PlayerTests : IDisposable
+public class PlayerTests : ServerTests
 {
     private const int PISTOL = 10, PICKAXE = 20, BLOCK = 30, APPLE = 40;
 
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
-
-    public PlayerTests()
+    public override void Dispose()
     {
-        server_.Start();
-    }
-
-    public void Dispose()
-    {
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        base.Dispose();
         PlayerPrefs.DeleteAll();
         PlayerPrefs.Save();
     }
@@ -356,7 +348,7 @@ public class PlayerTests : IDisposable
 
     private Boot BootSynced()
     {
-        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        var boot = BootOnServer();
         Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder)), boot.Output);
         return boot;
     }

@@ -15,21 +15,14 @@ using Xunit;
 /// The PvP match's jobs through the start and the stand-in server's match: this game is the first
 /// player, the second a plain connection the test opens to the same server.
 /// </summary>
-public class PvpTests : IDisposable
+public class PvpTests : ServerTests
 {
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
     private GameServer.TcpConnection other_;
 
-    public PvpTests()
-    {
-        server_.Start();
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         other_?.Close();
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        base.Dispose();
     }
 
     [Fact]
@@ -208,7 +201,7 @@ public class PvpTests : IDisposable
 
     private Boot BootInMatch()
     {
-        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        var boot = BootOnServer();
         Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayersRatingsTableController table)), boot.Output);
         other_ = new GameServer.TcpConnection(new TcpClient("127.0.0.1", server_.TcpPort) { ReceiveTimeout = 5000 }, null);
         other_.Send(new JsonObject { ["cmd"] = "sync", ["seq"] = 1 });

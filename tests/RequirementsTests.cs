@@ -10,21 +10,8 @@ using Xunit;
 /// The requirements' job through the start and the stand-in server: the sync's progress fills a
 /// task, an update moves it to its need, and the task widget shows it; then the rules it rests on.
 /// </summary>
-public class RequirementsTests : IDisposable
+public class RequirementsTests : ServerTests
 {
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
-
-    public RequirementsTests()
-    {
-        server_.Start();
-    }
-
-    public void Dispose()
-    {
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
-    }
-
     [Fact]
     public void TheSyncFillsATaskAnUpdateCompletesItAtItsNeedAndTheWidgetShowsItDone()
     {
@@ -93,7 +80,7 @@ public class RequirementsTests : IDisposable
 
     private Boot BootSynced()
     {
-        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        var boot = BootOnServer();
         Assert.True(boot.FramesUntil(() => Shared.TryGet(out RequirementController controller)), boot.Output);
         return boot;
     }

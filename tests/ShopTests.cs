@@ -17,26 +17,11 @@ using Xunit;
 /// The shop's jobs through the start and the stand-in game server: the money HUD, the market and its
 /// mailbox, store purchases behind their gate, the wait screen, the ads limit and the web view.
 /// </summary>
-public class ShopTests : IDisposable
+public class ShopTests : ServerTests
 {
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
-    private readonly StringWriter serverLog_ = new StringWriter();
-
-    public ShopTests()
-    {
-        server_.Log = TextWriter.Synchronized(serverLog_);
-        server_.Start();
-    }
-
-    public void Dispose()
-    {
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
-    }
-
     private Boot BootSynced()
     {
-        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        var boot = BootOnServer();
         Assert.True(boot.FramesUntil(() => Shared.TryGet(out IMarketOnline online)), boot.Output);
         return boot;
     }

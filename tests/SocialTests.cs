@@ -16,28 +16,13 @@ using Xunit;
 /// The social jobs through the start and the stand-in game server: Facebook friends and gifts, the
 /// account link windows, the platform sign-in bridge and the analytics forwarders.
 /// </summary>
-public class SocialTests : IDisposable
+public class SocialTests : ServerTests
 {
     private const string IgnoredAuth = "Ignore social services in non-retail build";
 
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
-    private readonly StringWriter serverLog_ = new StringWriter();
-
-    public SocialTests()
-    {
-        server_.Log = TextWriter.Synchronized(serverLog_);
-        server_.Start();
-    }
-
-    public void Dispose()
-    {
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
-    }
-
     private Boot BootSynced()
     {
-        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        var boot = BootOnServer();
         Assert.True(boot.FramesUntil(() => Shared.TryGet(out AccountLinkNetworkController glue)), boot.Output);
         return boot;
     }

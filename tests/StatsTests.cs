@@ -7,25 +7,12 @@ using Xunit;
 /// The stats' job through the start and the stand-in server: the player's speed and damage follow
 /// the selected weapon and the stats' bonuses.
 /// </summary>
-public class StatsTests : IDisposable
+public class StatsTests : ServerTests
 {
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
-
-    public StatsTests()
-    {
-        server_.Start();
-    }
-
-    public void Dispose()
-    {
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
-    }
-
     [Fact]
     public void SpeedAndDamageFollowTheSelectedWeaponAndTheBonuses()
     {
-        using (var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString())))
+        using (var boot = BootOnServer())
         {
             Assert.True(boot.FramesUntil(() => Shared.TryGet(out StatsOnlineController controller)), boot.Output);
             var me = Shared.Get<MyPlayerModel>().model;

@@ -17,24 +17,8 @@ using Xunit;
 /// The voxel engine's jobs through the start and the stand-in game server, whose sync names the
 /// location, then the rules they rest on.
 /// </summary>
-public class VoxelTests : IDisposable
+public class VoxelTests : ServerTests
 {
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
-    private readonly StringWriter serverLog_ = new StringWriter();
-
-    public VoxelTests()
-    {
-        server_.Log = TextWriter.Synchronized(serverLog_);
-        server_.Start();
-    }
-
-    public void Dispose()
-    {
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
-        Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", null);
-    }
-
     private Boot BootAtLocation()
     {
         var boot = new Boot(() =>

@@ -11,19 +11,11 @@ using Xunit;
 /// The world map's jobs through the start and the stand-in server: the map window from the HUD
 /// button, the route over the spawn point links; then the rules they rest on.
 /// </summary>
-public class WorldMapTests : IDisposable
+public class WorldMapTests : ServerTests
 {
-    private readonly GameServer.Server server_ = new GameServer.Server(0, 0);
-
-    public WorldMapTests()
+    public override void Dispose()
     {
-        server_.Start();
-    }
-
-    public void Dispose()
-    {
-        server_.Dispose();
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        base.Dispose();
         WorldMapContentMap.WorldMapSettings.worldMap_Locked = 0;
     }
 
@@ -118,7 +110,7 @@ public class WorldMapTests : IDisposable
 
     private Boot BootSynced()
     {
-        var boot = new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        var boot = BootOnServer();
         Assert.True(boot.FramesUntil(() => Shared.TryGet(out WorldMapController controller) && controller.enable), boot.Output);
         return boot;
     }
