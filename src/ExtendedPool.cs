@@ -89,6 +89,22 @@ public class ExtendedPool<T> : IPool where T : IPoolItem, new()
     }
 
     /// <summary>
+    /// Makes the items ahead of use: amount items are taken and released again.
+    /// </summary>
+    public void Preload(int amount)
+    {
+        var items = new System.Collections.Generic.List<T>();
+        for (var i = 0; i < amount; i++)
+        {
+            items.Add(Get());
+        }
+        foreach (T item in items)
+        {
+            item.Release();
+        }
+    }
+
+    /// <summary>
     /// Every release or free restarts the timer, so the pooled items are disposed only after a full
     /// idle period.
     /// </summary>

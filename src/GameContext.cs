@@ -1,6 +1,7 @@
 /// <summary>
 /// The numbering of the contexts. Leaving a location clears every context from Location up to, not
-/// including, UI; Dialog and Popup are only reset. Count is the number of contexts.
+/// including, UI; Dialog and Popup are only reset. The world map and the trips it starts outlive the
+/// location, so its context stays too. Count is the number of contexts.
 /// </summary>
 public enum GameContext
 {
@@ -9,11 +10,11 @@ public enum GameContext
     Game = 2,
     Location = 3,
     Hud = 4,
-    WorldMap = 5,
     Online = 6,
     Match = 10,
     UI = 11,
     Dialog = 12,
     Popup = 13,
-    Count = 14
+    WorldMap = 14,
+    Count = 15
 }

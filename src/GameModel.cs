@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ReactivePrimitives;
 
 /// <summary>
 /// The game's state and the HUD state it asks for. Each Changed event fires when its value changes.
@@ -13,6 +14,21 @@ public class GameModel : SharedObject
     /// True while the current location's map is loaded.
     /// </summary>
     public bool levelLoaded;
+
+    /// <summary>
+    /// True while the player travels between maps (the relocation state); false in a location.
+    /// </summary>
+    public readonly ReactiveProperty<bool> relocation = new ReactiveProperty<bool>();
+
+    /// <summary>
+    /// Raised to leave the prime game (the PvP match) before a relocation.
+    /// </summary>
+    public readonly ReactiveProperty<bool> exitPrime = new ReactiveProperty<bool>();
+
+    /// <summary>
+    /// Raised when the current game state has done its part and the next one may start.
+    /// </summary>
+    public readonly ReactiveProperty<bool> stateCompleted = new ReactiveProperty<bool>();
 
     private readonly HashSet<string> pausingActivities_ = new HashSet<string>();
 

@@ -40,10 +40,12 @@ public class GameStarter : MonoBehaviour
         AddCombat();
         AddMobsGrid();
         AddSocial();
+        AddRelocation();
+        AddItems();
         WordFilter.WordFilterModule.InitModule((int) GameContext.Game);
         SolleTo.Content.ContentLoader.Load();
         system_.InitContexts((int) GameContext.Auto, (int) GameContext.Application, (int) GameContext.Game,
-            (int) GameContext.UI, (int) GameContext.Dialog, (int) GameContext.Popup);
+            (int) GameContext.UI, (int) GameContext.Dialog, (int) GameContext.Popup, (int) GameContext.WorldMap);
         closeButton_ = new WindowsModule.WindowCloseButtonController();
 
         loading_ = new BatchQueuesManager((int) GameContext.Game);
@@ -64,6 +66,8 @@ public class GameStarter : MonoBehaviour
     {
         loading_?.Dispose();
         closeButton_?.Dispose();
+        // The location goes first, as when it is left: its services still reach the game's.
+        system_?.DisposeCurrent();
         system_?.Dispose();
         Shared.Bind(null);
         Log.ClearTargets();
@@ -149,6 +153,7 @@ public class GameStarter : MonoBehaviour
         Shared.Add<NguiTools.PrefabsManagerNGUI>(SharedType.PerServer);
         Shared.Add<WeaponSightsModule.WeaponSightsPermanentController>(game);
         Shared.Add<PlaymateFarClippingModule.PlaymateFarClippingModel>(game);
+        Shared.Add<FxEngineModule.FxPoolManager>(game);
     }
 
     /// <summary>
@@ -238,11 +243,25 @@ public class GameStarter : MonoBehaviour
             Shared.Add<WindowsModule.DialogWindowManager>(location);
             CraftyVoxelEngine.Editor.ArtikulSelectManager.Init(location);
             CraftyVoxelEngine.Editor.AdditionalEditorsManager.InitModule(location);
+            Pathfinding.Voxels.PathfindingVoxelsDebug.InitModule(location);
             Shared.Add<CraftyVoxelEngine.Editor.DeveloperVoxelEditorController>(location);
         }
         var online = (int) GameContext.Online;
         Shared.Add<PrivVoxelsModule.PrivVoxelsOnline>(online);
         Shared.AddAlias<HttpVoxels.HttpMyVoxelsOnline, TcpIpVoxels.IMyVoxelsOnline>(online);
+    }
+
+    /// <summary>
+    /// The item windows (the goal item window that shows an item asked for), the goals they set, the
+    /// tutorial's flags they read (the match's widgets too), and the requirement on the selected artikul.
+    /// </summary>
+    private static void AddItems()
+    {
+        var game = (int) GameContext.Game;
+        Shared.Add<GoalsModule.GoalsManager>(game);
+        Shared.Add<LastCraftGame.TutorialPermanentController>(game);
+        Shared.Add<CraftModule.CraftController>(game);
+        Shared.Get<SolleTo.Requirements.RequirementModel>().AddRequirement(new PlayerModule.MyPlayer.SelectMiravexRequirement());
     }
 
     /// <summary>
@@ -265,11 +284,25 @@ public class GameStarter : MonoBehaviour
     /// </summary>
     private static void AddMobs(int location)
     {
+        Shared.AddAlias<LastCraftMobsModule.LastCraftMobsFactory, MobsModule.IMobsFactory>(location);
         Shared.Add<MobsModule.MobEntitiesHolder>(location);
         Shared.Add<MobsGridModule.MobsGridController>(location);
         Shared.Add<MobsOfflineModule.OfflineMobsManager>(location).offlineMobsOnly = true;
         Shared.Get<PlayerModule.PlayerModelsHolder>(location).directInOutLogic = true;
         MobsModule.Online.MobsOnlineModuleController.InitModule((int) GameContext.Online, false);
+    }
+
+    /// <summary>
+    /// The location's loot (drops and chests with their window) and the private loot over it: the
+    /// drops the server makes for kills, the chests near the player, the takes; its messages at the
+    /// online layer.
+    /// </summary>
+    private static void AddLoot(int location)
+    {
+        Shared.Add<LootModule.LootManager>(location);
+        Shared.Add<LootPrivModule.NetworkPrivLootManager>(location);
+        Shared.Add<LootPrivModule.PrivLootShapeChecker>(location);
+        Shared.Add<LootPrivModule.PrivLootOnline>((int) GameContext.Online);
     }
 
     /// <summary>
@@ -314,13 +347,15 @@ public class GameStarter : MonoBehaviour
         Shared.AddAlias<PrimePlayers.NetworkPlayersManager, PrimePlayers.IPlayersOnline>((int) GameContext.Online);
         AddSocialOnline();
         AddMobs(location);
+        AddLoot(location);
         AddMap(location);
         ChatModule.ChatModuleController.InitModule(location);
         AddCombatCurrent(location);
         AddWorldMap(location);
+        AddShapes(location);
         Shared.Add<RequirementsModule.RequirementController>(location);
         StatsModule.StatsModuleController.InitModule(location, false);
-        system_.InitContexts(location, (int) GameContext.Hud, (int) GameContext.WorldMap, (int) GameContext.Online);
+        system_.InitContexts(location, (int) GameContext.Hud, (int) GameContext.Online);
         AddCombatHud();
         AddMatch();
         // In the location the game asks for the play HUD (state 1 of the shipped HUD state matrix).
@@ -330,7 +365,7 @@ public class GameStarter : MonoBehaviour
     /// <summary>
     /// On a PvP map, its match: the game mode its mode setting names (with the maps of that mode),
     /// the ratings with the pushes that feed them, the stage clock, what the match progress widgets
-    /// reach (their prefabs, experience, the ready button, the tutorial's flags, the way out and the
+    /// reach (their prefabs, experience, the ready button, the way out and the
     /// appointment it sets), then the match context.
     /// </summary>
     private void AddMatch()
@@ -357,23 +392,77 @@ public class GameStarter : MonoBehaviour
         Shared.Add<PlayersRatingsOnlineModule.PlayersRatingsOnline>(match);
         Shared.Add<NguiTools.PrefabsManagerNGUI>(match);
         Shared.Add<ReadyButtonModule.ReadyButtonController>(match);
-        Shared.Add<LastCraftGame.TutorialPermanentController>(match);
         Shared.Add<PvpMapSelectionModule.PvpMapSelectionController>(match);
         Shared.Add<PlayerModule.MyPlayer.MyPlayerAppointmentModel>(match);
+        Shared.Add<PrimeModule.PrimeGameExitController>(match);
         system_.InitContexts(match);
     }
 
     /// <summary>
-    /// The world map's context: the prefabs and frame events its views take from it (its module
-    /// controller adds the rest there and the HUD button in the HUD context); in the location, the
-    /// spawn point models and the respawn at the nearest opened one.
+    /// In the location: the relocation's services there (the spawn point models with their unlock at
+    /// approach, the switch to the relocation state, the move commands, the arrival sound) and the
+    /// respawn at the nearest opened spawn point.
     /// </summary>
     private static void AddWorldMap(int location)
     {
+        RelocationModule.RelocationModuleController.InitCurrentModule(location);
+        Shared.Add<WorldMapModule.SpawnPointDeathBroadcaster>(location);
+    }
+
+    /// <summary>
+    /// The trips between maps: the relocation's permanent services, and the world map's context, which
+    /// outlives the location (the prefabs and frame events its views take from it; its module
+    /// controller adds the rest there and the HUD button in the HUD context). When a trip starts the
+    /// location is left for the relocation state; when it ends the sync names the new location, which
+    /// is entered.
+    /// </summary>
+    private void AddRelocation()
+    {
+        RelocationModule.RelocationModuleController.InitModule((int) GameContext.Game);
         Shared.Add<NguiTools.PrefabsManagerNGUI>(Contexts.WorldMap);
         Shared.Add<UnityEvent>(Contexts.WorldMap);
-        Shared.Add<RelocationModule.SpawnsPoints.SpawnPointsController>(location);
-        Shared.Add<WorldMapModule.SpawnPointDeathBroadcaster>(location);
+        Shared.Get<GameModel>().relocation.Changed += relocation => UnityEvent.OnNextUpdate(() => SwitchLocation(relocation));
+    }
+
+    /// <summary>
+    /// Leaves the location (or the relocation state): for a trip, the relocation state's services; at
+    /// its end, a sync, whose reply enters the location it names. Nothing once this game is gone.
+    /// </summary>
+    private void SwitchLocation(bool relocation)
+    {
+        if (Shared.Controller != system_)
+        {
+            return;
+        }
+        var location = (int) GameContext.Location;
+        system_.DisposeCurrent();
+        Shared.Get<GameModel>().stateCompleted.Value = false;
+        if (relocation)
+        {
+            RelocationModule.RelocationModuleController.InitRelocationStateModule(location);
+            system_.InitContexts(location);
+            return;
+        }
+        Shared.Get<Online.ISyncOnlineController>().SyncPlayerResponseRecieved += HandleRelocationSynced;
+        RelocationModule.RelocationModuleController.Sync();
+    }
+
+    private void HandleRelocationSynced(AmfArgs args)
+    {
+        Shared.Get<Online.ISyncOnlineController>().SyncPlayerResponseRecieved -= HandleRelocationSynced;
+        EnterLocation();
+    }
+
+    /// <summary>
+    /// The location's shapes (the map objects with their hints, doors, holograms and casts), the
+    /// holograms they show, and the windows their hints open.
+    /// </summary>
+    private static void AddShapes(int location)
+    {
+        Shared.Add<HoloFxModule.HologramManager>(location);
+        Shared.Add<WindowsModule.DialogWindowManager>(location);
+        Shared.Add<GenericWindowsModule.GenericWindowsManager>(location);
+        Shared.Add<ShapesModule.ShapeManager>(location);
     }
 
     /// <summary>

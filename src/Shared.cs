@@ -61,6 +61,11 @@ public static class Shared
         controller_.Get(out sharedObject, context);
     }
 
+    public static void Get<T>(out T sharedObject, SharedObjectMode mode) where T : ISharedObject
+    {
+        controller_.Get(out sharedObject);
+    }
+
     public static bool TryGet<T>(out T sharedObject) where T : ISharedObject
     {
         if (controller_ == null)

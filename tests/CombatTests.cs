@@ -25,7 +25,7 @@ public class CombatTests : ServerTests
     }
 
     [Fact]
-    public void AimingAtAnEnemyAndAttackingHitsItWithTheServersDamageAndAttackingNothingMisses()
+    public void AimingAtAnEnemyAndAttackingHitsItWithTheServersDamageAKillGivesExpAndAttackingNothingMisses()
     {
         using (var boot = BootSynced())
         {
@@ -33,6 +33,8 @@ public class CombatTests : ServerTests
             // North of the safe zone around the spawn, where fights are allowed.
             me.model.Position = new Vector3(64f, 33f, 84f);
             var ann = Enter(boot, "p7", 80, 5, 6f);
+            var exp = 0;
+            Shared.Get<RemoteDataModule.CombatOnlineListener>().ExpItemMessageReceived += message => exp += message.exp;
             Assert.True(boot.FramesUntil(() => me.LookingAtEnemy), boot.Output);
             Assert.Equal("p7", me.LookingAtPersId);
 
@@ -50,6 +52,7 @@ public class CombatTests : ServerTests
             PressKey(boot, KeyCode.V);
             Assert.True(boot.FramesUntil(() => ann.IsDead), boot.Output);
             Assert.Same(me.model, ann.AttackerId);
+            Assert.True(boot.FramesUntil(() => exp == 10), boot.Output);
             Assert.True(boot.FramesUntil(() => !me.LookingAtEnemy), boot.Output);
             server_.Push("player_exit", JsonNode.Parse("""{"pers_id": "p7"}""").AsObject());
             PressKey(boot, KeyCode.V);
@@ -156,7 +159,7 @@ public class CombatTests : ServerTests
     }
 
     [Fact]
-    public void ACastOnAShapeShowsTheBarForItsDurationAndMovingOrDyingInterruptsIt()
+    public void ACastOnAShapeShowsTheBarAndItsFxForItsDurationAndMovingOrDyingInterruptsIt()
     {
         using (var boot = BootSynced())
         {
@@ -169,9 +172,11 @@ public class CombatTests : ServerTests
             Assert.True(casts.Casting);
             var bar = HostUi.Find("UICastBarWidget").GetComponent<CastBarWidgetHierarchy>();
             Assert.True(bar.Widget.gameObject.activeInHierarchy);
+            Assert.Contains(me.graphics.Instance.GetComponentsInChildren<Transform>(), PlayingCastFx);
             boot.Frames(30, 0.05f);
             Assert.Equal("True ", results);
             Assert.False(bar.Widget.gameObject.activeInHierarchy);
+            Assert.DoesNotContain(me.graphics.Instance.GetComponentsInChildren<Transform>(), PlayingCastFx);
 
             casts.TryCastAction(1, CastActionsModule.CastTargetType.Shape, 5, success => results += success + " ");
             me.Position += new Vector3(5f, 0f, 0f);
@@ -268,6 +273,14 @@ public class CombatTests : ServerTests
         var holder = Shared.Get<PlayerModelsHolder>();
         Assert.True(boot.FramesUntil(() => holder.Models.ContainsKey(persId)), boot.Output);
         return holder.Models[persId];
+    }
+
+    /// <summary>
+    /// The cast's placeholder fx (content/fx/cast_glow), shown.
+    /// </summary>
+    private static bool PlayingCastFx(Transform fx)
+    {
+        return fx.name.StartsWith("cast_glow") && fx.gameObject.activeInHierarchy;
     }
 
     private static void PressKey(Boot boot, KeyCode key)

@@ -121,11 +121,27 @@ public class PvpTests : ServerTests
             Assert.Contains("label \"Arena 2\"", HostUi.Screen());
             Assert.DoesNotContain("MatchRewardsWidget", HostUi.Screen());
 
-            var appointment = Shared.Get<MyPlayerAppointmentModel>();
             Assert.True(HostUi.Click("SuggestedMapWidget/button"));
-            Assert.Equal(4, appointment.locationByAppointment);
+            Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayersRatingsTableController next) && next != table), boot.Output);
+            Assert.Equal(4, Shared.Get<LocationModel>().MapId);
+        }
+    }
+
+    [Fact]
+    public void LeavingAfterTheMatchGoesBackToStoryMode()
+    {
+        server_.Match = new GameServer.Match(2, 7, 300, 30);
+        using (var boot = BootInMatch())
+        {
+            server_.Match.Finish();
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("MatchProgressWidgetContainer")), HostUi.Screen());
+            boot.Frames(5);
+            Assert.True(HostUi.Click("right/UIMediumWideButton"));
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("SuggestedMapWidget")), HostUi.Screen());
             Assert.True(HostUi.Click("left/UIMediumWideButton"));
-            Assert.Equal(1, appointment.locationByAppointment);
+            Assert.True(boot.FramesUntil(() => !Shared.TryGet(out PlayersRatingsTableController table) && Shared.TryGet(out WorldMapModule.WorldMapHudController hud)), boot.Output);
+            Assert.Equal(1, Shared.Get<LocationModel>().MapId);
+            Assert.Equal(GameStateType.Island, Shared.Get<GameModel>().CurrentGameStateType);
         }
     }
 

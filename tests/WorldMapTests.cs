@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using MapsModule;
 using PlayerModule.MyPlayer;
 using UnityEngine;
@@ -60,14 +61,14 @@ public class WorldMapTests : ServerTests
         {
             Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
             var me = Shared.Get<MyPlayerModel>().model;
-            me.Position = new Vector3(22, 40, 22);
+            me.Position = new Vector3(26, 40, 26);
             me.IsDead = true;
             boot.Frames(4);
             Assert.Equal(new Vector3(64, 33, 64), me.Position);
 
             me.IsDead = false;
             Shared.Get<SpawnModelsHolder>().spawnModels[2].Opened = true;
-            me.Position = new Vector3(22, 40, 22);
+            me.Position = new Vector3(26, 40, 26);
             me.IsDead = true;
             boot.Frames(4);
             Assert.Equal(new Vector3(20, 40, 20), me.Position);
@@ -83,13 +84,11 @@ public class WorldMapTests : ServerTests
             Shared.Get<MyPlayerModel>().model.combat.InCombat = true;
             WorldMapContentMap.WorldMapSettings.worldMap_Locked = 1;
             Assert.True(HostUi.Click("WorldMapButton"));
-            boot.Frames(2);
-            Assert.Contains("World map locked", HostUi.Screen());
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("World map locked")), HostUi.Screen());
 
             WorldMapContentMap.WorldMapSettings.worldMap_Locked = 0;
             Assert.True(HostUi.Click("WorldMapButton"));
-            boot.Frames(2);
-            Assert.Contains("Travel restricted in combat", HostUi.Screen());
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("Travel restricted in combat")), HostUi.Screen());
             Assert.False(window.Visible);
         }
     }
@@ -108,10 +107,78 @@ public class WorldMapTests : ServerTests
         }
     }
 
+    [Fact]
+    public void ADriveCountsDownSpendsFuelAndLoadsTheSpawnPointAndAnInstantTripGoesAtOnce()
+    {
+        using (var boot = BootSynced())
+        {
+            Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
+            Shared.Get<SpawnModelsHolder>().spawnModels[2].Opened = true;
+            Assert.True(HostUi.Click("WorldMapButton"));
+            boot.Frames(5);
+            Assert.True(HostUi.Click("WorldMapIcon [3]Hill/button"));
+            Assert.True(HostUi.Click("driveButton"));
+            Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().relocation.Value), boot.Output);
+            Assert.Equal(16, Shared.Get<MyPlayerModel>().money.GetMoneyAmount(4));
+            Assert.Contains("driveLabel \"0:0", HostUi.Screen());
+
+            var location = Shared.Get<LocationModel>();
+            for (var i = 0; i < 100 && !(location.SpawnPointId == 2 && Shared.TryGet(out WorldMapHudController hud) && Shared.Get<GameModel>().levelLoaded); i++)
+            {
+                Thread.Sleep(100);
+                boot.Frames(1, 0.1f);
+            }
+            Assert.Equal(2, location.SpawnPointId);
+            Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
+            Assert.Equal(new Vector3(20, 40, 20), Shared.Get<MyPlayerModel>().model.Position);
+
+            Assert.True(HostUi.Click("WorldMapButton"));
+            boot.Frames(2);
+            Assert.True(HostUi.Click("WorldMapIcon [4]Arena gate/button"));
+            Assert.True(HostUi.Click("instantButton"));
+            Assert.True(boot.FramesUntil(() => location.MapId == 2 && Shared.TryGet(out WorldMapHudController hud) && Shared.Get<GameModel>().levelLoaded), boot.Output);
+            Assert.Equal(3, location.SpawnPointId);
+        }
+    }
+
+    [Fact]
+    public void AClosedSpawnPointOffersNoTripAndADriveWithoutFuelBuysTheShortfallInstead()
+    {
+        using (var boot = BootSynced())
+        {
+            Assert.True(HostUi.Click("WorldMapButton"));
+            boot.Frames(5);
+            Assert.True(HostUi.Click("WorldMapIcon [3]Hill/button"));
+            Assert.False(Shared.Get<WorldMapController>().WorldMap.Hierarhy.ChangeLocationButtonsHierarchy.widget.gameObject.activeSelf);
+
+            Shared.Get<SpawnModelsHolder>().spawnModels[2].Opened = true;
+            var money = Shared.Get<MyPlayerModel>().money;
+            money.SetMoneyAmount(4, 1);
+            Assert.True(HostUi.Click("WorldMapIcon [3]Hill/button"));
+            Assert.True(HostUi.Click("driveButton"));
+            Assert.True(boot.FramesUntil(() => money.GetMoneyAmount(4) == 23), boot.Output);
+            Assert.Equal(997, money.GetMoneyAmount(1));
+            Assert.DoesNotContain("\"move\"", serverLog_.ToString());
+        }
+    }
+
+    [Fact]
+    public void ApproachingAClosedSpawnPointThatUnlocksAtApproachOpensItThroughTheServer()
+    {
+        using (var boot = BootSynced())
+        {
+            Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
+            var hill = Shared.Get<SpawnModelsHolder>().spawnModels[2];
+            Shared.Get<MyPlayerModel>().model.Position = new Vector3(21, 40, 21);
+            Assert.True(boot.FramesUntil(() => hill.Opened), boot.Output);
+            Assert.Contains("open_spawn_point", serverLog_.ToString());
+        }
+    }
+
     private Boot BootSynced()
     {
         var boot = BootOnServer();
-        Assert.True(boot.FramesUntil(() => Shared.TryGet(out WorldMapController controller) && controller.enable), boot.Output);
+        Assert.True(boot.FramesUntil(() => Shared.TryGet(out WorldMapHudController hud)), boot.Output);
         return boot;
     }
 }

@@ -31,7 +31,7 @@ namespace BonusRouletteModule
 				ArtikulsEntries artikul;
 				if (item.type == BonusTypeId.Artikul && InventoryContentMap.Artikuls.TryGetValue(item.object_id, out artikul))
 				{
-					result.Add(new BonusArtikul { entry = artikul, count = item.count, prob = item.prob * prob });
+					result.Add(new BonusArtikul { bonusItem = item, entry = artikul, count = item.count, prob = item.prob * prob });
 				}
 				else if (item.type == BonusTypeId.Bonus)
 				{

@@ -7,14 +7,23 @@ using UnityEngine;
 namespace CombatOnline {
 	/// <summary>
 	/// The hits: sent as hit_multi, the server's damage list handed on with the client's prediction;
-	/// the damage of other players' hits (hit_list) handed on one target at a time; deaths, and the
-	/// local player's respawn.
+	/// the damage of other players' hits (hit_list) handed on one target at a time; deaths (a map
+	/// mob's death point kept for its drop), and the local player's respawn.
 	/// </summary>
 	public partial class NetworkCombatManager {
 		public event Action<DamageMessage[], LocalDamageArgs> DamageResponseReceived;
 		public event Action<TargetDamageResult> SideDamageReceived;
 
 		private CombatOnlineListener combatOnlineListener_;
+
+		/// <summary>
+		/// Where each map mob died, by its map mob behaviour, until its drop reads it.
+		/// </summary>
+		private readonly System.Collections.Generic.Dictionary<int, Vector3> mobDeathPoints_ = new System.Collections.Generic.Dictionary<int, Vector3>();
+
+		public bool TryGetAndRemoveMobDeathPoint(int mapMobBehaviorId, out Vector3 point) {
+			return mobDeathPoints_.Remove(mapMobBehaviorId, out point);
+		}
 
 		/// <summary>
 		/// A player's death: the killer (the actor) kept as its attacker; for the local player, the
@@ -28,6 +37,10 @@ namespace CombatOnline {
 			}
 			models.TryGetValue(message.actor ?? string.Empty, out killer);
 			model.AttackerId = killer;
+			var mob = model.mob as MobsModule.MobModel;
+			if (mob != null) {
+				mobDeathPoints_[mob.BehaviorId] = model.Position;
+			}
 			if (model.IsMyPlayer) {
 				PlayerModule.MyPlayer.DeathReason reason;
 				if (!Enum.TryParse(message.reason, true, out reason)) {

@@ -1,7 +1,6 @@
 using SolleTo.Infrastructure;
 using GoalsModule;
 using PlayerModule.MyPlayer;
-using UI.Exceptions;
 using UnityEngine;
 
 namespace CraftModule
@@ -114,6 +113,7 @@ namespace CraftModule
         {
             craftBuyWidget_.Dispose();
             Object.Destroy(goalButtonsPanel_.gameObject);
+            base.Dispose();
         }
     }
 }

@@ -2,7 +2,8 @@ using SolleTo.Content;
 
 /// <summary>
 /// One effect: its bundle (under content/fx/), the anchor it attaches to, the moment it plays at,
-/// the clip its player plays, how long it lasts and how many of it may play at once. The Safe
+/// the clip its player plays, how long it lasts, how many of it may play at once, its sound and how
+/// long its idle pool lives. The Safe
 /// members never give 0 or less: they give 1 instead.
 /// </summary>
 public class FxEntries : ContentItem
@@ -20,6 +21,12 @@ public class FxEntries : ContentItem
     public float Duration { get; set; }
 
     public int MaxAmount { get; set; }
+
+    public int SoundId { get; set; }
+
+    public int SoundGroupId { get; set; }
+
+    public float InactiveDuration { get; set; }
 
     public float SafeDuration
     {
@@ -41,6 +48,9 @@ public class FxEntries : ContentItem
         AnimationClipId = TryGetInt("animation_clip_id", 0);
         Duration = TryGetFloat("duration", 0f);
         MaxAmount = TryGetInt("max_amount", 0);
+        SoundId = TryGetInt("sound_id", 0);
+        SoundGroupId = TryGetInt("sound_group_id", 0);
+        InactiveDuration = TryGetFloat("inactive_duration", 0f);
         base.Deserialize();
     }
 

@@ -1,5 +1,4 @@
 using System;
-using SolleTo.Common;
 using SolleTo.Requirements;
 using SolleTo.Sounds;
 using SolleTo.Utils.Unity;
@@ -65,10 +64,10 @@ namespace FxEngineModule
                     // Only the last args are kept; if several moments arrive before loading
                     // finishes, only the latest is played.
                     lastArgs_ = args;
-                    item_.Load(item_.Model.LoadedGraphicsId, true);
                     // The handler unsubscribes itself in HandleInstantiated, so each deferred load
-                    // plays once.
+                    // plays once; it is there before a load that completes at once.
                     item_.Model.Instantiated += HandleInstantiated;
+                    item_.Load(item_.Model.LoadedGraphicsId, true);
                 }
             }
             else

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using SolleTo.Asserts;
 using FxEngineModule;
 using GraphicsLoaderModule;
-using SolleTo.Common;
 
 namespace FxEngineModule
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SolleTo.Common;
 using SolleTo.Sounds;
 using FxEngineModule;
 using GraphicsLoaderModule;
@@ -44,7 +43,7 @@ namespace FxEngineModule
             }
 
             // With effects hidden, entries stay null, so every later moment returns false.
-            if (GraphicsDeveloperSettings.hideFx)
+            if (DeveloperSettings.hideFx)
             {
                 return;
             }

@@ -76,7 +76,7 @@ namespace FxEngineModule
 
         private void HandleArtikulGraphicsItemLoadedIdChanged()
         {
-            if (GraphicsDeveloperSettings.hideFx)
+            if (DeveloperSettings.hideFx)
             {
                 return;
             }

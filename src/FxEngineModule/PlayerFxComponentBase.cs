@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SolleTo.Common;
 using PlayerModule.Playmate;
 using GraphicsLoaderModule;
 using InventoryModule;

@@ -1,13 +1,13 @@
 namespace GraphicsLoaderModule
 {
     using UnityEngine;
-    using FxModule;
+    using FxEngineModule;
 
     public struct FxEventArgs
     {
         public FxEntries fxEntry;
         public GameObject anchor;
-        public string moment;
+        public int moment;
         /// <summary>
         /// This is nullable, so a missing position is distinct from the zero vector.
         /// </summary>
@@ -15,6 +15,7 @@ namespace GraphicsLoaderModule
 
 		public SolleTo.Sounds.ISoundContext soundContext;
 		public ProjectilesModule.ProjectileModel projectileModel;
+		public GraphicsItemController graphicsItem;
 
     }
 }

@@ -13,7 +13,7 @@ namespace GraphicsLoaderModule
     {
         public string name;
 
-        private readonly List<GraphicsItemController> items_ = new List<GraphicsItemController>();
+        public readonly List<GraphicsItemController> items_ = new List<GraphicsItemController>();
 
         /// <summary>
         /// The object the items' instances go under, made by the first AddItem.
@@ -55,14 +55,15 @@ namespace GraphicsLoaderModule
             get { return BodyModel != null && BodyModel.Status == LoadingStatus.Loading; }
         }
 
-        public GraphicsItemController AddItem(GraphicsItemType type)
+        public GraphicsAnimatorItemController AddItem(GraphicsItemType type)
         {
             if (Instance == null)
             {
                 Instance = new GameObject(name);
             }
             GraphicsService service = GraphicsTypeManager.Instance.GetService(type);
-            var item = new GraphicsItemController(service, Instance.transform);
+            var item = new GraphicsAnimatorItemController(service, Instance.transform);
+            item.Model.Bundle = this;
             item.Loaded += () => Loaded.SafeInvoke();
             items_.Add(item);
             if (service != null && service.IsBody)
@@ -70,6 +71,51 @@ namespace GraphicsLoaderModule
                 BodyModel = item.Model;
             }
             return item;
+        }
+
+        public void Remove(GraphicsItemController item)
+        {
+            items_.Remove(item);
+            item.Dispose();
+        }
+
+        /// <summary>
+        /// Tells every item of the moment by its name in the moments table.
+        /// </summary>
+        public void HandleMoment(string moment)
+        {
+            HandleMoment(new FxEventArgs { moment = FxEngineModule.FxMoments.NameToId(moment) });
+        }
+
+        public void HandleMoment(FxEventArgs args)
+        {
+            foreach (GraphicsItemController item in items_.ToArray())
+            {
+                item.InvokeFxMoment(args);
+            }
+        }
+
+        /// <summary>
+        /// Loads the id into the first item of that type; nothing without one.
+        /// </summary>
+        public void Load(GraphicsItemType type, int id)
+        {
+            GraphicsItemController item = items_.Find(one => one.Service != null && one.Service.Type == type);
+            if (item != null)
+            {
+                item.Load(id);
+            }
+        }
+
+        /// <summary>
+        /// Shows or hides the object of the items.
+        /// </summary>
+        public void SetVisible(bool visible)
+        {
+            if (Instance != null)
+            {
+                Instance.SetActive(visible);
+            }
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 namespace GraphicsLoaderModule
 {
     using System;
+    using System.Collections.Generic;
     using UnityEngine;
     using Object = UnityEngine.Object;
 
@@ -10,6 +11,8 @@ namespace GraphicsLoaderModule
     /// </summary>
     public class GraphicsItemController : IDisposable
     {
+        private static List<IGraphicsComponentFabric> fabrics_;
+
         private readonly Transform parent_;
         private LoadGraphicsItemTask task_;
 
@@ -18,6 +21,14 @@ namespace GraphicsLoaderModule
         /// </summary>
         public event Action Loaded;
 
+        /// <summary>
+        /// An fx moment of the item's bundle.
+        /// </summary>
+        public event Action<FxEventArgs> FxMomentHappend;
+
+        /// <summary>
+        /// Each component fabric that finds the item eligible gives it a component.
+        /// </summary>
         public GraphicsItemController(GraphicsService service, Transform parent)
         {
             parent_ = parent;
@@ -26,9 +37,30 @@ namespace GraphicsLoaderModule
             {
                 service.Setup(this);
             }
+            if (fabrics_ == null)
+            {
+                fabrics_ = AssemblyScanner.CreateInstances<IGraphicsComponentFabric>();
+            }
+            foreach (IGraphicsComponentFabric fabric in fabrics_)
+            {
+                if (fabric.CheckEligible(this))
+                {
+                    fabric.Create().Init(this);
+                }
+            }
         }
 
         public GraphicsItemModel Model { get; private set; }
+
+        /// <summary>
+        /// The item whose animation this item's drives.
+        /// </summary>
+        public GraphicsItemModel AnimationMaster { get; private set; }
+
+        public void SetAnimationMaster(GraphicsItemModel master)
+        {
+            AnimationMaster = master;
+        }
 
         public GraphicsService Service
         {
@@ -36,11 +68,21 @@ namespace GraphicsLoaderModule
         }
 
         /// <summary>
-        /// An item of a type no service serves loads nothing.
+        /// The item's view: the model with its instance.
         /// </summary>
-        public void Load(int id)
+        public GraphicsItemModel View
         {
-            if (Service == null)
+            get { return Model; }
+        }
+
+        /// <summary>
+        /// An item of a type no service serves loads nothing; one of a service that loads on demand
+        /// only takes the id unless forced.
+        /// </summary>
+        public void Load(int id, bool force = false)
+        {
+            Model.LoadedGraphicsId = id;
+            if (Service == null || Service.LoadOnDemand && !force)
             {
                 return;
             }
@@ -65,8 +107,14 @@ namespace GraphicsLoaderModule
             Model.colliders = instance != null ? instance.GetComponentsInChildren<Collider>() : null;
         }
 
+        public void InvokeFxMoment(FxEventArgs args)
+        {
+            FxMomentHappend.SafeInvoke(args);
+        }
+
         public void Dispose()
         {
+            Model.Disposed = true;
             if (task_ != null)
             {
                 task_.Completed -= HandleTaskCompleted;
@@ -83,6 +131,7 @@ namespace GraphicsLoaderModule
             {
                 Service.PostInstantiate(this);
                 Model.Status = LoadingStatus.Instantiated;
+                Model.InvokeInstantiated();
                 Loaded.SafeInvoke();
             }
             else

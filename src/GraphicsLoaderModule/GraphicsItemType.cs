@@ -32,5 +32,6 @@ namespace GraphicsLoaderModule
         ProjectileFx = 17,
         ArtikulTrail = 18,
         Stub = 19,
+        FxOnDemand = 20,
     }
 }

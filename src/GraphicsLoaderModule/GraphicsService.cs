@@ -17,6 +17,17 @@ namespace GraphicsLoaderModule
         public virtual bool IsInvariable => false;
         public virtual bool ResetRotationOnAnchorParenting => false;
         public virtual bool InternalVisibleControl => false;
+        public virtual bool IsLight => false;
+
+        /// <summary>
+        /// Its items load only when forced (an effect, at its moment).
+        /// </summary>
+        public virtual bool LoadOnDemand => false;
+
+        /// <summary>
+        /// The anchors an item goes under after its own.
+        /// </summary>
+        public string[] defaultAnchors = new string[0];
 
         public virtual AnchorMode AnchorMode => AnchorMode.PlainParent;
         public abstract GraphicsItemType Type { get; }

@@ -1,3 +1,4 @@
+using System.Linq;
 using SolleTo.Content;
 using WeaponSightsModule;
 
@@ -25,6 +26,9 @@ namespace InventoryModule
 		public bool sniper_autoaiming_enable;
 		public float attack_cone;
 		public float hit_repulsion_force;
+		public int projectile_fx_id;
+		public int trail_fx_id;
+		public int fx_id;
 
 		public int Id
 		{
@@ -85,6 +89,35 @@ namespace InventoryModule
 			}
 		}
 
+		/// <summary>
+		/// The effects of the fx table that the artikul names: its projectile's, its trail's and the
+		/// one it plays at its own moment; none for an id the table lacks.
+		/// </summary>
+		public FxEntries[] ProjectileFxEntries
+		{
+			get { return FindFx(projectile_fx_id); }
+		}
+
+		public FxEntries TrailFx
+		{
+			get { return FindFx(trail_fx_id).FirstOrDefault(); }
+		}
+
+		public FxEntries[] FxEntries
+		{
+			get { return FindFx(fx_id); }
+		}
+
+		private static FxEntries[] FindFx(int fxId)
+		{
+			FxEntries entry = null;
+			if (FxEngineModule.FxEngineContentMap.Fx != null)
+			{
+				FxEngineModule.FxEngineContentMap.Fx.TryGetValue(fxId, out entry);
+			}
+			return entry != null ? new[] { entry } : new FxEntries[0];
+		}
+
 		public override void Deserialize()
 		{
 			id = TryGetInt("id", 0);
@@ -105,6 +138,9 @@ namespace InventoryModule
 			attack_cone = TryGetFloat("attack_cone", 0f);
 			hit_repulsion_force = TryGetFloat("hit_repulsion_force", 0f);
 			UseConsumableAmmo = TryGetInt("use_consumable_ammo", 0) == 1;
+			projectile_fx_id = TryGetInt("projectile_fx_id", 0);
+			trail_fx_id = TryGetInt("trail_fx_id", 0);
+			fx_id = TryGetInt("fx_id", 0);
 			base.Deserialize();
 		}
 	}

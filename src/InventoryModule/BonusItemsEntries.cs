@@ -14,6 +14,7 @@ namespace InventoryModule
 		public int object_id;
 		public int count;
 		public float prob;
+		public int req_active_quest_id;
 
 		public override void Deserialize()
 		{
@@ -24,6 +25,7 @@ namespace InventoryModule
 			object_id = TryGetInt("object_id", 0);
 			count = TryGetInt("count", 0);
 			prob = TryGetFloat("prob", 1f);
+			req_active_quest_id = TryGetInt("req_active_quest_id", 0);
 			base.Deserialize();
 		}
 	}

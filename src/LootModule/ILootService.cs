@@ -1,16 +1,3 @@
-using System;
-using HudSystem;
-using InportCore;
-using JetBrains.Annotations;
-using RemoteDataModule;
-using SettingsEntriesDLL;
-using SolleTo.Infrastructure;
-using RequirementsModule;
-using TcpIpVoxels;
-using Online;
-using PackModule;
-using Scenario;
-
 namespace LootModule
 {
     /// <summary>

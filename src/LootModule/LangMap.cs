@@ -1,12 +1,3 @@
-using System.Security.Cryptography;
-using Facebook.Unity.Example;
-using GuiDialogSystem.Data;
-using GuiDialogSystem.Loader;
-using IndieMarc.MadeByMarc.Terrain;
-using NguiTools;
-using InventoryModule;
-using Loots;
-
 namespace LootModule
 {
    /// <summary>

@@ -6,6 +6,14 @@ namespace LootModule
         /// MoveLoot is 0, so it is the default value of an unset field.
         /// </summary>
         MoveLoot,
-        TakeLoot
+        TakeLoot,
+        /// <summary>
+        /// The local player took the items; the server has still to confirm.
+        /// </summary>
+        MyPlayerTaken,
+        /// <summary>
+        /// The server took the items out.
+        /// </summary>
+        ChangedByServer
     }
 }

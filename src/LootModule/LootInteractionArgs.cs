@@ -1,16 +1,3 @@
-using DragAndDropModule.Scripts;
-using DragAndDropModule.Scripts.Cell;
-using GuiDialogSystem.Data;
-using GuiDialogSystem.Loader;
-using HudSystem;
-using InventoryModule;
-using LootModule;
-using Modules.NewTechTree.Scripts;
-using NguiTools;
-using PackModule;
-using UnityEngine;
-using WindowsModule;
-
 namespace LootModule
 {
     /// <summary>

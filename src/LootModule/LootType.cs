@@ -1,12 +1,3 @@
-using SolleTo.Infrastructure;
-using GuiDialogSystem.Data;
-using InventoryModule;
-using MapObjectModule;
-using ProceduralWindow;
-using ShapeInteractionModule;
-using ShapesModule;
-using UnityEngine;
-
 namespace LootModule
 {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using SolleTo;
 using SolleTo.Infrastructure;
 using SolleTo.Utils;
-using SolleTo.Voxels;
 using LootModule;
 using MapsModule;
 using PlayerModule;
@@ -24,7 +23,7 @@ namespace LootPrivModule
         private PrivLootOnline privLootOnline_;
         private LootManager lootManager_;
         private MyPlayerModel myPlayerModel_;
-        private CombatOnline.HttpCombatManager httpCombatManager_;
+        private CombatOnline.NetworkCombatManager httpCombatManager_;
         private LootPrivSyncModel privLootSyncModel_;
         private TimeManager timeManager_;
 
@@ -65,6 +64,8 @@ namespace LootPrivModule
 
             SyncModelsManager.Get(out privLootSyncModel_);
             privLootSyncModel_.Synchronized += HandleSynchronized;
+            // The sync that named the location came before this manager: its state is taken now.
+            HandleSynchronized();
         }
 
         /// <summary>

@@ -35,6 +35,14 @@ namespace MapsModule
 			get { return Vector3Utils.SafeParse(position, ';'); }
 		}
 
+		/// <summary>
+		/// The world map object that stands for this spawn point, or null.
+		/// </summary>
+		public WorldMapModule.WorldMapObjectsEntries WorldMapObject
+		{
+			get { return WorldMapModule.WorldMapUtils.GetMapObjectBySpawnPoint(id); }
+		}
+
 		public override void Deserialize()
 		{
 			id = TryGetInt(MapsModuleContentKeys.id, 0);

@@ -17,6 +17,32 @@ namespace MapsModule
         }
 
         /// <summary>
+        /// The game state of the current location's map: a map with a PvP mode setting is the prime
+        /// game, any other the island.
+        /// </summary>
+        public static void SetNextGameStateByMap()
+        {
+            MapsEntries map;
+            MapsModuleContentMap.Maps.TryGetValue(Shared.Get<LocationModel>().MapId, out map);
+            Shared.Get<GameModel>().CurrentGameStateType = map != null && map.ModeSettingId > 0 ? GameStateType.Prime : GameStateType.Island;
+        }
+
+        /// <summary>
+        /// The island's map, or null.
+        /// </summary>
+        public static MapsEntries GetIslandMap()
+        {
+            foreach (var map in MapsModuleContentMap.Maps.Values)
+            {
+                if (map.Island)
+                {
+                    return map;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
         /// The first opened spawn point of the map, by id; false when the map has none.
         /// </summary>
         public static bool TryGetSpawnPoint(int mapId, out int spawnPointId)

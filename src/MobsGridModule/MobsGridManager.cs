@@ -58,5 +58,19 @@ namespace MobsGridModule
 			grids_.TryGetValue(mapId, out grid);
 			return grid;
 		}
+
+		/// <summary>
+		/// The cell of the map's grid the position lies in; null where the grid has no mobs.
+		/// </summary>
+		public MobsGridCellMessage GetMapCellByPosition(int mapId, Vector3 position)
+		{
+			var grid = GetGridForMap(mapId);
+			if (grid == null)
+			{
+				return null;
+			}
+			var cell = GetSharedObject<MobsGridModel>().ToGridCell(position);
+			return grid.cells.FirstOrDefault(c => c.position.ToVector3() == cell);
+		}
 	}
 }

@@ -1,7 +1,6 @@
 using GraphicsLoaderModule;
 using MobsModule.Behaviour;
 using PlayerModule;
-using Scenario;
 using UnityEngine;
 
 namespace MobsModule

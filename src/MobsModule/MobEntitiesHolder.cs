@@ -5,8 +5,8 @@ using PlayerModule;
 namespace MobsModule
 {
 	/// <summary>
-	/// The mobs of the location: an entity for each mob model PlayerModelsHolder gets, by persId,
-	/// dropped when the model goes. MobDied fires when one's health reaches 0, MobDeathConfirmed
+	/// The mobs of the location: an entity (from the mobs factory) for each mob model
+	/// PlayerModelsHolder gets, by persId, dropped when the model goes. MobDied fires when one's health reaches 0, MobDeathConfirmed
 	/// when its death is set (the server's death).
 	/// </summary>
 	public class MobEntitiesHolder : SharedObject
@@ -14,6 +14,7 @@ namespace MobsModule
 		public readonly DicList<string, MobObserver> Entities = new DicList<string, MobObserver>();
 		public readonly List<MobEntity> EntitiesList = new List<MobEntity>();
 		private PlayerModelsHolder playersHolder_;
+		private IMobsFactory mobsFactory_;
 
 		public event Action<MobObserver> MobDied;
 		public event Action<MobObserver> MobDeathConfirmed;
@@ -21,6 +22,7 @@ namespace MobsModule
 		public override void Init()
 		{
 			GetSharedObject(out playersHolder_);
+			GetSharedObject(out mobsFactory_);
 			playersHolder_.RemoteModelAdded += HandleModelAdded;
 			playersHolder_.RemoteModelRemoved += HandleModelRemoved;
 		}
@@ -29,6 +31,10 @@ namespace MobsModule
 		{
 			playersHolder_.RemoteModelAdded -= HandleModelAdded;
 			playersHolder_.RemoteModelRemoved -= HandleModelRemoved;
+			foreach (var entity in EntitiesList)
+			{
+				entity.Dispose();
+			}
 			Entities.Clear();
 			EntitiesList.Clear();
 		}
@@ -39,7 +45,7 @@ namespace MobsModule
 			{
 				return;
 			}
-			var entity = new MobEntity(model);
+			var entity = mobsFactory_.CreateEntity(model);
 			Entities[model.persId] = entity;
 			EntitiesList.Add(entity);
 			model.HealthChanged += args =>
@@ -59,6 +65,7 @@ namespace MobsModule
 			{
 				Entities.Remove(model.persId);
 				EntitiesList.Remove((MobEntity) observer);
+				((MobEntity) observer).Dispose();
 			}
 		}
 	}

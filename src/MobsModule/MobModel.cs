@@ -34,6 +34,11 @@ namespace MobsModule
 
 		public int SelectedWeapon { get; set; }
 
+		/// <summary>
+		/// What the mob's behaviours follow.
+		/// </summary>
+		public AI.AIModel AIModel { get; } = new AI.AIModel();
+
 		public int AiAction { get; set; }
 
 		public string OwnerId

@@ -18,5 +18,15 @@ namespace NguiTools
             instance.layer = parent.layer;
             return instance.GetComponent<T>();
         }
+
+        /// <summary>
+        /// InstantiateNGUIIn, with the text put in the clone's label.
+        /// </summary>
+        public T InstantiateNGUIInAndSetUIText<T>(string name, GameObject parent, string text)
+        {
+            var instance = InstantiateNGUIIn<Transform>(name, parent);
+            instance.GetComponentInChildren<UILabel>(true).text = text;
+            return instance.GetComponent<T>();
+        }
     }
 }

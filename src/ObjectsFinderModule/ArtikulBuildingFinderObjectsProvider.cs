@@ -1,4 +1,5 @@
 using System;
+using BuildingsModule;
 using CraftModule;
 using IslandModule;
 using InventoryModule;

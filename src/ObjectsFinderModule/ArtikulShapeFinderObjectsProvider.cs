@@ -5,7 +5,7 @@ using MapsModule;
 using MobsGridModule;
 using PlayerModule.MyPlayer;
 using RemoteData;
-using ShapeInteractionModule;
+using ShapesModule;
 using UnityEngine;
 
 namespace ObjectsFinderModule
@@ -17,7 +17,7 @@ namespace ObjectsFinderModule
     {
         private readonly MobsGridManager mobsGridManager_;
         private readonly MyPlayerModel myPlayerModel_;
-        private readonly ShapesInteractionController shapesInteractionController_;
+        private readonly ShapeManager shapesInteractionController_;
 
         public ArtikulShapeFinderObjectsProvider()
         {
@@ -61,7 +61,7 @@ namespace ObjectsFinderModule
             // median 15, player 10, factor 2 adds 10.
             if (cellMessage != null && cellMessage.medLevel > myPlayerModel_.model.experience.Level)
             {
-                mobLevelDiff = (cellMessage.medLevel - myPlayerModel_.model.experience.Level) * costData.mobGridLevelDiff;
+                mobLevelDiff = (float) (cellMessage.medLevel - myPlayerModel_.model.experience.Level) * costData.mobGridLevelDiff;
             }
             // Quest chests add a fixed extra cost when their quest check passes.
             if (mapObject.drop_quest_id > 0 && ValidateQuestObject(mapObject))

@@ -1,7 +1,7 @@
-using static ObjectsFinderModule.ObjectsFinderConstants;
-
 namespace ObjectsFinderModule
 {
+    using static ObjectsFinderConstants;
+
     public class ObjectsFinderUtils
     {
         /// <summary>

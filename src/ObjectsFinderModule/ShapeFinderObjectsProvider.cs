@@ -3,7 +3,7 @@ using SolleTo.Requirements;
 using MapsModule;
 using QuestsModule;
 using RequirementsModule;
-using ShapeInteractionModule;
+using ShapesModule;
 using UnityEngine;
 
 namespace ObjectsFinderModule
@@ -15,7 +15,7 @@ namespace ObjectsFinderModule
     {
         private readonly RequirementController requirementController_;
         private readonly QuestsManager questsManager_;
-        private readonly ShapesInteractionController shapesInteractionController_;
+        private readonly ShapeManager shapesInteractionController_;
 
         public ShapeFinderObjectsProvider()
         {
@@ -105,7 +105,7 @@ namespace ObjectsFinderModule
             // active quest is enough.
             if (mapObject.map_id == locationModel_.MapId)
             {
-                ShapeInteractionInstance shapeInstance;
+                ShapeInstance shapeInstance;
                 shapesInteractionController_.GetShape(mapObject.id, out shapeInstance);
                 if (shapeInstance == null || !shapeInstance.HasLoot)
                     return false;

@@ -102,6 +102,14 @@ namespace PlayerModule
         /// </summary>
         public Vector3 HeadRotation { get; set; }
 
+        /// <summary>
+        /// Where the eyes are: the body's height over the feet (1 while the body has none).
+        /// </summary>
+        public Vector3 EyesPosition
+        {
+            get { return Position + Vector3.up * (graphics.BodyModel != null && graphics.BodyModel.height > 0f ? graphics.BodyModel.height : 1f); }
+        }
+
         public event Action PositionChanged;
 
         /// <summary>
@@ -227,14 +235,14 @@ namespace PlayerModule
                 if (aiming_ != value)
                 {
                     aiming_ = value;
-                    AimingChanged.SafeInvoke();
+                    AimingChanged.SafeInvoke(value);
                 }
             }
         }
 
         private bool aiming_;
 
-        public event Action AimingChanged;
+        public event Action<bool> AimingChanged;
 
         public readonly BuffsModule.PlayerBuffsModel buffs = new BuffsModule.PlayerBuffsModel();
 

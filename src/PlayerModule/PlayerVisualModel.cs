@@ -13,6 +13,16 @@ namespace PlayerModule
         public float NicknameAnchorHeight { get; set; }
 
         /// <summary>
+        /// The body's object; a mob's field of view (degrees up and around), and whether its head
+        /// turns to what it looks at.
+        /// </summary>
+        public GameObject GameObject { get; set; }
+
+        public Vector3 fieldOfView;
+
+        public bool procedureLookAtPosition;
+
+        /// <summary>
         /// Shows the whole nickname tag whatever the distance; ForceEnableFullNicknameChanged fires on a change.
         /// </summary>
         public bool ForceEnableFullNickname
@@ -36,5 +46,10 @@ namespace PlayerModule
         /// Whether the third-person camera shows the body.
         /// </summary>
         public readonly PlayerVisibilitySwitch byCamera3Rd = new PlayerVisibilitySwitch();
+
+        /// <summary>
+        /// The body's view, when one is made.
+        /// </summary>
+        public Playmate.IBodyView bodyView;
     }
 }

@@ -1,18 +1,9 @@
 using System.Collections.Generic;
-using AmfValue;
-using Common.Optimize;
-using GameConstants;
-using LogicEvents;
-using ModuleCore;
-using MovementComponents;
-using MyDocuments;
 using NativeAmf;
 using PlayerModule;
-using P31RestKit;
 using UnityEngine;
 using Math = System.Math;
 using MobsModule.Online;
-using UserStatistic;
 
 
 namespace PrimePlayers

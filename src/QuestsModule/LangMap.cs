@@ -1,11 +1,6 @@
-using SolleTo.Context;
-using SolleTo.Infrastructure.Context.Model;
 using SolleTo.Requirements;
-using GuiDialogSystem.Data;
 using RequirementsModule;
 using UnityEngine;
-using TimeService;
-using RewardsService;
 
 namespace QuestsModule
 {

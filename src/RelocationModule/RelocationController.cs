@@ -2,8 +2,6 @@ namespace RelocationModule
 {
   using ReactivePrimitives;
   using SolleTo.Infrastructure;
-  using Events;
-  using Loader;
   using MapsModule;
   using NotificationsModule;
   using Online;

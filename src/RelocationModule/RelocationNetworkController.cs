@@ -1,8 +1,6 @@
 namespace RelocationModule
 {
   using System.Collections.Generic;
-  using Loader;
-  using Notifications;
   using Online;
   using RemoteData;
   using System;
@@ -33,7 +31,7 @@ namespace RelocationModule
 
     public void SendMaintenanceCheck()
     {
-      var cmd = new MaintenanceCheckCommand();
+      var cmd = new MaintenanceCommand();
 
       Send(cmd);
     }

@@ -4,10 +4,16 @@ using NativeAmf;
 namespace RelocationModule
 {
     /// <summary>
-    /// The player's location from the sync's "location" node; null while the sync names none.
+    /// The player's location from the sync's "location" node, and from the "location_update" of a
+    /// later message (a trip started or ended); null while the sync names none.
     /// </summary>
     public class RelocationSyncModel : SyncModel
     {
+        public RelocationSyncModel()
+        {
+            Updatable = true;
+        }
+
         public LocationMessage Location { get; private set; }
 
         public event Action Synchronized;
@@ -24,6 +30,17 @@ namespace RelocationModule
                 }
             }
             Synchronized.SafeInvoke();
+        }
+
+        public override void Update(AmfPtr data)
+        {
+            LocationMessage location;
+            source = data;
+            if (source != AmfPtr.Zero && TryGetObject("location_update", out location))
+            {
+                Location = location;
+                Synchronized.SafeInvoke();
+            }
         }
 
         public override void Dispose()

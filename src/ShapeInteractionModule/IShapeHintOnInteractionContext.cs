@@ -1,11 +1,7 @@
 using SolleTo.Infrastructure;
-using SolleTo.Infrastructure.Context.Model;
 using SolleTo.Requirements;
-using Modules.NewTechTree.Scripts;
 using MyPlayerInput;
 using PlayerModule;
-using PlayerModule.Scripts;
-using QuestActionModule;
 using QuestsModule;
 using UnityEngine;
 namespace ShapeInteractionModule

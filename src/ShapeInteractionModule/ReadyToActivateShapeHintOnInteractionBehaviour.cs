@@ -1,4 +1,3 @@
-using NightSky;
 using PopUpModule;
 
 namespace ShapeInteractionModule

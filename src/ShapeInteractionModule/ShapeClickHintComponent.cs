@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using GraphicsLoaderModule;
-using NightSky;
 using FxEngineModule;
 
 namespace ShapeInteractionModule

@@ -4,7 +4,6 @@ using UnityEngine;
 using GraphicsLoaderModule;
 using SolleTo.Infrastructure;
 using FxEngineModule;
-using NightSky;
 using PlayerModule;
 using PlayerModule.MyPlayer;
 
@@ -78,7 +77,7 @@ namespace ShapeInteractionModule
 			// Only shapes in the Door state open without player focus.
 			needFocus_ = Model.State != ShapeState.Door;
 			// Doors in the default state or that need a key are disabled and closed.
-			if (Model.State == ShapeState.Default || Model.RequireKey)
+			if (Model.State == ShapeState.Undefined || Model.RequireKey)
 			{
 				Enabled = false;
 				if (opened_)

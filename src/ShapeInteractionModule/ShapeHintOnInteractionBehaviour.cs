@@ -1,4 +1,3 @@
-using NightSky;
 
 namespace ShapeInteractionModule
 {

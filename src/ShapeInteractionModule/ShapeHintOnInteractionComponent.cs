@@ -58,7 +58,7 @@ namespace ShapeInteractionModule
             switch (presentationParams.presentationType)
             {
                 case HintPresentationType.OutgoingMessage:
-                    MessageBroadcaster.ReportInfo(presentationParams.localizedMessageKey);
+                    MessageBroadcaster.ReportInfo(Localisations.Get(presentationParams.localizedMessageKey));
                     break;
                 case HintPresentationType.MessageInWindow:
                     DialogWindowManager windowsManager;

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using GraphicsLoaderModule;
 using FxEngineModule;
-using NightSky;
 using HoloFxModule;
 
 namespace ShapeInteractionModule
@@ -26,9 +25,9 @@ namespace ShapeInteractionModule
 				{
 					hologram_ = value;
 					// The old hologram is removed on any change; a new one is made only for a
-					// non-Null type.
+					// type other than Undefined.
 					TryDeleteHologram();
-					if (hologram_ != HoloNotificationType.Null)
+					if (hologram_ != HoloNotificationType.Undefined)
 					{
 						Update();
 					}
@@ -79,7 +78,7 @@ namespace ShapeInteractionModule
 			if (Model.HologramIdGetter != null)
 			{
 				var holoType = Model.HologramIdGetter();
-				if (holoType != HoloNotificationType.Null)
+				if (holoType != HoloNotificationType.Undefined)
 				{
 					Hologram = holoType;
 					return;

@@ -1,7 +1,6 @@
 using SolleTo.Infrastructure;
 using Infrastructure;
 using InteractiveObjectDetectorModule;
-using NightSky;
 using PopUpModule;
 using UnityEngine;
 using WindowsModule;

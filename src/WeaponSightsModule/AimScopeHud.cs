@@ -19,7 +19,7 @@ namespace WeaponSightsModule
             prefabsManager.Load(PrefabHolders.WeaponSightsPrefabsHolder);
             scope_ = prefabsManager.InstantiateNGUIIn<UISprite>(PrefabNamesNGUI.UIAimScope, nguiManager.FullArea.gameObject).gameObject;
             Shared.Get(out myPlayerModel_);
-            myPlayerModel_.model.AimingChanged += Refresh;
+            myPlayerModel_.model.AimingChanged += HandleAimingChanged;
             myPlayerModel_.model.SelectedArtikulChanged += HandleSelectedArtikulChanged;
             Refresh();
         }
@@ -35,13 +35,18 @@ namespace WeaponSightsModule
 
         public override void Dispose()
         {
-            myPlayerModel_.model.AimingChanged -= Refresh;
+            myPlayerModel_.model.AimingChanged -= HandleAimingChanged;
             myPlayerModel_.model.SelectedArtikulChanged -= HandleSelectedArtikulChanged;
             Object.Destroy(scope_);
             base.Dispose();
         }
 
         private void HandleSelectedArtikulChanged(int artikulId)
+        {
+            Refresh();
+        }
+
+        private void HandleAimingChanged(bool aiming)
         {
             Refresh();
         }

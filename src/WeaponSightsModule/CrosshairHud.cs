@@ -18,20 +18,25 @@ namespace WeaponSightsModule
             prefabsManager.Load(PrefabHolders.WeaponSightsPrefabsHolder);
             crosshair_ = prefabsManager.InstantiateNGUIIn<UISprite>(PrefabNamesNGUI.UICrosshair, nguiManager.FullArea.gameObject).gameObject;
             Shared.Get(out myPlayerModel_);
-            myPlayerModel_.model.AimingChanged += Refresh;
+            myPlayerModel_.model.AimingChanged += HandleAimingChanged;
             myPlayerModel_.model.SelectedArtikulChanged += HandleSelectedArtikulChanged;
             Refresh();
         }
 
         public override void Dispose()
         {
-            myPlayerModel_.model.AimingChanged -= Refresh;
+            myPlayerModel_.model.AimingChanged -= HandleAimingChanged;
             myPlayerModel_.model.SelectedArtikulChanged -= HandleSelectedArtikulChanged;
             Object.Destroy(crosshair_);
             base.Dispose();
         }
 
         private void HandleSelectedArtikulChanged(int artikulId)
+        {
+            Refresh();
+        }
+
+        private void HandleAimingChanged(bool aiming)
         {
             Refresh();
         }

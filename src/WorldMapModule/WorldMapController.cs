@@ -87,7 +87,7 @@ namespace WorldMapModule
             windowsManager_.ToggleWindow(WorldMap);
         }
 
-        public Vector2 GetIconPointerAnchorCoordinatesOnMap(int entryId)
+        public Vector2? GetIconPointerAnchorCoordinatesOnMap(int entryId)
         {
             return WorldMap.Elements.GetPointerAnchorPosition(entryId);
         }

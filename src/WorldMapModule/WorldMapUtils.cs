@@ -37,5 +37,28 @@ namespace WorldMapModule
             }
             return null;
         }
+
+        /// <summary>
+        /// The seconds a trip between two world map points takes, by car or on foot.
+        /// </summary>
+        public static float GetTravelDuration(Vector3 from, Vector3 to, bool byCar)
+        {
+            var settings = WorldMapContentMap.WorldMapSettings;
+            return Vector2.Distance(from, to) / (byCar ? settings.carSpeed : settings.onFootSpeed);
+        }
+
+        /// <summary>
+        /// The player's place on the world map: the map's ground (x and z over its size) laid over its
+        /// location map's area; with no location map, the world map's centre.
+        /// </summary>
+        public static Vector2 ConvertPlayerToMapCoordinates(Vector3 position, MapsModule.MapsEntries map, LocationMapsEntries location)
+        {
+            if (location == null || map.map_size <= 0)
+            {
+                return Vector2.zero;
+            }
+            var rect = location.Rect;
+            return new Vector2(rect.x + position.x / map.map_size * rect.width, rect.y + position.z / map.map_size * rect.height);
+        }
     }
 }

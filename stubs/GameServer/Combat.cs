@@ -26,6 +26,23 @@ namespace GameServer
 		/// </summary>
 		public Func<string, JsonObject> Mob { get; set; }
 
+		/// <summary>
+		/// The experience a kill gives the killer.
+		/// </summary>
+		public const int KillExp = 10;
+
+		/// <summary>
+		/// Adds a kill's experience to the killer's exp_level and gives the "exp_item" push that tells
+		/// it; the killer is locked by the caller.
+		/// </summary>
+		public static JsonObject AddKillExp(Player killer)
+		{
+			var expLevel = killer.Node["exp_level"];
+			expLevel["exp"] = (int) expLevel["exp"] + KillExp;
+			expLevel["exp_acc"] = (int) expLevel["exp_acc"] + KillExp;
+			return new JsonObject { ["pers_id"] = killer.Node["pers_id"]?.DeepClone(), ["exp"] = KillExp };
+		}
+
 		public static bool Handles(string cmd)
 		{
 			return cmd == "hit_multi";

@@ -146,7 +146,7 @@ namespace GameServer
 			return requirement.DeepClone();
 		}
 
-		private static IEnumerable<JsonObject> Table(string name)
+		internal static IEnumerable<JsonObject> Table(string name)
 		{
 			return JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "content", name + ".json")))
 				.AsArray().Select(row => row.AsObject());

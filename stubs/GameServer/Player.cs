@@ -33,7 +33,7 @@ namespace GameServer
 
 		public JsonObject Node { get; } = JsonNode.Parse("""
 			{
-				"money": [ { "money_type": 1, "money": 1000 }, { "money_type": 2, "money": 25 } ],
+				"money": [ { "money_type": 1, "money": 1000 }, { "money_type": 2, "money": 25 }, { "money_type": 4, "money": 20 } ],
 				"common": { "user_flags": 0 },
 				"location": { "map_id": 1, "to_spawn_point_id": 1 },
 				"exp_level": { "level": 3, "exp_acc": 250, "exp": 40 },

@@ -212,6 +212,7 @@ namespace GameServer
 				switch (cmd)
 				{
 					case "sync":
+						Relocation.Arrive(player);
 						answer = new JsonObject { ["player"] = player.Node.DeepClone() };
 						break;
 					case string shop when Shop.Handles(shop):
@@ -222,6 +223,12 @@ namespace GameServer
 						break;
 					case string mobs when Mobs.Handles(mobs):
 						answer = mobs_.Answer(player, request);
+						break;
+					case string relocation when Relocation.Handles(relocation):
+						answer = Relocation.Answer(player, request, Log);
+						break;
+					case string loot when Loot.Handles(loot):
+						answer = Loot.Answer(player, request);
 						break;
 					case string facebook when Facebook.Handles(facebook):
 						answer = Facebook.Answer(player, request);
@@ -286,9 +293,9 @@ namespace GameServer
 		/// <summary>
 		/// A TCP player: each command answered, the sync followed by the "ready" push and, the first
 		/// time, "player_in" pushes (this player to the others in, each of them to this one), "mob_in" for
-		/// each mob, a "players_update" to all after a mob_states, "mob_out" for a mob a hit killed (and the killer's "requirements_update"), a chat line
+		/// each mob, a "players_update" to all after a mob_states, "mob_out" for a mob a hit killed (and the killer's "requirements_update" and "priv_drop_create"), a chat line
 		/// ("player_message") and a hit's damage ("hit_list") pushed to the other players with the
-		/// speaker's or attacker's pers_id, a "death" to every player for each target the hit killed,
+		/// speaker's or attacker's pers_id, a "death" to every player for each target the hit killed (and the killer's "exp_item"),
 		/// and "player_exit"
 		/// to the others when it goes.
 		/// </summary>
@@ -311,15 +318,23 @@ namespace GameServer
 					foreach (var killed in answer["damage_list"].AsArray().Where(damage => (int) damage["health"] == 0))
 					{
 						Push("death", new JsonObject { ["pers_id"] = killed["target"].DeepClone(), ["reason"] = "killer", ["actor"] = connection.Player.Node["pers_id"]?.DeepClone() });
-						JsonObject requirements;
+						JsonObject requirements, exp, drop = null;
 						lock (connection.Player)
 						{
+							var mob = mobs_.Get((string) killed["target"]);
 							requirements = mobs_.Kill(connection.Player, (string) killed["target"]);
+							if (requirements != null)
+							{
+								drop = Loot.Drop(connection.Player, mob);
+							}
+							exp = Combat.AddKillExp(connection.Player);
 						}
+						connection.Send(Message("exp_item", exp));
 						if (requirements != null)
 						{
 							Push("mob_out", new JsonObject { ["mob_pers_id"] = killed["target"].DeepClone() });
 							connection.Send(Message("requirements_update", requirements));
+							connection.Send(Message("priv_drop_create", drop));
 						}
 					}
 				}

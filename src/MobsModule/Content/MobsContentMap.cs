@@ -5,7 +5,7 @@ namespace MobsModule.Content
 {
     /// <summary>
     /// The mob tables: mobs, their groups and models, the mobs placed on maps and the behaviours
-    /// that spawn them, and the mob settings.
+    /// that spawn them, the kinds' stats, items and weapons, and the mob settings.
     /// </summary>
     public class MobsContentMap : ContentMapBase
     {
@@ -14,6 +14,9 @@ namespace MobsModule.Content
         public static Dictionary<int, MobModelsEntries> MobModels;
         public static Dictionary<int, MapMobsEntries> MapMobs;
         public static Dictionary<int, MapMobBehaviorsEntries> MapMobBehaviors;
+        public static Dictionary<int, MobStatsEntries> MobStats;
+        public static Dictionary<int, MobItemsEntries> MobItems;
+        public static Dictionary<int, MobWeaponsEntries> MobWeapons;
         public static MobSettingsEntry MobSettings;
 
         public override void Deserialize()
@@ -23,6 +26,9 @@ namespace MobsModule.Content
             MobModels = ReadInt<MobModelsEntries>("mob_models");
             MapMobs = ReadInt<MapMobsEntries>("map_mobs");
             MapMobBehaviors = ReadInt<MapMobBehaviorsEntries>("map_mob_behaviors");
+            MobStats = ReadInt<MobStatsEntries>("mob_stats");
+            MobItems = ReadInt<MobItemsEntries>("mob_items");
+            MobWeapons = ReadInt<MobWeaponsEntries>("mob_weapons");
             base.Deserialize();
         }
 

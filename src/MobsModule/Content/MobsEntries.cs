@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using SolleTo.Content;
 
 namespace MobsModule.Content
@@ -21,6 +22,9 @@ namespace MobsModule.Content
         private MobGroupsEntries[] groups_;
         private string fxIds_;
         private FxEntries[] mobFxs_;
+        private MobStatsEntries[] stats_;
+        private MobItemsEntries[] items_;
+        private MobWeaponsEntries[] weapons_;
 
         public int Gender { get; set; }
 
@@ -40,6 +44,24 @@ namespace MobsModule.Content
         public bool IsNPC { get; set; }
 
         public bool IsStationary { get; set; }
+
+        /// <summary>
+        /// The kind's rows of mob_stats, mob_items and mob_weapons, by their ids.
+        /// </summary>
+        public MobStatsEntries[] Stats
+        {
+            get { return stats_ ?? (stats_ = MobsContentMap.MobStats.Values.Where(row => row.MobId == id).OrderBy(row => row.intKey).ToArray()); }
+        }
+
+        public MobItemsEntries[] Items
+        {
+            get { return items_ ?? (items_ = MobsContentMap.MobItems.Values.Where(row => row.MobId == id).OrderBy(row => row.intKey).ToArray()); }
+        }
+
+        public MobWeaponsEntries[] Weapons
+        {
+            get { return weapons_ ?? (weapons_ = MobsContentMap.MobWeapons.Values.Where(row => row.MobId == id).OrderBy(row => row.intKey).ToArray()); }
+        }
 
         /// <summary>
         /// Built on first read once MobGroups is loaded.

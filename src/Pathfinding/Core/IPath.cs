@@ -9,5 +9,9 @@ namespace Pathfinding.Core
         /// Length is a float and is separate from the number of entries in Nodes.
         /// </summary>
         float Length { get; }
+        /// <summary>
+        /// Whether a node with this hash code is on the path.
+        /// </summary>
+        bool Contains(int hashCode);
     }
 }

@@ -14,6 +14,14 @@ namespace Pathfinding.Core {
 		public IList<T> Nodes { get; private set; }
 		public float Length { get; private set; }
 
+		public bool Contains(int hashCode) {
+			for (int i = 0; i < Nodes.Count; ++i) {
+				if (Nodes[i].GetHashCode() == hashCode)
+					return true;
+			}
+			return false;
+		}
+
 		public override string ToString() {
 			StringBuilder resultBuilder = new StringBuilder();
 

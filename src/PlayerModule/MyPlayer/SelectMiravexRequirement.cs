@@ -19,7 +19,7 @@ namespace PlayerModule.MyPlayer
         public override bool TryGetValue(int id, out int value)
         {
             // 1 when id is the selected one, otherwise 0. A value is always reported.
-            value = myPlayerModel_.model.SelectedMiravex == id ? 1 : 0;
+            value = myPlayerModel_.model.SelectedArtikul == id ? 1 : 0;
             return true;
         }
     }

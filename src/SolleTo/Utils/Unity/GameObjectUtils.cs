@@ -36,6 +36,26 @@ namespace SolleTo.Utils.Unity
         }
 
         /// <summary>
+        /// The first child of that name under the object (at any depth when recursive), or null.
+        /// </summary>
+        public static GameObject FindChild(this GameObject gameObject, string name, bool recursive)
+        {
+            if (gameObject == null)
+            {
+                return null;
+            }
+            foreach (Transform child in gameObject.transform)
+            {
+                GameObject found = child.name == name ? child.gameObject : recursive ? child.gameObject.FindChild(name, true) : null;
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Puts the object and all its children on the layer.
         /// </summary>
         public static void SetLayer(this GameObject gameObject, int layer)

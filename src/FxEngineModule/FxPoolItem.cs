@@ -1,10 +1,9 @@
 using GraphicsLoaderModule;
 using UnityEngine;
-using UnityEngine.UI;
 using SolleTo.Utils.Unity;
 
 
-namespace FxModule {
+namespace FxEngineModule {
 	public abstract class FxPoolItem: PoolItem {
 		public FxEntries Entry { get; protected set; }
 		public virtual GraphicsItemType GraphicsType => GraphicsItemType.Fx;
@@ -38,11 +37,10 @@ namespace FxModule {
 			Entry = entry;
 			layer_ = layer;
 			var service = GraphicsTypeManager.Instance.GetService(GraphicsType);
-			item_ = new GraphicsItemController();
-			item_.Init(service, LoadingPhaseType.ByModule, new GraphicsItemModel(service));
-			item_.Model.Configured += HandleFileLoaded;
+			item_ = new GraphicsItemController(service, null);
+			item_.Model.Instantiated += HandleFileLoaded;
 			item_.Model.PoolItemId = PoolItemId;
-			item_.Load(Entry.id, false);
+			item_.Load(Entry.Id, false);
 		}
 
 		/// <summary>
@@ -79,9 +77,9 @@ namespace FxModule {
 				return;
 			}
 			if (UnityLayer == -1) {
-				item_.View.Instance.SetLayerRecursive(0);
+				item_.View.Instance.SetLayer(0);
 			} else {
-				item_.View.Instance.SetLayerRecursive(UnityLayer);
+				item_.View.Instance.SetLayer(UnityLayer);
 			}
 		}
 	}

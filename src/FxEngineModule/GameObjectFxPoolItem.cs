@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace FxModule {
+namespace FxEngineModule {
 	public class GameObjectFxPoolItem: FxPoolItem {
 		protected override void OnLoaded() {
 			base.OnLoaded();

@@ -7,7 +7,7 @@ using SolleTo.Sounds;
 using SolleTo.Utils;
 using SolleTo.Utils.Unity;
 
-namespace FxModule {
+namespace FxEngineModule {
 	public class FxInstance: GameObjectFxPoolItem {
 		public Action ReleaseHappened;
 		
@@ -19,6 +19,13 @@ namespace FxModule {
 		private bool realeaseAfterLoad_;
 
 
+		/// <summary>
+		/// Plays at the moment's position, else on its anchor.
+		/// </summary>
+		public void Play(FxEventArgs args) {
+			Play(args.position, args.anchor, args.soundContext);
+		}
+
 		public void Play(Vector3? point, GameObject anchor, ISoundContext soundContext) {
 			point_ = point;
 			if (anchor != null) {
@@ -27,7 +34,7 @@ namespace FxModule {
 			TryAttach();
 			PlaySound(soundContext);
 			
-			var duration = Entry.duration;
+			var duration = Entry.Duration;
 			// A duration of zero means the entry has none, so a 2-second lifetime is used instead.
 			if (duration == 0f) {
 				duration = 2f;
@@ -51,7 +58,7 @@ namespace FxModule {
 			base.Reset();
 			if (item_.Model.Status == LoadingStatus.Instantiated 
 			    && item_.View.Instance == null) {
-				item_.Load(Entry.id, true);
+				item_.Load(Entry.Id, true);
 			}
 		}
 
@@ -129,11 +136,11 @@ namespace FxModule {
 		private void PlaySound(ISoundContext soundContext) {
 			ClearSound();
 			var isGroup = false;
-			var id = Entry.sound_id;
+			var id = Entry.SoundId;
 			// sound_id is used first and sound_group_id is the fallback. When both are zero, no
 			// sound plays.
 			if (id == 0) {
-				id = Entry.sound_group_id;
+				id = Entry.SoundGroupId;
 				isGroup = true;
 			}
 			if (id == 0) {

@@ -1,0 +1,7 @@
+/// <summary>
+/// The engine layers the code puts objects on by name.
+/// </summary>
+public enum Layers
+{
+	Ui = 5
+}
