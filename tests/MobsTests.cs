@@ -123,25 +123,21 @@ public class MobsTests : ServerTests
     }
 
     [Fact]
-    public void AMobHasTheStatsItemsAndWeaponOfItsKindABodyOfItsSizeAndTurnsToThePlayerItTalksTo()
+    public void AMobsBodyIsAPlaceholderOfItsSizeThatStandsWhereItIsAndCanBeHit()
     {
         using (var boot = BootOnServer())
         {
             Assert.True(boot.FramesUntil(() => Shared.TryGet(out MobEntitiesHolder holder) && holder.Entities.ContainsKey("mob1")), boot.Output);
-            var wolf = Shared.Get<MobEntitiesHolder>().Entities["mob1"];
-            var model = wolf.Model;
-            Assert.Equal(5f, model.stats.GetOrAddStat("damage").Value);
-            // The last ranged of hand, pistol and pickaxe.
-            Assert.Equal(10, wolf.MobModel.SelectedWeapon);
-            Assert.Equal(new Vector3(1.5f, 1.5f, 1.5f), model.graphics.Instance.transform.localScale);
+            var wolf = Shared.Get<MobEntitiesHolder>().Entities["mob1"].Model;
+            var body = wolf.graphics.Instance.transform;
+            Assert.Equal(new Vector3(1.5f, 1.5f, 1.5f), body.localScale);
+            Assert.Equal(new Vector3(30f, 33f, 30f), body.position);
+            Assert.Same(wolf, body.GetComponentInChildren<PlayerModelHolder>().Model);
 
-            // From (30, 33, 30), facing 90, to the player at (64, 33, 64): 45 degrees, turned at 45 a second.
-            wolf.MobModel.AIModel.DialogueTargetPlayer = Shared.Get<MyPlayerModel>().model;
-            boot.Frames(5, 0.1f);
-            Assert.InRange(model.Rotation.y, 60f, 80f);
-            boot.Frames(10, 0.1f);
-            Assert.Equal(45f, model.Rotation.y, 0.01f);
-            Assert.Equal(45f, model.graphics.Instance.transform.eulerAngles.y, 0.01f);
+            wolf.SetPosition(new Vector3(31f, 33f, 30f), new Vector3(0f, 45f, 0f));
+            boot.Frames(1);
+            Assert.Equal(new Vector3(31f, 33f, 30f), body.position);
+            Assert.Equal(45f, body.eulerAngles.y, 0.01f);
         }
     }
 

@@ -23,6 +23,19 @@ namespace LastCraftMobsModule
                 }
         }
 
+        protected override void InitEquipment()
+        {
+            MobItemsEntries[] entries = mob_.Entries.Items;
+            if (model_.equipment == null)
+                model_.equipment = new EquipmentModule.PlayerEquipmentModel(model_);
+
+            for (int i1 = 0; i1 < entries.Length; i1++)
+            {
+                // Each item's slot key is its list position as a string, e.g. "0", "1".
+                model_.equipment.ItemChanged(i1.ToString(), entries[i1].ArtikulId);
+            }
+        }
+
         protected override void InitWeapons()
         {
             // Scanning backwards makes the last ranged weapon in the list win. With an empty list
