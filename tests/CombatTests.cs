@@ -137,24 +137,38 @@ public class CombatTests : ServerTests
     }
 
     [Fact]
-    public void TheServersDeathFadesToTheDeathScreenWithTheKillerAndTheRespawnClosesIt()
+    public void TheServersDeathFadesToTheDeathScreenWithTheKillerOrToTheKillCamAndTheRespawnClosesIt()
     {
         using (var boot = BootSynced())
         {
             var me = Shared.Get<MyPlayerModel>().model;
-            var ann = Enter(boot, "p7", 100, 0, 6f);
-            server_.Push("death", JsonNode.Parse("""{"pers_id": "p1", "reason": "killer", "actor": "p7"}""").AsObject());
+            var wolf = new PlayerModel(PlayerType.Mob, false) { persId = "mob1", nickname = "Wolf" };
+            Shared.Get<PlayerModelsHolder>().Models["mob1"] = wolf;
+            server_.Push("death", JsonNode.Parse("""{"pers_id": "p1", "reason": "killer", "actor": "mob1"}""").AsObject());
             Assert.True(boot.FramesUntil(() => me.IsDead), boot.Output);
             boot.Frames(2);
             Assert.NotNull(HostUi.Find("DeathBlackScreen"));
             Assert.True(boot.FramesUntil(() => HostUi.Find("DeathScreen") != null), boot.Output);
             var screen = HostUi.Find("DeathScreen").GetComponent<DeathScreenHierarchy>();
-            Assert.Equal($"Ann [FFFF00][{ann.experience.Level}][-]", screen.yourKiller.text);
+            Assert.Equal($"Wolf [FFFF00][{wolf.experience.Level}][-]", screen.yourKiller.text);
 
             server_.Push("ready", JsonNode.Parse("""{"health": 100, "armor": 0, "position": {"x": 60, "y": 33, "z": 60}, "rotation": {"x": 0, "y": 0, "z": 0}, "started": 0}""").AsObject());
             Assert.True(boot.FramesUntil(() => !me.IsDead), boot.Output);
             Assert.Null(HostUi.Find("DeathScreen"));
             Assert.Equal(new Vector3(60, 33, 60), me.Position);
+
+            // Killed by another player: the kill-cam with the killer's weapon and equipment.
+            var ann = Enter(boot, "p7", 100, 0, 6f);
+            ann.equipment.ItemChanged("head", 50);
+            server_.Push("death", JsonNode.Parse("""{"pers_id": "p1", "reason": "killer", "actor": "p7"}""").AsObject());
+            Assert.True(boot.FramesUntil(() => HostUi.Find("KillCamDeathScreen") != null), boot.Output);
+            Assert.Null(HostUi.Find("DeathScreen"));
+            var killCam = HostUi.Find("KillCamDeathScreen").GetComponent<DeathScreenHierarchy>();
+            Assert.Equal("Pistol", killCam.killerSelectedArtikulContainer.transform.GetChild(0).name);
+            var grid = killCam.killerEquipmentGrid.transform;
+            Assert.Equal(new[] { "Empty", "Helmet" }, new[] { grid.GetChild(0).name, grid.GetChild(1).name });
+            server_.Push("ready", JsonNode.Parse("""{"health": 100, "armor": 0, "position": {"x": 60, "y": 33, "z": 60}, "rotation": {"x": 0, "y": 0, "z": 0}, "started": 0}""").AsObject());
+            Assert.True(boot.FramesUntil(() => HostUi.Find("KillCamDeathScreen") == null), boot.Output);
         }
     }
 
@@ -231,24 +245,36 @@ public class CombatTests : ServerTests
     }
 
     [Fact]
-    public void TheThermalBuffTurnsThermalVisionOnAndItsEndOffAndTheScopeShowsWhileAimingWithASight()
+    public void TheThermalBuffTurnsThermalVisionAndOtherPlayersColourOnAndItsEndOffAndTheScopeShowsWhileAimingWithASight()
     {
         using (var boot = BootSynced())
         {
             var me = Shared.Get<MyPlayerModel>().model;
             var thermal = Shared.Get<ThermalImagingModule.ThermalImagingPermanentController>();
             var clipping = Shared.Get<PlaymateFarClippingModule.PlaymateFarClippingModel>();
-            var buff = ThermalImagingModule.ThermalImagingContentMap.ThermalImagingSettings.thermalImagingBuffId;
-            me.buffs.Add(new BuffsModule.BuffModel { id = buff });
+            var settings = ThermalImagingModule.ThermalImagingContentMap.ThermalImagingSettings;
+            var ann = Enter(boot, "p7", 100, 0, 6f);
+            me.buffs.Add(new BuffsModule.BuffModel { id = settings.thermalImagingBuffId });
             boot.Frames(1);
             Assert.True(thermal.ThermalImagingActivated);
             Assert.True(HostUi.Find("ThermalImagingCamera").GetComponent<Camera>().enabled);
             Assert.Equal(120f, clipping.MaxPlaymateDistance);
-            me.buffs.Remove(buff);
+            // Another player turns the thermal colour, its body and new equipment go on the thermal
+            // camera's layer, and its colliders stay targets.
+            boot.Frames(20);
+            Assert.Equal(settings.ThermalImagingAbilityColor, ann.tint.ByAbility);
+            ann.equipment.ItemChanged("head", 50);
+            Assert.Equal(20, ann.graphics.Items[^1].Model.Instance.layer);
+            Assert.Equal(20, ann.graphics.BodyModel.Instance.layer);
+            Assert.Equal(RaycastModule.LayerManager.CHARACTERS_LAYER, ann.graphics.BodyModel.colliders[0].gameObject.layer);
+            me.buffs.Remove(settings.thermalImagingBuffId);
             boot.Frames(1);
             Assert.False(thermal.ThermalImagingActivated);
             Assert.False(HostUi.Find("ThermalImagingCamera").GetComponent<Camera>().enabled);
             Assert.Equal(80f, clipping.MaxPlaymateDistance);
+            boot.Frames(20);
+            Assert.Equal(new Color(0f, 0f, 0f, 0f), ann.tint.ByAbility);
+            Assert.Equal(0, ann.graphics.Items[^1].Model.Instance.layer);
 
             me.SelectedArtikul = PISTOL;
             Assert.NotNull(HostUi.Find("UICrosshair"));

@@ -133,6 +133,14 @@ public class MobsTests : ServerTests
             Assert.Equal(new Vector3(1.5f, 1.5f, 1.5f), body.localScale);
             Assert.Equal(new Vector3(30f, 33f, 30f), body.position);
             Assert.Same(wolf, body.GetComponentInChildren<PlayerModelHolder>().Model);
+            Assert.Equal(5f, wolf.stats.GetOrAddStat("damage").Value);
+            Assert.Equal(10, ((MobModel) wolf.mob).SelectedWeapon);
+
+            var ai = ((MobModel) wolf.mob).AIModel;
+            ai.DialogueTargetPlayer = Shared.Get<MyPlayerModel>().model;
+            boot.Frames(45);
+            Assert.Equal(45f, wolf.Rotation.y, 1f);
+            ai.DialogueTargetPlayer = null;
 
             wolf.SetPosition(new Vector3(31f, 33f, 30f), new Vector3(0f, 45f, 0f));
             boot.Frames(1);

@@ -6,7 +6,7 @@ namespace DeathScreenModule
 {
 	/// <summary>
 	/// When the local player dies the screen fades to black and the death screen opens with the
-	/// reason and the killer; the respawn closes it.
+	/// reason and the killer (the kill-cam for a death by another player); the respawn closes it.
 	/// </summary>
 	public class DeathScreenController : SharedObject
 	{
@@ -15,6 +15,8 @@ namespace DeathScreenModule
 		private MyPlayerModel myPlayerModel_;
 		private DeathBlackScreen blackScreen_;
 		private SimpleDeathScreenHud deathScreen_;
+		private KillCamDeathScreenHud killCamScreen_;
+		private DeathScreenHudBase shownScreen_;
 
 		public override void Init()
 		{
@@ -27,6 +29,8 @@ namespace DeathScreenModule
 		{
 			blackScreen_ = GuiModuleHolder.Add<DeathBlackScreen>();
 			deathScreen_ = GuiModuleHolder.Add<SimpleDeathScreenHud>();
+			killCamScreen_ = GuiModuleHolder.Add<KillCamDeathScreenHud>();
+			killCamScreen_.Visible = false;
 		}
 
 		public override void Dispose()
@@ -35,21 +39,27 @@ namespace DeathScreenModule
 			myPlayerModel_.model.Respawned -= HandleRespawned;
 			GuiModuleHolder.Remove(blackScreen_);
 			GuiModuleHolder.Remove(deathScreen_);
+			GuiModuleHolder.Remove(killCamScreen_);
 		}
 
 		private void HandleDied()
 		{
 			blackScreen_.PlayFadeOut(FADE_DURATION).OnComplete(() =>
 			{
-				deathScreen_.SetDetails(myPlayerModel_.DeathReason, myPlayerModel_.model.AttackerId);
-				deathScreen_.Visible = true;
+				PlayerModule.PlayerModel killer = myPlayerModel_.model.AttackerId;
+				shownScreen_ = myPlayerModel_.DeathReason == DeathReason.Killer && killer != null && !killer.IsMob ? (DeathScreenHudBase) killCamScreen_ : deathScreen_;
+				shownScreen_.SetDetails(myPlayerModel_.DeathReason, killer);
+				shownScreen_.Visible = true;
 				blackScreen_.PlayFadeIn(FADE_DURATION);
 			});
 		}
 
 		private void HandleRespawned()
 		{
-			deathScreen_.Visible = false;
+			if (shownScreen_ != null)
+			{
+				shownScreen_.Visible = false;
+			}
 		}
 	}
 }

@@ -16,6 +16,10 @@ namespace EquipmentModule
 		/// <summary>1 - отобразить, 0 - скрыть</summary>
 		public int is_visible;
 
+		public string SlotId => slot_id;
+		public float SortVal => sort_val;
+		public string Icon => icon;
+
 		/// <summary>
 		/// Rows are keyed by the slot_id string rather than a number.
 		/// </summary>

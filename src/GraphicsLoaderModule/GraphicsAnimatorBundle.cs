@@ -15,6 +15,16 @@ namespace GraphicsLoaderModule
 
         public readonly List<GraphicsItemController> items_ = new List<GraphicsItemController>();
 
+        public List<GraphicsItemController> Items
+        {
+            get { return items_; }
+        }
+
+        /// <summary>
+        /// Fires when an item is added, before it loads.
+        /// </summary>
+        public event Action<GraphicsAnimatorItemController> ItemAdded;
+
         /// <summary>
         /// The object the items' instances go under, made by the first AddItem.
         /// </summary>
@@ -70,6 +80,7 @@ namespace GraphicsLoaderModule
             {
                 BodyModel = item.Model;
             }
+            ItemAdded.SafeInvoke(item);
             return item;
         }
 

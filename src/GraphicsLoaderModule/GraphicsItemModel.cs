@@ -1,6 +1,7 @@
 namespace GraphicsLoaderModule
 {
     using System;
+    using SolleTo.Utils.Unity;
     using UnityEngine;
 
     /// <summary>
@@ -53,7 +54,20 @@ namespace GraphicsLoaderModule
         /// <summary>
         /// The layer the instance's objects go on; -1 leaves them on the default one.
         /// </summary>
-        public int UnityLayer = -1;
+        public int UnityLayer
+        {
+            get { return unityLayer_; }
+            set
+            {
+                unityLayer_ = value;
+                if (Instance != null && value != -1)
+                {
+                    Instance.SetLayer(value);
+                }
+            }
+        }
+
+        private int unityLayer_ = -1;
 
         public int PoolItemId;
 

@@ -35,6 +35,14 @@ namespace InventoryModule
 			get { return id; }
 		}
 
+		/// <summary>
+		/// The bare hand of the craft settings.
+		/// </summary>
+		public bool isHand
+		{
+			get { return this == InventoryContentMap.CraftSettings.handArtikul; }
+		}
+
 		public int VoxelId
 		{
 			get { return voxel_id; }

@@ -8,6 +8,13 @@ namespace InventoryModule
 	{
 		public char slotType;
 
+		/// <summary>
+		/// An equipment slot's id (name and slotEquipment), and whether it shows transparent while empty.
+		/// </summary>
+		public string name;
+		public string slotEquipment;
+		public bool transparentIfEmpty;
+
 		public int ArtikulId { get; set; }
 
 		public bool IsEmpty
@@ -18,11 +25,11 @@ namespace InventoryModule
 		public bool IsBroken { get; set; }
 
 		/// <summary>
-		/// Puts the item's artikul in the slot.
+		/// Puts the item's artikul in the slot; null empties it.
 		/// </summary>
 		public void Insert(ArtikulItem item)
 		{
-			ArtikulId = item.artikulId;
+			ArtikulId = item != null ? item.artikulId : 0;
 		}
 
 		/// <summary>

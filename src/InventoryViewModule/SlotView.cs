@@ -13,6 +13,16 @@ namespace InventoryViewModule
         public UILabel label;
         public GameObject goLockedIcon_;
         public UISprite additionalBackground;
+        public UITexture texture;
+        public UISprite background;
+
+        /// <summary>
+        /// The view's widgets (the view is its own hierarchy).
+        /// </summary>
+        public SlotView Hierarchy
+        {
+            get { return this; }
+        }
 
         /// <summary>
         /// Shows the slot as not in use.

@@ -14,7 +14,10 @@ namespace InventoryViewModule
     {
         private readonly EquipmentActionsPanelModel actionsPanelModel_;
 
-        public SlotsViewManager(List<SlotModel> slots, Transform parent, UIScrollView scrollView, SelectionHandlerMode selectionMode, SlotViewType viewType)
+        /// <summary>
+        /// Whether the slots drag, and a drag root, are taken and not used: no view here drags.
+        /// </summary>
+        public SlotsViewManager(List<SlotModel> slots, Transform parent, UIScrollView scrollView, SelectionHandlerMode selectionMode, SlotViewType viewType, bool draggable = false, Transform dragRoot = null)
         {
             Shared.TryGet(out actionsPanelModel_);
             Slots = new List<SlotController>();

@@ -4,14 +4,13 @@ using PlayerModule;
 namespace LastCraftMobsModule
 {
 	/// <summary>
-	/// Makes the game's mob entities: the base entity (its body, where it stands) while the game's own
-	/// LastCraftMobEntity waits for the equipment part.
+	/// Makes the game's mob entities.
 	/// </summary>
 	public class LastCraftMobsFactory : SharedObject, IMobsFactory
 	{
 		public MobEntity CreateEntity(PlayerModel playerModel)
 		{
-			return new MobEntity(playerModel);
+			return new LastCraftMobEntity(playerModel);
 		}
 	}
 }

@@ -5,17 +5,17 @@ namespace NguiTools
 {
     /// <summary>
     /// Prefabs of NGUI widgets: InstantiateNGUIIn puts the clone under a parent as NGUI's AddChild
-    /// does (at the parent's origin, unscaled, on the parent's layer).
+    /// does (at the parent's origin, unscaled, on the parent's layer; with no parent, at the root).
     /// </summary>
     public class PrefabsManagerNGUI : PrefabsManager
     {
         public T InstantiateNGUIIn<T>(string name, GameObject parent)
         {
-            var instance = (GameObject) UnityEngine.Object.Instantiate(Get(name), parent.transform, false);
+            var instance = (GameObject) UnityEngine.Object.Instantiate(Get(name), parent != null ? parent.transform : null, false);
             instance.transform.localPosition = Vector3.zero;
             instance.transform.localRotation = Quaternion.identity;
             instance.transform.localScale = Vector3.one;
-            instance.layer = parent.layer;
+            instance.layer = parent != null ? parent.layer : instance.layer;
             return instance.GetComponent<T>();
         }
 

@@ -21,6 +21,12 @@ namespace PlayerModule
         public readonly PlayerVisibilityModel visibility = new PlayerVisibilityModel();
         public readonly PlayerConflictStatus conflictStatus = new PlayerConflictStatus();
         public readonly ProjectilesModule.ProjectileTarget projectileTarget = new ProjectilesModule.ProjectileTarget();
+        public readonly PlayerTintModel tint = new PlayerTintModel();
+
+        /// <summary>
+        /// The items it wears by slot; a mob's come from its entries.
+        /// </summary>
+        public EquipmentModule.PlayerEquipmentModel equipment;
 
         /// <summary>
         /// A mob's own model; null for a player.
@@ -46,6 +52,7 @@ namespace PlayerModule
         {
             Type = type;
             IsMyPlayer = isMyPlayer;
+            equipment = new EquipmentModule.PlayerEquipmentModel(this);
         }
 
         public event Action<HealthChangedArgs> HealthChanged;

@@ -8,6 +8,11 @@ namespace PurchasePopupModule
     {
         public float ContainerVerticalOffset { get; private set; }
 
+        public void SetContainerVerticalOffset(float offset)
+        {
+            ContainerVerticalOffset = offset;
+        }
+
         public void SetContainerDefaultVerticalOffset()
         {
             ContainerVerticalOffset = 0f;

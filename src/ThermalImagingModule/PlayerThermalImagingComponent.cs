@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SolleTo.Infrastructure.Console;
 using DG.Tweening;
 using EquipmentModule;
 using UnityEngine;

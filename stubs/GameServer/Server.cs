@@ -293,7 +293,7 @@ namespace GameServer
 		/// <summary>
 		/// A TCP player: each command answered, the sync followed by the "ready" push and, the first
 		/// time, "player_in" pushes (this player to the others in, each of them to this one), "mob_in" for
-		/// each mob, a "players_update" to all after a mob_states, "mob_out" for a mob a hit killed (and the killer's "requirements_update" and "priv_drop_create"), a chat line
+		/// each mob, a "players_update" to all on a map after a mob_states, "mob_out" for a mob a hit killed (and the killer's "requirements_update" and "priv_drop_create"), a chat line
 		/// ("player_message") and a hit's damage ("hit_list") pushed to the other players with the
 		/// speaker's or attacker's pers_id, a "death" to every player for each target the hit killed (and the killer's "exp_item"),
 		/// and "player_exit"
@@ -350,7 +350,7 @@ namespace GameServer
 				}
 				if ((string) request["cmd"] == "mob_states")
 				{
-					Push("players_update", mobs_.Update());
+					Push("players_update", player => (int?) player.Node["location"]?["map_id"] > 0 ? mobs_.Update() : null);
 				}
 				if ((string) request["cmd"] == "player_message")
 				{

@@ -7,6 +7,7 @@ namespace QuestsModule.Content
   {
     public static string id;
     public static string type_id;
+    public static string title;
     public static string difficulty_level;
     public static string requirement_id;
     public static string key1;
@@ -20,6 +21,7 @@ namespace QuestsModule.Content
     {
       id = "id";
       type_id = "type_id";
+      title = "title";
       difficulty_level = "difficulty_level";
       requirement_id = "requirement_id";
       key1 = "key1";
