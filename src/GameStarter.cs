@@ -447,9 +447,20 @@ public class GameStarter : MonoBehaviour
         RelocationModule.RelocationModuleController.Sync();
     }
 
+    /// <summary>
+    /// Enters the location the sync names; a sync that still names the trip (map 0: the server's clock
+    /// has not reached its end) goes back to the relocation state.
+    /// </summary>
     private void HandleRelocationSynced(AmfArgs args)
     {
         Shared.Get<Online.ISyncOnlineController>().SyncPlayerResponseRecieved -= HandleRelocationSynced;
+        RelocationModule.RelocationSyncModel sync;
+        SyncModelsManager.Get(out sync);
+        if (sync.Location != null && sync.Location.mapId == 0)
+        {
+            Shared.Get<GameModel>().relocation.Value = true;
+            return;
+        }
         EnterLocation();
     }
 

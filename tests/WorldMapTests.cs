@@ -129,7 +129,7 @@ public class WorldMapTests : ServerTests
                 boot.Frames(1, 0.1f);
             }
             Assert.Equal(2, location.SpawnPointId);
-            Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
+            Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded && Shared.Get<RelocationModel>((int) GameContext.WorldMap).IsRelocating == false), boot.Output);
             Assert.Equal(new Vector3(20, 40, 20), Shared.Get<MyPlayerModel>().model.Position);
 
             Assert.True(HostUi.Click("WorldMapButton"));

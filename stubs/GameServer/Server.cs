@@ -291,7 +291,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A TCP player: each command answered, the sync followed by the "ready" push and, the first
+		/// A TCP player: each command answered, the sync of a player on a map followed by the "ready" push and, the first
 		/// time, "player_in" pushes (this player to the others in, each of them to this one), "mob_in" for
 		/// each mob, a "players_update" to all on a map after a mob_states, "mob_out" for a mob a hit killed (and the killer's "requirements_update" and "priv_drop_create"), a chat line
 		/// ("player_message") and a hit's damage ("hit_list") pushed to the other players with the
@@ -338,7 +338,7 @@ namespace GameServer
 						}
 					}
 				}
-				if ((string) request["cmd"] == "sync")
+				if ((string) request["cmd"] == "sync" && (int?) connection.Player.Node["location"]?["map_id"] > 0)
 				{
 					connection.Send(Message("ready", connection.Player.Ready()));
 					Enter(connection);
