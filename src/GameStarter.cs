@@ -355,6 +355,7 @@ public class GameStarter : MonoBehaviour
         AddShapes(location);
         Shared.Add<RequirementsModule.RequirementController>(location);
         StatsModule.StatsModuleController.InitModule(location, false);
+        AddObjectsFinder(location);
         system_.InitContexts(location, (int) GameContext.Hud, (int) GameContext.Online);
         AddCombatHud();
         AddMatch();
@@ -506,5 +507,22 @@ public class GameStarter : MonoBehaviour
         Shared.Add<StatsModule.PlayerDataOnline>(online);
         Shared.Add<FacebookFriendsModule.FacebookFriendsNetworkController>(online);
         Shared.Add<AccountLinkModule.AccountLinkNetworkController>(online);
+    }
+
+    /// <summary>
+    /// The objects finder, after every location service its providers fetch: the active quests, the
+    /// mobs found dead, the dialogues with the quests' side of them, the voxel clusters, the hints on
+    /// UI elements and the walk over the voxel ground, then the finder's own module.
+    /// </summary>
+    private static void AddObjectsFinder(int location)
+    {
+        Shared.Add<QuestsModule.QuestsManager>(location);
+        Shared.Add<MobsModule.MobsDeadManager>(location);
+        Shared.Add<DialogueModule.DialoguesManager>(location);
+        Shared.AddAlias<DialogueModule.DialoguesQuestsBridge, DialogueModule.IDialoguesQuestsBridge>(location);
+        Shared.Add<VoxelClusters.VoxelClustersManager>(location);
+        Shared.Add<InteractiveUIModule.InteractiveUIController>(location);
+        Shared.AddAlias<Pathfinding.Voxels.VoxelNodesCustomChecker, Pathfinding.Voxels.IVoxelNodesCustomChecker>(location);
+        ObjectsFinderModule.ObjectsFinderModuleController.InitModule(location);
     }
 }

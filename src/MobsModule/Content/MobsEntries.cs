@@ -25,6 +25,7 @@ namespace MobsModule.Content
         private MobStatsEntries[] stats_;
         private MobItemsEntries[] items_;
         private MobWeaponsEntries[] weapons_;
+        private List<DialogueModule.MobDialogsEntries> mobDialogs_;
 
         public int Gender { get; set; }
 
@@ -56,6 +57,14 @@ namespace MobsModule.Content
         public MobItemsEntries[] Items
         {
             get { return items_ ?? (items_ = MobsContentMap.MobItems.Values.Where(row => row.MobId == id).OrderBy(row => row.intKey).ToArray()); }
+        }
+
+        /// <summary>
+        /// The kind's dialogues (its rows of mob_dialogs), by their ids.
+        /// </summary>
+        public List<DialogueModule.MobDialogsEntries> MobDialogs
+        {
+            get { return mobDialogs_ ?? (mobDialogs_ = DialogueModule.DialogueContentMap.MobDialogs.Values.Where(row => row.mob_id == id).OrderBy(row => row.intKey).ToList()); }
         }
 
         public MobWeaponsEntries[] Weapons
