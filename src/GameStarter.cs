@@ -240,7 +240,6 @@ public class GameStarter : MonoBehaviour
         {
             Shared.Add<NguiTools.PrefabsManagerNGUI>((int) GameContext.Hud);
             Shared.Add<CraftyVoxelEngine.Editor.VoxelEditorModel>(location);
-            Shared.Add<WindowsModule.DialogWindowManager>(location);
             CraftyVoxelEngine.Editor.ArtikulSelectManager.Init(location);
             CraftyVoxelEngine.Editor.AdditionalEditorsManager.InitModule(location);
             Pathfinding.Voxels.PathfindingVoxelsDebug.InitModule(location);
