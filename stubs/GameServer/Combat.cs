@@ -16,8 +16,7 @@ namespace GameServer
 	public sealed class Combat
 	{
 		private static readonly Lazy<Dictionary<int, JsonObject>> artikuls_ = new Lazy<Dictionary<int, JsonObject>>(() =>
-			JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "content", "artikuls.json")))
-				.AsArray().Select(artikul => artikul.AsObject()).ToDictionary(artikul => (int) artikul["id"]));
+			Mobs.Table("artikuls").ToDictionary(artikul => (int) artikul["id"]));
 
 		private readonly Dictionary<string, JsonObject> pushed_ = new Dictionary<string, JsonObject>();
 

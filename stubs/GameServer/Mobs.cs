@@ -146,10 +146,17 @@ namespace GameServer
 			return requirement.DeepClone();
 		}
 
+		/// <summary>
+		/// A content file shipped beside the server, by its name.
+		/// </summary>
+		internal static JsonNode Read(string name)
+		{
+			return JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "content", name + ".json")));
+		}
+
 		internal static IEnumerable<JsonObject> Table(string name)
 		{
-			return JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "content", name + ".json")))
-				.AsArray().Select(row => row.AsObject());
+			return Read(name).AsArray().Select(row => row.AsObject());
 		}
 
 		private static JsonObject Vector(string value)

@@ -20,7 +20,7 @@ namespace GameServer
 	{
 		private const int FuelType = 4;
 
-		private static readonly Lazy<JsonObject> settings_ = new Lazy<JsonObject>(() => Read("settings").AsObject());
+		private static readonly Lazy<JsonObject> settings_ = new Lazy<JsonObject>(() => Mobs.Read("settings").AsObject());
 		private static readonly Lazy<Dictionary<int, JsonObject>> maps_ = new Lazy<Dictionary<int, JsonObject>>(() => Table("maps"));
 		private static readonly Lazy<Dictionary<int, JsonObject>> spawnPoints_ = new Lazy<Dictionary<int, JsonObject>>(() => Table("map_spawn_points"));
 
@@ -155,14 +155,9 @@ namespace GameServer
 			return (int) DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		}
 
-		private static JsonNode Read(string name)
-		{
-			return JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "content", name + ".json")));
-		}
-
 		private static Dictionary<int, JsonObject> Table(string name)
 		{
-			return Read(name).AsArray().Select(row => row.AsObject()).ToDictionary(row => (int) row["id"]);
+			return Mobs.Table(name).ToDictionary(row => (int) row["id"]);
 		}
 	}
 }

@@ -17,8 +17,7 @@ namespace GameServer
 	public static class Shop
 	{
 		private static readonly Lazy<Dictionary<int, JsonObject>> lots_ = new Lazy<Dictionary<int, JsonObject>>(() =>
-			JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "content", "store_lots.json")))
-				.AsArray().Select(lot => lot.AsObject()).ToDictionary(lot => (int) lot["id"]));
+			Mobs.Table("store_lots").ToDictionary(lot => (int) lot["id"]));
 
 		public static bool Handles(string cmd)
 		{
