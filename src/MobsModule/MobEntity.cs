@@ -92,11 +92,7 @@ namespace MobsModule
 		/// </summary>
 		private void HandleBodyUpdated()
 		{
-			foreach (var collider in model_.graphics.Instance.GetComponentsInChildren<UnityEngine.Collider>())
-			{
-				collider.gameObject.layer = RaycastModule.LayerManager.CHARACTERS_LAYER;
-				collider.gameObject.AddMissingComponent<PlayerModelHolder>().Model = model_;
-			}
+			PlayerModelHolder.MarkTargets(model_.graphics.Instance, model_);
 		}
 	}
 }

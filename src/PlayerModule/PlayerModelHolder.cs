@@ -9,4 +9,16 @@ public class PlayerModelHolder : MonoBehaviour
     public PlayerModel Model;
 
     public ColliderType colliderType;
+
+    /// <summary>
+    /// Makes the body a target: each of its colliders on the characters' layer, carrying the model.
+    /// </summary>
+    public static void MarkTargets(GameObject body, PlayerModel model)
+    {
+        foreach (var collider in body.GetComponentsInChildren<Collider>())
+        {
+            collider.gameObject.layer = RaycastModule.LayerManager.CHARACTERS_LAYER;
+            collider.gameObject.AddMissingComponent<PlayerModelHolder>().Model = model;
+        }
+    }
 }

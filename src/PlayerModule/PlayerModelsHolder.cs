@@ -79,12 +79,8 @@ namespace PlayerModule
                 model.components = new TaggedComponentsModule.ComponentsHolder(model, PLAYER_TAGS);
                 if (!model.IsMyPlayer && model.graphics.BodyModel.Instance != null)
                 {
-                    // Another player's body is a target: it carries its model, on the characters' layer.
-                    foreach (var collider in model.graphics.BodyModel.Instance.GetComponentsInChildren<UnityEngine.Collider>())
-                    {
-                        collider.gameObject.layer = RaycastModule.LayerManager.CHARACTERS_LAYER;
-                        collider.gameObject.AddComponent<PlayerModelHolder>().Model = model;
-                    }
+                    // Another player's body is a target.
+                    PlayerModelHolder.MarkTargets(model.graphics.BodyModel.Instance, model);
                 }
             }
         }
