@@ -32,6 +32,9 @@ public class NetworkTests : ServerTests
             Assert.Equal(250, exp.ExpAcc);
             Assert.Equal(30, ammo.Weapons[101].ammo);
             Assert.Equal(8, ammo.Weapons[102].ammo);
+            SyncModelsManager.Get(out AdsModule.AdsSyncModel ads);
+            Assert.Equal(1700000000, ads.AdsLimit.ctime);
+            Assert.Equal(2, ads.AdsLimit.viewCount);
 
             var disconnected = false;
             ExceptionArgs reported = null;

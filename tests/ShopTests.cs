@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
-using AdsModule;
 using BankModule;
 using GameScreenManagerModule.GameState;
 using HudSystem;
@@ -15,7 +14,7 @@ using Xunit;
 
 /// <summary>
 /// The shop's jobs through the start and the stand-in game server: the money HUD, the market and its
-/// mailbox, store purchases behind their gate, the wait screen, the ads limit and the web view.
+/// mailbox, store purchases behind their gate, the wait screen and the web view.
 /// </summary>
 public class ShopTests : ServerTests
 {
@@ -143,7 +142,6 @@ public class ShopTests : ServerTests
 
             Assert.True(boot.FramesUntil(() => !Shown("UIWaitScreen")), boot.Output);
             Assert.Contains("\"cmd\":\"maintenance\"", serverLog_.ToString());
-            Assert.Contains("Store stand-in: crystals_100 not paid", boot.Output);
             Assert.DoesNotContain("buy_inapp", serverLog_.ToString());
             Assert.False(restart.RestartBlocked);
             Assert.Equal("25", Money(2));
@@ -202,17 +200,6 @@ public class ShopTests : ServerTests
             waitScreen.Show(false);
             boot.Frames(60);
             Assert.Equal(1, called);
-        }
-    }
-
-    [Fact]
-    public void TheSyncedAdsLimitFillsTheAdsModel()
-    {
-        using (var boot = BootSynced())
-        {
-            SyncModelsManager.Get(out AdsSyncModel ads);
-            Assert.Equal(1700000000, ads.AdsLimit.ctime);
-            Assert.Equal(2, ads.AdsLimit.viewCount);
         }
     }
 

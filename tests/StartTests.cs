@@ -92,41 +92,22 @@ public class StartTests
     }
 
     [Fact]
-    public void BatchQueuesRunTheirTasksByMilestoneAndComplete()
+    public void TheStartsLoadingQueuesRunOnceBuiltBeforeTheGameIsLoaded()
     {
         using (var boot = new Boot())
         {
-            var model = Shared.Get<BatchQueuesModel>();
-            var first = model.AddQueue("first", true);
-            var second = model.AddQueue("second", true);
-            var manager = new BatchQueuesManager((int) GameContext.Game);
-            var order = "";
-            first.Add(new StepTask(() => order += "a"), false);
-            manager.AddCompleteMilestoneTask(first, LoadingMilestone.BatchQueueBuilt);
-            second.Add(new StepTask(() => order += "b"), false);
-            var completed = false;
-            manager.Completed += () => completed = true;
-
-            manager.Start();
-            Assert.True(boot.FramesUntil(() => completed));
-            Assert.Equal("ab", order);
-            Assert.Contains("BatchQueuesManager: Queue first Completed", boot.Output);
-        }
-    }
-
-    private class StepTask : AsynchronousTask
-    {
-        private readonly System.Action step_;
-
-        public StepTask(System.Action step)
-        {
-            step_ = step;
-        }
-
-        public override void Start()
-        {
-            step_();
-            Complete();
+            var lines = boot.Output.Split('\n').Where(line => line.StartsWith("BatchQueuesManager: ")).Select(line => line.Trim());
+            Assert.Equal(new[]
+            {
+                "BatchQueuesManager: Start loadUiContent, loadVoxelContent, loadMobsGrid",
+                "BatchQueuesManager: Milestone BatchQueueBuilt achieved.",
+                "BatchQueuesManager: Queue loadUiContent Completed",
+                "BatchQueuesManager: Queue loadVoxelContent Completed",
+                "BatchQueuesManager: Queue loadMobsGrid Completed",
+            }, lines);
+            Assert.True(boot.Output.IndexOf("Queue loadMobsGrid Completed") < boot.Output.IndexOf("Game loaded"));
+            Assert.All(Shared.Get<BatchQueuesModel>().queues, queue => Assert.True(queue.completed));
+            Assert.Equal(3, Shared.Get<MobsGridModule.MobsGridManager>().GetGridForMap(1).cells.Sum(cell => cell.mobsCount));
         }
     }
 }
