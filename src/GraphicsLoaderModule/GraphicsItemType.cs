@@ -33,5 +33,7 @@ namespace GraphicsLoaderModule
         ArtikulTrail = 18,
         Stub = 19,
         FxOnDemand = 20,
+        HumanBodySimple = 21,
+        HumanSplitBodySimple = 22,
     }
 }

@@ -1,4 +1,5 @@
 using RemoteData;
+using RemoteDataModule;
 using System;
 
 namespace PrimeModule

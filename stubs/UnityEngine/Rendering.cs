@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's rendering types: renderers, materials, shaders and render textures that store their settings and draw nothing.
+// Stand-in for UnityEngine's rendering types: renderers, sprites, materials, shaders and render textures that store their settings and draw nothing.
 using System;
 using System.Collections.Generic;
 
@@ -52,6 +52,16 @@ namespace UnityEngine
     /// <summary>Geometry that nothing draws; the code only hands meshes around.</summary>
     public class Mesh : Object
     {
+    }
+
+    /// <summary>A picture of an atlas, found by its name.</summary>
+    public class Sprite : Object
+    {
+    }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite { get; set; }
     }
 
     public class LineRenderer : Renderer

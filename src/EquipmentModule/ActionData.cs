@@ -1,0 +1,9 @@
+namespace EquipmentModule
+{
+	/// <summary>
+	/// The equipment action that an EquipmentActionButton runs.
+	/// </summary>
+	public class ActionData
+	{
+	}
+}
