@@ -14,12 +14,12 @@ public static class Program
 
     private static readonly BlockingCollection<string> lines_ = new BlockingCollection<string>();
 
-    public static void Main()
+    public static void Main(string[] args)
     {
         var reader = new Thread(ReadLines) { IsBackground = true };
         reader.Start();
 
-        new GameObject("GameStarter", typeof(GameStarter));
+        new GameObject("GameStarter", typeof(GameStarter)).GetComponent<GameStarter>().editor = Array.IndexOf(args, "editor") >= 0;
 
         var clock = Stopwatch.StartNew();
         var last = clock.Elapsed.TotalSeconds;

@@ -18,6 +18,12 @@ public class GameStarter : MonoBehaviour
     private BatchQueuesManager loading_;
     private WindowsModule.WindowCloseButtonController closeButton_;
 
+    /// <summary>
+    /// Starts in the Editor state (the voxel editor) in place of the map's own; the host sets it from
+    /// its command line.
+    /// </summary>
+    public bool editor;
+
     public event Action Loaded;
 
     public bool IsLoaded { get; private set; }
@@ -54,6 +60,14 @@ public class GameStarter : MonoBehaviour
         if (Shared.Get<BatchQueuesModel>().queues.Count == 0)
         {
             HandleLoaded();
+        }
+    }
+
+    private void Start()
+    {
+        if (editor)
+        {
+            Shared.Get<GameModel>().CurrentGameStateType = GameStateType.Editor;
         }
     }
 
@@ -115,7 +129,12 @@ public class GameStarter : MonoBehaviour
         Shared.Add<InGameMenuModule.SimpleInGameMenuManager>(game);
         Shared.Add<FpsModule.FpsController>(game);
         Shared.Add<DebugButtonsManager>(game);
-        Shared.Add<DebugUtils.DebugGuiController>(game);
+        var debugGui = Shared.Add<DebugUtils.DebugGuiController>(game);
+        if (CompileConstants.DEVELOP)
+        {
+            // The debug panel's buttons, shown and hidden in a developer build.
+            Shared.Get<KeyboardInputManager>(game).AddHotkey(KeyCode.F12, debugGui.ToggleVisibility);
+        }
         Shared.Add<NguiTools.ToggleUiRectController>(game);
     }
 
@@ -341,6 +360,7 @@ public class GameStarter : MonoBehaviour
     private void EnterLocation()
     {
         var location = (int) GameContext.Location;
+        Shared.Add<UnityEvent>(location);
         Shared.Add<NguiTools.PrefabsManagerNGUI>(location);
         Shared.Add<PlayerModule.PlayerModelsHolder>(location);
         Shared.AddAlias<PrimePlayers.NetworkPlayersManager, PrimePlayers.IPlayersOnline>((int) GameContext.Online);

@@ -14,12 +14,13 @@ public sealed class Boot : IDisposable
     private readonly StringWriter output_ = new StringWriter();
     private readonly TextWriter console_ = Console.Out;
 
-    public Boot(Action beforeStart = null)
+    public Boot(Action beforeStart = null, bool editor = false)
     {
         EngineHost.Reset();
         Console.SetOut(output_);
         beforeStart?.Invoke();
         Starter = new GameObject("GameStarter", typeof(GameStarter)).GetComponent<GameStarter>();
+        Starter.editor = editor;
         Frames(1);
         Assert.True(Starter.IsLoaded, Output);
     }

@@ -244,8 +244,7 @@ public class VoxelTests : ServerTests
         {
             Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString());
             Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", server_.HttpPort.ToString());
-        });
-        Shared.Get<GameModel>().CurrentGameStateType = GameStateType.Editor;
+        }, editor: true);
         Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
         return boot;
     }
@@ -330,11 +329,8 @@ public class VoxelTests : ServerTests
             var zones = Shared.Get<MapZonesManager>();
             var count = zones.mapZones.Count;
             panel.addButton.SendMessage("OnClick");
-            var added = editors.CurrentEditor.SelectedItem;
             Assert.Equal(count + 1, zones.mapZones.Count);
             Assert.True(zones.GetZone(0, new Vector3(71, 35, 60)) != null);
-
-            Assert.Same(added, editors.SelectItem(added));
             Assert.Equal(zones.mapZones.ValuesList.Last().View.Data.id.ToString(), panel.idLabel.text);
             panel.deleteButton.SendMessage("OnClick");
             Assert.Equal(count, zones.mapZones.Count);
@@ -348,6 +344,39 @@ public class VoxelTests : ServerTests
             hud.InfoPanel.changeExtraEditorButton.SendMessage("OnClick");
             panel.deleteButton.SendMessage("OnClick");
             Assert.Equal(spawnPoints + 1, MapsModule.MapsModuleContentMap.MapSpawnPoints.Count);
+        }
+    }
+
+    [Fact]
+    public void TheDebugPanelsHotkeyShowsItsButtonWhoseClickAndHotkeyToggleTheVoxelViewReset()
+    {
+        using (var boot = BootAtLocation())
+        {
+            var grid = Shared.Get<NguiTools.NguiManager>().FullArea.LeftSideGrid.gameObject;
+            Assert.False(grid.activeSelf);
+            EngineHost.SetKey(KeyCode.F12, true);
+            boot.Frames(1);
+            EngineHost.SetKey(KeyCode.F12, false);
+            Assert.True(grid.activeSelf);
+            var label = grid.GetComponentInChildren<UILabel>();
+            Assert.Equal("Reset Voxel View (Y)", label.text);
+
+            var engine = Shared.Get<VoxelEngine>();
+            grid.GetComponentInChildren<UIButton>().SendMessage("OnClick");
+            boot.Frames(1);
+            var direction = engine.Direction;
+            boot.Frames(1);
+            Assert.Equal("ResetOnUpdate", label.text);
+            Assert.NotEqual(direction, engine.Direction);
+
+            EngineHost.SetKey(KeyCode.Y, true);
+            boot.Frames(1);
+            EngineHost.SetKey(KeyCode.Y, false);
+            direction = engine.Direction;
+            boot.Frames(2);
+            Assert.Equal("NeverReset", label.text);
+            Assert.Equal(direction, engine.Direction);
+            Assert.DoesNotContain("ResetVoxelView", boot.Output);
         }
     }
 }

@@ -242,6 +242,10 @@ namespace Filters
       if (!string.IsNullOrEmpty(name))
         instance.Label.text = name;
 
+      // Named by its filter, as the lists name their rows.
+      if (!string.IsNullOrEmpty(name))
+        instance.name = name;
+
       if (!string.IsNullOrEmpty(icon))
         nguiFileManager_.SetUI2DSprite(instance.Icon, icon);
 

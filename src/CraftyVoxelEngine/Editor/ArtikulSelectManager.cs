@@ -159,6 +159,7 @@ namespace CraftyVoxelEngine.Editor
         {
             var item = prefabsManager_.InstantiateNGUIIn<UIArtikulSelectionTableItemHierarchy>(PrefabNamesNGUI.ArtikulSelectionTableItem, statsWindow_.WindowHierarchy.tableGrid.gameObject);
             var itemSelect = new ArtikulSelect(artikul, item);
+            item.name = artikul.title;
             artikuls_.Add(itemSelect);
             itemSelect.color = color;
             item.nameLabel.color = color;

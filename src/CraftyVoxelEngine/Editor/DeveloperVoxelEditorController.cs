@@ -66,6 +66,7 @@ namespace CraftyVoxelEngine.Editor
             ButtonSet.Up(hud_.InfoPanel.extraEditorModeButton, editors_.ToggleMode, ButtonSetGroup.Hud);
             ButtonSet.Up(hud_.InfoPanel.changeExtraEditorButton, editors_.ChangeEditor, ButtonSetGroup.Hud);
             ButtonSet.Up(hud_.Hierarchy.SaveButton.button, editors_.SaveAll, ButtonSetGroup.Hud);
+            editors_.itemAdded += HandleItemAdded;
             MapsWindow.OnLoadMapClicked += LoadMap;
             MapsWindow.OnSwitchModeClicked += MapsWindow.ToggleWindow;
             MapsWindow.ToggleWindow();
@@ -78,6 +79,7 @@ namespace CraftyVoxelEngine.Editor
             if (unityEvent_ != null)
             {
                 unityEvent_.Unsubscribe(UnityEventType.Update, Update);
+                editors_.itemAdded -= HandleItemAdded;
                 MapsWindow.OnLoadMapClicked -= LoadMap;
                 LevelStatsWindow.Dispose();
                 MapsWindow.Dispose();
@@ -106,6 +108,14 @@ namespace CraftyVoxelEngine.Editor
             MapsWindow.SetProgress(1f);
             MapsWindow.SwitchMode(VoxelEditorMapsWindow.Mode.List, true);
             MapsWindow.ToggleWindow();
+        }
+
+        /// <summary>
+        /// The item just added is selected: the editors panel shows its id and info.
+        /// </summary>
+        private void HandleItemAdded(GameObject item)
+        {
+            editors_.SelectItem(item);
         }
 
         private void Update()
