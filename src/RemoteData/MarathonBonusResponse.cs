@@ -1,0 +1,9 @@
+namespace RemoteData
+{
+    /// <summary>
+    /// The reply to IMarathonOnline's daily and weekly bonus takes.
+    /// </summary>
+    public class MarathonBonusResponse : RemoteMessage
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RemoteData
+{
+    /// <summary>
+    /// The reply to IMarathonOnline's SendGetMarathonState.
+    /// </summary>
+    public class MarathonStateResponse : RemoteMessage
+    {
+    }
+}
