@@ -17,6 +17,7 @@ public class GameStarter : MonoBehaviour
     private SharedSystemController system_;
     private BatchQueuesManager loading_;
     private WindowsModule.WindowCloseButtonController closeButton_;
+    private bool http_;
 
     public event Action Loaded;
 
@@ -158,12 +159,12 @@ public class GameStarter : MonoBehaviour
 
     /// <summary>
     /// The location's fight: the aim, the shots and their hits over the socket, with the client's
-    /// damage prediction checked against the server's; the damage arrows, the reload, the death
+    /// damage prediction checked against the server's (over HTTP, the misses and reloads alone); the damage arrows, the reload, the death
     /// screens, the kill experience and the pop-ups' place the death screen resets.
     /// </summary>
-    private static void AddCombatCurrent(int location)
+    private static void AddCombatCurrent(int location, bool http)
     {
-        CombatOnline.CombatOnlineModuleController.InitModule(location);
+        CombatOnline.CombatOnlineModuleController.InitModule(location, http);
         DamageIndicatorModule.DamageIndicatorModuleController.InitCurrent(location);
         Shared.Add<ProjectilesModule.ProjectilesManager>(location);
         Shared.Add<CombatOnline.WeaponReloadController>(location);
@@ -174,7 +175,10 @@ public class GameStarter : MonoBehaviour
         Shared.Add<PlayerResourcesModule.NetworkPlayerResources>(location);
         Shared.Add<FatClientDamageModule.FatClientDamageController>(location);
         Shared.Add<FatClientDamageModule.FatClientDamageChecker>(location);
-        Shared.Add<FatClientDamageModule.FatClientNetworkController>(location);
+        if (!http)
+        {
+            Shared.Add<FatClientDamageModule.FatClientNetworkController>(location);
+        }
     }
 
     /// <summary>
@@ -210,7 +214,8 @@ public class GameStarter : MonoBehaviour
     }
 
     /// <summary>
-    /// The location the sync names, from its spawn point (or its map's first opened one), with the
+    /// The location the sync names, from its spawn point (or its map's first opened one), and the game
+    /// state its map gives (outside the Editor state), with the
     /// voxel engine's and the map zones' services of the location layer (in the Editor state, the voxel
     /// editor's too), and the voxel APIs of its online layer.
     /// </summary>
@@ -229,6 +234,10 @@ public class GameStarter : MonoBehaviour
             MapsModule.MapUtils.TryGetSpawnPoint(sync.Location.mapId, out spawnPointId);
         }
         MapsModule.MapUtils.AssignLocationDataBySpawnPoint(spawnPointId);
+        if (Shared.Get<GameModel>().CurrentGameStateType != GameStateType.Editor)
+        {
+            MapsModule.MapUtils.SetNextGameStateByMap();
+        }
         CraftyVoxelEngine.VoxelEngineModule.InitModuleCurrent(location);
         MapZonesModule.MapZonesManager.InitModuleCurrent(location);
         Shared.Add<TargetDesignation3D.TargetDesignation3DModel>(location);
@@ -330,8 +339,10 @@ public class GameStarter : MonoBehaviour
         IsLoaded = true;
         Log.Info("Game loaded");
         Loaded.SafeInvoke();
-        // The connection to the game server; once its sync has filled the SyncModels, the location.
-        Shared.Get<Online.OnlineConnection>().Connect(Online.ConnectionType.TcpIp, EnterLocation);
+        // The connection to the game server; once its sync has filled the SyncModels, the location. Over
+        // HTTP where the settings ask for it, unless the developer flag keeps the socket.
+        http_ = OnlineModule.OnlineContentMap.OnlineModule.http && !DeveloperSettings.useTcpIp;
+        Shared.Get<Online.OnlineConnection>().Connect(http_ ? Online.ConnectionType.Http : Online.ConnectionType.TcpIp, EnterLocation);
     }
 
     /// <summary>
@@ -349,11 +360,11 @@ public class GameStarter : MonoBehaviour
         AddLoot(location);
         AddMap(location);
         ChatModule.ChatModuleController.InitModule(location);
-        AddCombatCurrent(location);
+        AddCombatCurrent(location, http_);
         AddWorldMap(location);
         AddShapes(location);
         Shared.Add<RequirementsModule.RequirementController>(location);
-        StatsModule.StatsModuleController.InitModule(location, false);
+        StatsModule.StatsModuleController.InitModule(location, http_);
         AddObjectsFinder(location);
         system_.InitContexts(location, (int) GameContext.Hud, (int) GameContext.Online);
         AddCombatHud();

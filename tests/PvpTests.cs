@@ -107,7 +107,7 @@ public class PvpTests : ServerTests
             Assert.True(table.WindowVisible);
             Assert.DoesNotContain("TimeLeftWidget", HostUi.Screen());
             Assert.Contains("text \"Your place 1\"", HostUi.Screen());
-            Assert.Contains("BonusMONEY1 \"100\"", HostUi.Screen());
+            Assert.Contains("BonusMONEY2 \"100\"", HostUi.Screen());
             Assert.Contains("BonusEXP \"50\"", HostUi.Screen());
             Assert.True(HostUi.Click("PvpScoreDmHud/button"));
             Assert.True(table.WindowVisible);
@@ -117,7 +117,7 @@ public class PvpTests : ServerTests
             Assert.True(HostUi.Click("right/UIMediumWideButton"));
             Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("SuggestedMapWidget")), HostUi.Screen());
             Assert.Equal(50, exp);
-            Assert.Contains("Reward: 100 of money 1", boot.Output);
+            Assert.Contains("Reward: 100 of money 2", boot.Output);
             Assert.Contains("label \"Arena 2\"", HostUi.Screen());
             Assert.DoesNotContain("MatchRewardsWidget", HostUi.Screen());
 

@@ -14,7 +14,7 @@ namespace FacebookFriendsModule
     /// </summary>
     public class FacebookController : SharedObject
     {
-        private const int GIFTS_NOTIFICATION = 11;
+        public const int GIFTS_NOTIFICATION = 11;
 
         private FacebookFriendsModel model_;
         private FacebookServiceBridge bridge_;
@@ -72,14 +72,19 @@ namespace FacebookFriendsModule
         }
 
         /// <summary>
-        /// The friends with game accounts, as the server knows them; the places follow the levels.
+        /// The friends with game accounts, as the server knows them (none before the sign-in); the places
+        /// follow the levels.
         /// </summary>
         public void UpdateFriends(FacebookPlayerMessage[] players)
         {
+            if (model_.Friends == null)
+            {
+                return;
+            }
             FacebookFriend friend;
             foreach (var player in players)
             {
-                if (model_.Friends != null && model_.Friends.TryGetValue(player.facebookId, out friend))
+                if (model_.Friends.TryGetValue(player.facebookId, out friend))
                 {
                     friend.Update(player);
                 }
@@ -118,6 +123,17 @@ namespace FacebookFriendsModule
             if (notify)
             {
                 notifications_.Get(GIFTS_NOTIFICATION).Value = model_.Gifts.Count;
+            }
+        }
+
+        /// <summary>
+        /// Takes every received gift.
+        /// </summary>
+        public void TakeAllGifts()
+        {
+            if (model_.Gifts.Count > 0)
+            {
+                TakeGifts.SafeInvoke(0, model_.Gifts.ValuesList.ToArray());
             }
         }
 

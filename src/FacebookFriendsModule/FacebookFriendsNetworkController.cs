@@ -15,6 +15,7 @@ namespace FacebookFriendsModule
         private FacebookFriendsModel facebookFriendsModel_;
         private FacebookController facebookController_;
         private PlayerDataOnline playerDataOnline_;
+        private FacebookFriendsListener facebookFriendsListener_;
 
         public override void Init()
         {
@@ -34,6 +35,22 @@ namespace FacebookFriendsModule
 
             // получили данные по игроку
             playerDataOnline_.PlayerDataReceived += HandlePlayerDataReceived;
+
+            // The server's pushes: a friend's game account, the gift counters, a received gift.
+            GetSharedObject(out facebookFriendsListener_);
+            facebookFriendsListener_.FacebookPlayerMessageReceived += HandleFacebookPlayer;
+            facebookFriendsListener_.FbGiftCountersMessageReceived += facebookFriendsModel_.SetCounters;
+            facebookFriendsListener_.FbReceivedGiftMessageReceived += HandleReceivedGift;
+        }
+
+        private void HandleFacebookPlayer(FacebookPlayerMessage player)
+        {
+            facebookController_.UpdateFriends(new[] { player });
+        }
+
+        private void HandleReceivedGift(FbReceivedGiftMessage gift)
+        {
+            facebookController_.AddGift(gift, true);
         }
 
         /// <summary>
@@ -127,6 +144,10 @@ namespace FacebookFriendsModule
                 facebookFriendsOnline_.TakeGiftsResponseReceived -= HandleTakeGiftsResponse;
 
                 playerDataOnline_.PlayerDataReceived -= HandlePlayerDataReceived;
+
+                facebookFriendsListener_.FacebookPlayerMessageReceived -= HandleFacebookPlayer;
+                facebookFriendsListener_.FbGiftCountersMessageReceived -= facebookFriendsModel_.SetCounters;
+                facebookFriendsListener_.FbReceivedGiftMessageReceived -= HandleReceivedGift;
             }
         }
     }

@@ -10,7 +10,7 @@ namespace FacebookViewModule
     /// <summary>
     /// The social window's Facebook tab: until the player signs in, the connect text and button,
     /// which signs in; then one row a friend (named by its place), and the friends are asked for again each
-    /// time the tab is shown.
+    /// time the tab is shown. While gifts are received (the social badge counts them), a button takes them all.
     /// </summary>
     public class FacebookSubwindow : GameSubwindow
     {
@@ -19,6 +19,7 @@ namespace FacebookViewModule
         private readonly FacebookServiceBridge facebookServiceBridge_;
         private readonly FacebookFriendsModel facebookFriendsModel_;
         private readonly List<FacebookFriendItemView> rows_ = new List<FacebookFriendItemView>();
+        private readonly GameNotificationsModule.GameNotification gifts_;
 
         public FacebookSubwindow()
         {
@@ -34,7 +35,11 @@ namespace FacebookViewModule
             hierarchy_.connectButtonLabel.text = Localisations.Get(FacebookFriendsModule.LangMap.uiFacebookConnectButton);
             hierarchy_.noFriendsLabel.text = Localisations.Get(FacebookFriendsModule.LangMap.uiNoFriendsLabel);
             ButtonSet.Up(hierarchy_.connectButton, Connect, ButtonSetGroup.InWindow);
+            hierarchy_.takeGiftsButtonLabel.text = Localisations.Get(FacebookFriendsModule.LangMap.uiTakeAllGiftsButton);
+            ButtonSet.Up(hierarchy_.takeGiftsButton, facebookController_.TakeAllGifts, ButtonSetGroup.InWindow);
 
+            gifts_ = Shared.Get<GameNotificationsModule.GameNotificationsManager>().Get(FacebookController.GIFTS_NOTIFICATION);
+            gifts_.ValueChanged += HandleGiftsChanged;
             facebookFriendsModel_.FriendsInited += Rebuild;
             ViewChanged += HandleViewChanged;
             UpdateView();
@@ -52,6 +57,7 @@ namespace FacebookViewModule
         public override void Dispose()
         {
             facebookFriendsModel_.FriendsInited -= Rebuild;
+            gifts_.ValueChanged -= HandleGiftsChanged;
             ViewChanged -= HandleViewChanged;
             DisposeRows();
             base.Dispose();
@@ -63,6 +69,11 @@ namespace FacebookViewModule
             {
                 facebookServiceBridge_.StartGetFriends(null);
             }
+            UpdateView();
+        }
+
+        private void HandleGiftsChanged(int count)
+        {
             UpdateView();
         }
 
@@ -89,6 +100,7 @@ namespace FacebookViewModule
             hierarchy_.connectLabel.gameObject.SetActive(!loggedIn);
             hierarchy_.connectButton.gameObject.SetActive(!loggedIn);
             hierarchy_.noFriendsLabel.gameObject.SetActive(loggedIn && rows_.Count == 0);
+            hierarchy_.takeGiftsButton.gameObject.SetActive(facebookFriendsModel_.Gifts.Count > 0);
             hierarchy_.table.repositionNow = true;
         }
 

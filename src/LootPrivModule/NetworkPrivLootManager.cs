@@ -53,7 +53,8 @@ namespace LootPrivModule
             GetSharedObject(out myPlayerModel_);
             GetSharedObject(out lootManager_);
             GetSharedObject(out privLootOnline_);
-            GetSharedObject(out httpCombatManager_);
+            // Over HTTP there is none, and a mob's drop falls at the player.
+            TryGetSharedObject(out httpCombatManager_);
 
             privLootOnline_.PrivDropCreateReceived += HandlePrivDropCreateReceived;
             privLootOnline_.PrivLootTakeReceived += HandlePrivLootTakeReceived;
@@ -277,7 +278,7 @@ namespace LootPrivModule
             // Falls back to the player's position when there is no mob id or no recorded death
             // point; the death point is consumed when it is read.
             Vector3 spawnPos = myPlayerModel_.model.Position;
-            if (privDropCreate.mapMobBehaviorId > 0 && httpCombatManager_.TryGetAndRemoveMobDeathPoint(privDropCreate.mapMobBehaviorId, out Vector3 pos))
+            if (privDropCreate.mapMobBehaviorId > 0 && httpCombatManager_ != null && httpCombatManager_.TryGetAndRemoveMobDeathPoint(privDropCreate.mapMobBehaviorId, out Vector3 pos))
             {
                 spawnPos = pos;
             }

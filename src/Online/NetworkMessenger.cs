@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using NativeAmf;
 using SolleTo.Concurrent;
 using SolleTo.Utils;
@@ -10,11 +11,18 @@ namespace Online
 	/// <summary>
 	/// AMF messages over a transport. Each command gets the next sequence number under "seq"; the
 	/// message that comes back with it is the reply and goes to the command's callback alone. A message
-	/// without a seq is a push and goes to the handlers of its "cmd", in sort order. What the transport
+	/// without a seq is a push and goes to the handlers of its "cmd", in sort order (one the protocol names
+	/// and nothing handles is dropped). What the transport
 	/// reports is queued and handled on the main thread, once a frame.
 	/// </summary>
 	public class NetworkMessenger : IOnlineMessenger
 	{
+		/// <summary>
+		/// The commands the server may send (RemoteDataModule.ServerCommands).
+		/// </summary>
+		private static readonly HashSet<string> ProtocolCommands = new HashSet<string>(
+			typeof(RemoteDataModule.ServerCommands).GetFields().Where(field => field.IsLiteral).Select(field => (string) field.GetRawConstantValue()));
+
 		private readonly INetwork network_;
 		private readonly ConcurrentQueue<Action> received_ = new ConcurrentQueue<Action>("NetworkMessenger", ConcurrentQueueMode.Locked);
 		private readonly Dictionary<int, Action<AmfArgs>> pending_ = new Dictionary<int, Action<AmfArgs>>();
@@ -173,6 +181,13 @@ namespace Online
 			List<Handler> list;
 			if (args.command == null || !handlers_.TryGetValue(args.command, out list) || list.Count == 0)
 			{
+				// A push of the protocol that nothing handles now (the location or match it is for is not, or
+				// no longer, there) is dropped; only a message the protocol does not name is reported.
+				if (ProtocolCommands.Contains(args.command))
+				{
+					Log.Online("No handler now for " + args.command);
+					return;
+				}
 				Exc.Report(ExcMap.SOCKET_UNKNOWN_MESSAGE, "No handler for a message", this, args.command);
 				return;
 			}

@@ -24,6 +24,10 @@ namespace OnlineModule
 		public string gameServer;
 		public int gameServerTcpPort;
 		public int gameServerHttpPort;
+		/// <summary>
+		/// The connection goes over HTTP, not the socket.
+		/// </summary>
+		public bool http;
 		
 		public override void Deserialize()
 		{	
@@ -35,6 +39,7 @@ namespace OnlineModule
 			gameServer = TryGetString("gameServer");
 			gameServerTcpPort = GetPort("gameServerTcpPort", "GAME_SERVER_PORT");
 			gameServerHttpPort = GetPort("gameServerHttpPort", "GAME_SERVER_HTTP_PORT");
+			http = System.Environment.GetEnvironmentVariable("GAME_SERVER_TRANSPORT") == "http";
 			
 			base.Deserialize();
 		}

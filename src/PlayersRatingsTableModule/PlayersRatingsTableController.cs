@@ -197,11 +197,13 @@ namespace PlayersRatingsTableModule
                 }
             }
 
+            // Once the match has its result the clock stays hidden.
+            var clock = !freeze && playerRatingModel_.GetBattleResult() == BattleResult.None;
             if (TimeWidget != null)
-                TimeWidget.gameObject.SetActive(!freeze);
+                TimeWidget.gameObject.SetActive(clock);
 
             if (Hud != null && Hud.timeWidget != null)
-                Hud.timeWidget.gameObject.SetActive(!freeze);
+                Hud.timeWidget.gameObject.SetActive(clock);
         }
 
         /// <summary>

@@ -155,7 +155,8 @@ namespace PlayersRatingsTableModule
             views_.IterateAndRemove(TryRemoveInvalid);
 
 
-            if (sideChagned_)
+            // The team's record may come with a later sync than the side: it is looked up until found.
+            if (sideChagned_ || teamRatings_ == null)
             {
                 sideChagned_ = false;
                 HandleSideChanged();

@@ -7,7 +7,7 @@ namespace PrimeModule
 {
     /// <summary>
     /// The match's stage clock: each "start_stage" push sets the seconds left and the critical time,
-    /// then the clock counts down each second; Tick follows every change.
+    /// then the clock counts down each second until the match's result; Tick follows every change.
     /// </summary>
     public class PrimeStageController : OnlineMessengerApi
     {
@@ -17,6 +17,7 @@ namespace PrimeModule
         public int criticalSeconds;
 
         private TimeManager timeManager_;
+        private PlayersRatingsModule.PlayersRatingsModel ratings_;
 
         public bool isCriticalTime
         {
@@ -27,12 +28,15 @@ namespace PrimeModule
         {
             GetSharedObject(out timeManager_);
             timeManager_.EachSecondTick += HandleSecond;
+            GetSharedObject(out ratings_);
+            ratings_.ResultRecieved += HandleResult;
             AddCommandHandler<StartStageMessage>(ServerCommands.startStageMessage, HandleStartStage);
         }
 
         public override void Dispose()
         {
             timeManager_.EachSecondTick -= HandleSecond;
+            ratings_.ResultRecieved -= HandleResult;
             base.Dispose();
         }
 
@@ -40,6 +44,15 @@ namespace PrimeModule
         {
             secondsLeft = message.secondsLeft;
             criticalSeconds = message.criticalSeconds;
+            Tick.SafeInvoke();
+        }
+
+        /// <summary>
+        /// The match's end stops the clock.
+        /// </summary>
+        private void HandleResult()
+        {
+            secondsLeft = 0;
             Tick.SafeInvoke();
         }
 

@@ -55,6 +55,7 @@ namespace PrimePlayers
                 model.persId = message.persId;
             }
             model.nickname = message.nickname;
+            model.experience.Level = message.level;
             if (message.position != null)
             {
                 model.Position = new Vector3((float) message.position.x, (float) message.position.y, (float) message.position.z);

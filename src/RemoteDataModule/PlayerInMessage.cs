@@ -3,12 +3,14 @@ using RemoteData;
 namespace RemoteDataModule
 {
     /// <summary>
-    /// Another player came into the location: who, where, health and armour, and what it holds.
+    /// Another player came into the location: who (with its level), where, health and armour, and what it
+    /// holds.
     /// </summary>
     public class PlayerInMessage : RemoteMessage
     {
         public string persId;
         public string nickname;
+        public int level;
         public VectorMessage position;
         public int health;
         public int armor;
@@ -18,6 +20,7 @@ namespace RemoteDataModule
         {
             persId = GetString("pers_id", false);
             nickname = GetString("nickname", true);
+            level = GetInt("level", true);
             position = GetObject<VectorMessage>("position", true);
             health = GetInt("health", true);
             armor = GetInt("armor", true);

@@ -11,7 +11,7 @@ namespace GameServer
 	/// "start_stage" (seconds left, critical seconds); each join and kill pushes "player_rating_sync".
 	/// The clock counts down each second; at 0, or on Finish, each player gets "fin_instance": its
 	/// result (0 win, 1 lose, 2 draw, 3 top three of a deathmatch, 4 below), place, and a reward for a
-	/// win or a deathmatch's first place.
+	/// win or a deathmatch's first place (100 crystals, money type 2, credited with the result, and 50 experience).
 	/// </summary>
 	public sealed class Match
 	{
@@ -41,7 +41,7 @@ namespace GameServer
 				var persId = (string) player.Node["pers_id"];
 				if (ratings_.Any(r => r.PersId == persId))
 					return;
-				ratings_.Add(new Rating { PersId = persId, Side = Mode == 8 ? ratings_.Count % 2 + 1 : 0 });
+				ratings_.Add(new Rating { PersId = persId, Player = player, Side = Mode == 8 ? ratings_.Count % 2 + 1 : 0 });
 				timer_ ??= new Timer(_ => Second(), null, 1000, 1000);
 			}
 			server.Push("start_stage", new JsonObject { ["seconds_left"] = SecondsLeft, ["critical_seconds"] = CriticalSeconds });
@@ -62,16 +62,40 @@ namespace GameServer
 			PushRatings();
 		}
 
+		/// <summary>
+		/// Each player's result; a reward is credited to the player (its experience too), and its money
+		/// follows the result as a "money_update" push.
+		/// </summary>
 		public void Finish()
 		{
+			var results = new Dictionary<Player, JsonObject>();
+			var updates = new Dictionary<Player, JsonObject>();
 			lock (ratings_)
 			{
 				if (Finished)
 					return;
 				Finished = true;
 				timer_?.Dispose();
+				foreach (var rating in ratings_)
+					results[rating.Player] = Result(rating.Player);
 			}
-			server_.Push("fin_instance", Result);
+			foreach (var (player, result) in results)
+			{
+				var reward = result["reward"];
+				if (reward == null)
+					continue;
+				lock (player)
+				{
+					var money = Relocation.Money(player, (int) reward["money_type"]);
+					money["money"] = (int) money["money"] + (int) reward["money"];
+					updates[player] = new JsonObject { ["money_update"] = new JsonArray(money.DeepClone()) };
+					var expLevel = player.Node["exp_level"];
+					expLevel["exp"] = (int) expLevel["exp"] + (int) reward["exp"];
+					expLevel["exp_acc"] = (int) expLevel["exp_acc"] + (int) reward["exp"];
+				}
+			}
+			server_.Push("fin_instance", player => results.GetValueOrDefault(player));
+			server_.Push("money_update", player => updates.GetValueOrDefault(player));
 		}
 
 		private void Second()
@@ -120,7 +144,7 @@ namespace GameServer
 				}
 				var message = new JsonObject { ["result"] = result, ["place"] = place };
 				if (result == 0 || Mode != 8 && place == 1)
-					message["reward"] = new JsonObject { ["money"] = 100, ["money_type"] = 1, ["exp"] = 50 };
+					message["reward"] = new JsonObject { ["money"] = 100, ["money_type"] = 2, ["exp"] = 50 };
 				return message;
 			}
 		}
@@ -128,6 +152,7 @@ namespace GameServer
 		private sealed class Rating
 		{
 			public string PersId;
+			public Player Player;
 			public int Side;
 			public int Points;
 			public int Kills;

@@ -58,7 +58,7 @@ namespace GameServer
 			""").AsObject();
 
 		/// <summary>
-		/// The "player_in" push that tells the other players about this one.
+		/// The "player_in" push that tells the other players about this one, with its level.
 		/// </summary>
 		public JsonObject In()
 		{
@@ -67,6 +67,7 @@ namespace GameServer
 			{
 				message[key] = Node[key]?.DeepClone();
 			}
+			message["level"] = Node["exp_level"]["level"].DeepClone();
 			return message;
 		}
 

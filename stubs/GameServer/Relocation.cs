@@ -133,7 +133,7 @@ namespace GameServer
 			return true;
 		}
 
-		private static JsonObject Money(Player player, int type)
+		internal static JsonObject Money(Player player, int type)
 		{
 			var all = player.Node["money"].AsArray();
 			var money = all.Select(item => item.AsObject()).FirstOrDefault(item => (int) item["money_type"] == type);

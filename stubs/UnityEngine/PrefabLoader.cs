@@ -14,7 +14,8 @@ namespace UnityEngine
     /// the component type's full name, then space-separated field=value pairs ("..." quotes a value with spaces;
     /// empty lines and lines starting with '#' are skipped). A value for a GameObject, Component or other asset field
     /// is a Resources path (or a path beside this prefab), for an array or List field a comma-separated list of them;
-    /// other values are parsed as int, float, bool, string or enum. Like Unity's deserialization, null strings,
+    /// other values are parsed as int, float, bool, string or enum; "field=other/" puts the field's blank child under the
+    /// blank child of the component's field other (a button's label under its button). Like Unity's deserialization, null strings,
     /// arrays, lists and [Serializable] class fields of the components become empty ones.
     /// </summary>
     internal static class PrefabLoader
@@ -24,6 +25,7 @@ namespace UnityEngine
 
         private static readonly Dictionary<string, GameObject> loaded_ = new Dictionary<string, GameObject>();
         private static readonly Dictionary<string, Type> types_ = new Dictionary<string, Type>();
+        private static readonly Dictionary<FieldInfo, FieldInfo> under_ = new Dictionary<FieldInfo, FieldInfo>();
 
         /// <summary>The template for the file: not in the scene, so its components get no messages until it is instantiated.</summary>
         internal static GameObject Load(string file)
@@ -93,7 +95,8 @@ namespace UnityEngine
                     continue;
                 }
                 var child = new GameObject(f.Name, false);
-                child.transform.SetParentSilently(component.transform, false);
+                Transform parent = under_.TryGetValue(f, out FieldInfo other) ? (other.GetValue(component) as Component)?.transform : null;
+                child.transform.SetParentSilently(parent ?? component.transform, false);
                 object value;
                 if (isGameObject)
                 {
@@ -159,9 +162,16 @@ namespace UnityEngine
                 Debug.LogError(where + ": " + component.GetType().Name + " has no serialized field " + fieldName);
                 return;
             }
+            string value = token.Substring(eq + 1);
+            FieldInfo other = value.EndsWith("/") ? SerializedFields.Find(component.GetType(), value.TrimEnd('/')) : null;
+            if (other != null)
+            {
+                under_[field] = other;
+                return;
+            }
             try
             {
-                field.SetValue(component, Parse(field.FieldType, token.Substring(eq + 1), dir));
+                field.SetValue(component, Parse(field.FieldType, value, dir));
             }
             catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
             {

@@ -79,6 +79,7 @@ namespace PlayerModule.MyPlayer
         }
 
         private ExpLevelSyncModel expLevel_;
+        private bool died_;
 
         public MyPlayerModel()
         {
@@ -97,6 +98,7 @@ namespace PlayerModule.MyPlayer
             }
             SyncModelsManager.Get(out expLevel_);
             expLevel_.LevelSynchronized += HandleLevelSynchronized;
+            model.Died += HandleDied;
             GetSharedObject(out input);
             GetSharedObject(out unityEvent_);
             unityEvent_.Subscribe(UnityEventType.Update, CheckShift);
@@ -105,6 +107,7 @@ namespace PlayerModule.MyPlayer
         public override void Dispose()
         {
             expLevel_.LevelSynchronized -= HandleLevelSynchronized;
+            model.Died -= HandleDied;
             unityEvent_.Unsubscribe(UnityEventType.Update, CheckShift);
         }
 
@@ -117,9 +120,35 @@ namespace PlayerModule.MyPlayer
             }
         }
 
+        /// <summary>
+        /// A level that rises is reported (StatisticsTimeline.LevelUp) with the new level.
+        /// </summary>
         private void HandleLevelSynchronized()
         {
+            var rose = model.experience.Level > 0 && expLevel_.Level > model.experience.Level;
             model.experience.Level = expLevel_.Level;
+            if (rose)
+            {
+                Statistics.Report(StatisticsModule.StatisticsTimeline.LevelUp, "PLAYER_LEVEL", expLevel_.Level.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The first death of the game is reported (StatisticsTimeline.FirstDeath) with the level, the
+        /// reason and the killer mob.
+        /// </summary>
+        private void HandleDied()
+        {
+            if (died_)
+            {
+                return;
+            }
+            died_ = true;
+            var killer = model.AttackerId != null ? model.AttackerId.mob as MobsModule.MobModel : null;
+            StatisticsData.values["PLAYER_LEVEL"] = () => model.experience.Level.ToString();
+            StatisticsData.values["DEATH_REASON"] = () => DeathReason.ToString();
+            StatisticsData.values["KILLER_MOB_ID"] = () => killer != null ? killer.id.ToString() : "0";
+            Statistics.Report(StatisticsModule.StatisticsTimeline.FirstDeath);
         }
     }
 }

@@ -6,7 +6,8 @@ namespace PlayerModule.MyPlayer
 {
     /// <summary>
     /// Fills the local player's model from the sync's player node: pers_id, nickname, position,
-    /// health, armor and selected_artikul. A key the node lacks leaves its value as it was.
+    /// health, armor and selected_artikul (the pers_id is also who the game plays as). A key the node
+    /// lacks leaves its value as it was.
     /// </summary>
     public class MyPlayerSyncModel : SyncModel
     {
@@ -21,6 +22,9 @@ namespace PlayerModule.MyPlayer
             if (TryGetString("pers_id", out text))
             {
                 model.persId = text;
+                // Who the game plays as, the analytics' user id too.
+                Shared.Get<LoginModel>().PersId = text;
+                StatisticsData.values[StatisticsDataKey.PERS_ID] = () => text;
             }
             if (TryGetString("nickname", out text))
             {
