@@ -159,7 +159,8 @@ public class GameStarter : MonoBehaviour
 
     /// <summary>
     /// The location's fight: the aim, the shots and their hits over the socket, with the client's
-    /// damage prediction checked against the server's (over HTTP, the misses and reloads alone); the damage arrows, the reload, the death
+    /// damage prediction checked against the server's (over HTTP, the misses and reloads alone); the
+    /// damage arrows, the reload, the death
     /// screens, the kill experience and the pop-ups' place the death screen resets.
     /// </summary>
     private static void AddCombatCurrent(int location, bool http)

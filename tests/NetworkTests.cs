@@ -104,22 +104,25 @@ public class NetworkTests : ServerTests
     }
 
     [Fact]
-    public void TheSyncOverHttpFillsTheSameSyncModels()
+    public void TheStartOverHttpSyncsFillsTheSameSyncModelsAndTakesTheHttpServices()
     {
+        Environment.SetEnvironmentVariable("GAME_SERVER_TRANSPORT", "http");
         using (var boot = BootSynced())
         {
             SyncModelsManager.Get(out BankSyncModel bank);
             SyncModelsManager.Get(out ExpLevelSyncModel exp);
-            bank.Money.Clear();
-            exp.LevelUp(1, 0);
-            var synced = false;
-            var connection = Shared.Get<OnlineConnection>();
-            connection.Connect(ConnectionType.Http, () => synced = true);
-            Assert.True(boot.FramesUntil(() => synced), boot.Output);
-
-            Assert.Equal(server_.HttpPort, connection.Messenger.Settings.port);
+            Assert.Equal(server_.HttpPort, Shared.Get<OnlineConnection>().Messenger.Settings.port);
             Assert.Equal(1000, bank.Money[1].money);
             Assert.Equal(3, exp.Level);
+            Assert.IsType<HttpPvpOnline>(Shared.Get<IAmmoOnline>());
+            Assert.True(Shared.TryGet(out HttpCombatManager combat));
+
+            MissResponse miss = null;
+            Shared.Get<IAmmoOnline>().MissResponceReceived += response => miss = response;
+            Shared.Get<IAmmoOnline>().SendMiss();
+            Assert.True(boot.FramesUntil(() => miss != null), boot.Output);
+            Assert.Equal(2, miss.weapons.Length);
+            Assert.DoesNotContain("Unhandled exception", boot.Output);
         }
     }
 
@@ -137,6 +140,7 @@ public class NetworkTests : ServerTests
             api.Send<MissResponse>(new SyncCommand("test"), reply => sync = reply);
             api.Send<MissResponse>(new MissCommand(), reply => miss = reply);
             Push("ads_limit", "{\"ctime\": 1}");
+            Push("fin_instance", "{\"result\": 0}");
             Push("no_such_push", "{}");
             Assert.True(boot.FramesUntil(() => sync != null && miss != null && order.Length == 2
                 && boot.Output.Contains("exception " + ExcMap.SOCKET_UNKNOWN_MESSAGE)), boot.Output);
@@ -144,6 +148,8 @@ public class NetworkTests : ServerTests
             Assert.Null(sync.weapons);
             Assert.Equal(2, miss.weapons.Length);
             Assert.Equal("ab", order);
+            Assert.Contains("No handler now for fin_instance", boot.Output);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(boot.Output, "exception " + ExcMap.SOCKET_UNKNOWN_MESSAGE));
         }
     }
 

@@ -33,6 +33,9 @@ public class PvpTests : ServerTests
         {
             var table = Shared.Get<PlayersRatingsTableController>();
             Assert.True(table.WindowVisible);
+            Assert.Equal(GameStateType.Prime, Shared.Get<GameModel>().CurrentGameStateType);
+            Assert.Equal(GameOptionsModule.OptionState.Inactive, GameOptionsModule.GameOptionsContentMap.PlayerSetups[24].Condition());
+            Assert.Equal(3, Shared.Get<PlayerModelsHolder>().Models["p2"].experience.Level);
             Assert.Contains("PvpScoreDmHud\n      timeWidget\n        timeValueLabel \"5:00\"", HostUi.Screen());
             Assert.Equal((1, 2), (Place("Player1"), Place("Player2")));
 
@@ -61,6 +64,10 @@ public class PvpTests : ServerTests
         {
             Assert.Equal("Player1", Block("leftBlock"));
             Assert.Equal("Player2", Block("rightBlock"));
+            server_.Match.Kill("p1");
+            server_.Match.Kill("p1");
+            server_.Match.Kill("p2");
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("myScoreLabel \"2\"\n      enemyScoreLabel \"1\"")), HostUi.Screen());
 
             server_.Push("player_rating_sync", JsonNode.Parse("""
                 { "players": [ { "pers_id": "p1", "side": 2 }, { "pers_id": "p2", "side": 1, "kills": 3, "points": 3 } ],
@@ -106,6 +113,10 @@ public class PvpTests : ServerTests
             var table = Shared.Get<PlayersRatingsTableController>();
             Assert.True(table.WindowVisible);
             Assert.DoesNotContain("TimeLeftWidget", HostUi.Screen());
+            var clock = Shared.Get<PrimeModule.PrimeStageController>();
+            boot.Frames(40);
+            Assert.Equal(0, clock.secondsLeft);
+            Assert.Contains("amount \"25\"", HostUi.Screen());
             Assert.Contains("text \"Your place 1\"", HostUi.Screen());
             Assert.Contains("BonusMONEY2 \"100\"", HostUi.Screen());
             Assert.Contains("BonusEXP \"50\"", HostUi.Screen());
@@ -118,6 +129,8 @@ public class PvpTests : ServerTests
             Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("SuggestedMapWidget")), HostUi.Screen());
             Assert.Equal(50, exp);
             Assert.Contains("Reward: 100 of money 2", boot.Output);
+            Assert.Contains("amount \"125\"", HostUi.Screen());
+            Assert.DoesNotContain("timeValueLabel", HostUi.Screen());
             Assert.Contains("label \"Arena 2\"", HostUi.Screen());
             Assert.DoesNotContain("MatchRewardsWidget", HostUi.Screen());
 
@@ -145,38 +158,23 @@ public class PvpTests : ServerTests
         }
     }
 
-    [Fact]
-    public void TheBannerShowsVictoryInItsColourWithItsSound()
+    [Theory]
+    [InlineData("p1", true)]
+    [InlineData("p2", false)]
+    public void TheBannerShowsTheTeamResultInItsColourWithItsSoundAndItsButtons(string killer, bool victory)
     {
         server_.Match = new GameServer.Match(3, 8, 300, 30);
         using (var boot = BootInMatch())
         {
-            server_.Match.Kill("p1");
+            server_.Match.Kill(killer);
             server_.Match.Finish();
-            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("text \"Result victory\"")), HostUi.Screen());
-            Assert.Contains(Shared.Get<SoundManager>().Playing, sound => sound.Sound.file == "battle_victory");
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains(victory ? "text \"Result victory\"" : "text \"Result defeat\"")), HostUi.Screen());
+            Assert.Contains(Shared.Get<SoundManager>().Playing, sound => sound.Sound.file == (victory ? "battle_victory" : "battle_defeat"));
+            Assert.Equal(victory, HostUi.Screen().Contains("MatchRewardsWidget"));
+            Assert.Contains(victory ? "UIMediumWideButton \"Take reward\"" : "center\n        UIMediumWideButton \"OK\"", HostUi.Screen());
             boot.Frames(50);
             var banner = UnityEngine.Object.FindObjectOfType<MatchProgressWidgetModule.MatchResultLabelHierarchy>();
-            Assert.Equal(ColorUtils.HexToColor(GuiElementsModule.ColorScheme.YELLOW), banner.text.color);
-        }
-    }
-
-    [Fact]
-    public void ADefeatShowsRedWithItsSoundAndOnlyTheConfirmButton()
-    {
-        server_.Match = new GameServer.Match(3, 8, 300, 30);
-        using (var boot = BootInMatch())
-        {
-            server_.Match.Kill("p2");
-            server_.Match.Finish();
-            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("text \"Result defeat\"")), HostUi.Screen());
-            Assert.Contains(Shared.Get<SoundManager>().Playing, sound => sound.Sound.file == "battle_defeat");
-            Assert.Contains("center\n        UIMediumWideButton \"OK\"", HostUi.Screen());
-            Assert.DoesNotContain("MatchRewardsWidget", HostUi.Screen());
-            Assert.DoesNotContain("Take reward", HostUi.Screen());
-            boot.Frames(50);
-            var banner = UnityEngine.Object.FindObjectOfType<MatchProgressWidgetModule.MatchResultLabelHierarchy>();
-            Assert.Equal(ColorUtils.HexToColor(GuiElementsModule.ColorScheme.RED), banner.text.color);
+            Assert.Equal(ColorUtils.HexToColor(victory ? GuiElementsModule.ColorScheme.YELLOW : GuiElementsModule.ColorScheme.RED), banner.text.color);
         }
     }
 

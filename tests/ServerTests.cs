@@ -22,6 +22,7 @@ public abstract class ServerTests : IDisposable
         server_.Dispose();
         Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
         Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", null);
+        Environment.SetEnvironmentVariable("GAME_SERVER_TRANSPORT", null);
     }
 
     protected Boot BootOnServer()

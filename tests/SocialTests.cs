@@ -65,8 +65,13 @@ public class SocialTests : ServerTests
 
             Click(boot, "SocialButtonHud/button");
             Assert.Equal("Facebook friends", Text("Tab0"));
+            Assert.Equal("Connect", Text("connectButton/connectButtonLabel"));
             Click(boot, "FacebookSubwindow/connectButton");
             Assert.True(boot.FramesUntil(() => Text("FacebookSubwindow/table/1/userNameLabel") == "Maria"), boot.Output);
+            Assert.Null(HostUi.Find("connectButtonLabel"));
+            Assert.Equal("Send gift", Text("table/1/sendButton/sendButtonLabel"));
+            Assert.Null(HostUi.Find("table/1/sentLabel"));
+            Assert.Null(HostUi.Find("table/3/sendButtonLabel"));
             Assert.Equal("Level 4", Text("FacebookSubwindow/table/2/level"));
             Assert.Equal(ColorUtils.HexToColor(GuiElementsModule.ColorScheme.GOLD), HostUi.Find("table/1/placeIcon").GetComponent<UISprite>().color);
             Assert.Null(HostUi.Find("table/3/sendButton"));
@@ -101,6 +106,7 @@ public class SocialTests : ServerTests
 
             Click(boot, "1/sendButton");
             Assert.True(boot.FramesUntil(() => model.Counters.limitCount == 6), boot.Output);
+            Assert.Equal("Gift sent", Text("1/sentLabel"));
             Assert.Contains("Facebook: app request \"A gift for you!\" to 100002", boot.Output);
             Assert.Contains("{\"to_user_id\":2002,\"cmd\":\"facebook_send_gift\"", serverLog_.ToString());
             Assert.False(maria.CanSendGift);
@@ -113,6 +119,26 @@ public class SocialTests : ServerTests
             var badge = Shared.Get<GameNotificationsManager>().Get(11);
             Push(boot, "player_data", "{\"fb_received_gift\": {\"from_user_id\": 2003, \"name\": \"Ivan\", \"level\": 4}}", () => badge.Value == 1);
             Assert.Equal("Ivan", model.Gifts[2003].name);
+        }
+    }
+
+    [Fact]
+    public void APushedGiftRaisesTheSocialBadgeAndTheTabsButtonTakesTheGifts()
+    {
+        using (var boot = BootSynced())
+        {
+            Shared.Get<GameModel>().CurrentGameHudState = 1;
+            var badge = Shared.Get<GameNotificationsManager>().Get(11);
+            Push(boot, "fb_received_gift", "{\"from_user_id\": 2003, \"name\": \"Ivan\", \"level\": 4}", () => badge.Value == 1);
+            Assert.Equal("1", Text("SocialButtonHud/notificationContainer/FUINotification/label"));
+
+            Click(boot, "SocialButtonHud/button");
+            Assert.Equal("Take all gifts", Text("takeGiftsButton/takeGiftsButtonLabel"));
+            Click(boot, "takeGiftsButton");
+            Assert.True(boot.FramesUntil(() => badge.Value == 0), boot.Output);
+            Assert.Contains("{\"cmd\":\"facebook_take_gifts\"", serverLog_.ToString());
+            Assert.Empty(Shared.Get<FacebookFriendsModel>().Gifts);
+            Assert.Null(HostUi.Find("takeGiftsButton"));
         }
     }
 
@@ -191,33 +217,27 @@ public class SocialTests : ServerTests
     }
 
     [Fact]
-    public void StatisticsEventsReachTheFlaggedAnalyticsWithTheValuesTheirForwardersBuild()
+    public void ALevelUpAndTheFirstDeathReachTheAnalyticsWithTheirValues()
     {
-        try
+        using (var boot = BootSynced())
         {
-            using (var boot = BootSynced())
-            {
-                Assert.Contains("AppsFlyer: event af_app_project {", boot.Output);
-                StatisticsData.values["PLAYER_LEVEL"] = () => "3";
-                StatisticsData.values["SESSIONS_COUNT"] = () => "2";
-                Statistics.Report(61);
-                Assert.Contains("[Statistics]: Flurry: Log event: LevelUp isTimed: False with parameters", boot.Output);
-                var levelUp = boot.Output.Substring(boot.Output.IndexOf("AppsFlyer: event af_level_up {"));
-                levelUp = levelUp.Substring(0, levelUp.IndexOf('}'));
-                Assert.Contains("af_player_level: 3", levelUp);
-                Assert.Contains("af_sessions_count: 2", levelUp);
+            Assert.Contains("AppsFlyer: event af_app_project {", boot.Output);
+            Assert.Contains("[Statistics]: Flurry: Set unique user id: p1", boot.Output);
+            Assert.Equal("p1", Shared.Get<LoginModel>().PersId);
 
-                Statistics.Report(67);
-                Statistics.Report(12345);
-                Assert.Contains("[Statistics]: Flurry: Log event: social_auth_stopped isTimed: False", boot.Output);
-                Assert.DoesNotContain("social_auth_stopped {", boot.Output);
-                Assert.DoesNotContain("12345", boot.Output);
+            server_.SetLevel("p1", 4);
+            Shared.Get<ISyncOnlineController>().SendSync("test");
+            Assert.True(boot.FramesUntil(() => boot.Output.Contains("AppsFlyer: event af_level_up {")), boot.Output);
+            Assert.Contains("[Statistics]: Flurry: Log event: LevelUp isTimed: False with parameters", boot.Output);
+            Assert.Contains("af_level_up {af_player_level: 4", boot.Output);
+
+            for (var i = 0; i < 2; i++)
+            {
+                Push(boot, "death", "{\"pers_id\": \"p1\", \"reason\": \"water\"}", () => Shared.Get<PlayerModule.MyPlayer.MyPlayerModel>().model.IsDead);
+                Push(boot, "ready", "{\"health\": 100, \"position\": {\"x\": 64, \"y\": 33, \"z\": 64}}", () => !Shared.Get<PlayerModule.MyPlayer.MyPlayerModel>().model.IsDead);
             }
-        }
-        finally
-        {
-            StatisticsData.values.Remove("PLAYER_LEVEL");
-            StatisticsData.values.Remove("SESSIONS_COUNT");
+            Assert.Contains("[Statistics]: Flurry: Log event: FirstDeath isTimed: False with parameters", boot.Output);
+            Assert.Equal(1, Count(boot.Output, "AppsFlyer: event af_first_death {af_player_level: 4, af_death_reason: Water, af_killer_mob_id: 0}"));
         }
     }
 }

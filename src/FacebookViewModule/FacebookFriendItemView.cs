@@ -68,6 +68,8 @@ namespace FacebookViewModule
             // Permission hides the button entirely, while the daily limit below only greys it out;
             // both are refreshed on every update.
             hierarchy_.sendButton.gameObject.SwitchActive(friend_.CanSendGift);
+            // The sent mark stands where the button was: a friend with a game account sent a gift this period.
+            hierarchy_.sentLabel.gameObject.SwitchActive(friend_.userId > 0 && !friend_.CanSendGift);
 
             ButtonsUtil.ChangeVisualState(hierarchy_.sendButton, !facebookFriendsModel_.LimitReached);
 

@@ -10,7 +10,8 @@ namespace GameServer
 	/// Starts the server on 127.0.0.1 (by default on the ports the game's settings ship) and logs
 	/// what it receives. Lines on standard input: "push CMD {json}" sends a push to every TCP player,
 	/// "match MAP MODE SECONDS CRITICAL" sets the PvP match the players who connect after join,
-	/// "kill PERS_ID" scores a kill for the player, "finish" ends the match, "quit" stops. Without standard input it runs until it is stopped.
+	/// "kill PERS_ID" scores a kill for the player, "level PERS_ID N" sets a player's level (its next sync
+	/// gives it), "finish" ends the match, "quit" stops. Without standard input it runs until it is stopped.
 	/// </summary>
 	public static class Program
 	{
@@ -46,6 +47,10 @@ namespace GameServer
 					else if (parts[0] == "kill" && parts.Length > 1)
 					{
 						server.Match?.Kill(parts[1]);
+					}
+					else if (parts[0] == "level" && parts.Length > 2)
+					{
+						server.SetLevel(parts[1], int.Parse(parts[2]));
 					}
 					else if (parts[0] == "finish")
 					{

@@ -255,6 +255,21 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// Sets the level of the player connected over TCP with the pers_id; its next sync gives it.
+		/// </summary>
+		public void SetLevel(string persId, int level)
+		{
+			Player player;
+			if (ConnectedPlayers().TryGetValue(persId, out player))
+			{
+				lock (player)
+				{
+					player.Node["exp_level"]["level"] = level;
+				}
+			}
+		}
+
+		/// <summary>
 		/// The players connected over TCP, by their pers_id.
 		/// </summary>
 		private Dictionary<string, Player> ConnectedPlayers()
