@@ -26,6 +26,7 @@ public static class Program
         var busyUntilFrame = 0;
         var busyUntilTime = 0.0;
         Action release = null;
+        Action<double> drag = null;
         while (true)
         {
             var now = clock.Elapsed.TotalSeconds;
@@ -36,7 +37,9 @@ public static class Program
             {
                 release();
                 release = null;
+                drag = null;
             }
+            drag?.Invoke(now);
 
             string line;
             if (release == null && Time.frameCount >= busyUntilFrame && now >= busyUntilTime && lines_.TryTake(out line))
@@ -58,10 +61,27 @@ public static class Program
                         busyUntilTime = now + double.Parse(argument, CultureInfo.InvariantCulture);
                         break;
                     case "key":
-                        var key = (KeyCode) Enum.Parse(typeof(KeyCode), argument, true);
+                        var keyParts = argument.Split(' ');
+                        var key = (KeyCode) Enum.Parse(typeof(KeyCode), keyParts[0], true);
                         EngineHost.SetKey(key, true);
+                        if (keyParts.Length > 1)
+                        {
+                            busyUntilTime = now + double.Parse(keyParts[1], CultureInfo.InvariantCulture);
+                            release = () => EngineHost.SetKey(key, false);
+                            break;
+                        }
                         EngineHost.RunFrame(0f);
                         EngineHost.SetKey(key, false);
+                        break;
+                    case "drag":
+                        var ends = Array.ConvertAll(argument.Split(' '), value => float.Parse(value, CultureInfo.InvariantCulture));
+                        var from = new Vector3(ends[0], ends[1], 0f);
+                        var to = new Vector3(ends[2], ends[3], 0f);
+                        var started = now;
+                        EngineHost.SetMouse(from, true);
+                        busyUntilTime = now + ends[4];
+                        drag = at => EngineHost.SetMouse(Vector3.Lerp(from, to, (float) ((at - started) / ends[4])), true);
+                        release = () => EngineHost.SetMouse(to, false);
                         break;
                     case "screen":
                         Console.Write(HostUi.Screen());

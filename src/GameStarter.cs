@@ -17,6 +17,7 @@ public class GameStarter : MonoBehaviour
     private SharedSystemController system_;
     private BatchQueuesManager loading_;
     private WindowsModule.WindowCloseButtonController closeButton_;
+    private MyPlayerInput.PersonInputController movement_;
 
     public event Action Loaded;
 
@@ -60,6 +61,7 @@ public class GameStarter : MonoBehaviour
     private void Update()
     {
         SolleTo.Utils.ThreadPool.Proxy.InvokeUpdate();
+        movement_?.Update();
     }
 
     private void OnDestroy()
@@ -356,6 +358,9 @@ public class GameStarter : MonoBehaviour
         StatsModule.StatsModuleController.InitModule(location, false);
         AddObjectsFinder(location);
         system_.InitContexts(location, (int) GameContext.Hud, (int) GameContext.Online);
+        // My player walks in the location with its body, turned by the player's camera.
+        movement_ = new MyPlayerInput.FirstPersonInputController(Shared.Get<PlayerModule.MyPlayer.MyPlayerModel>().model.visual.Transform,
+            Shared.Get<PlayerCameraModule.PlayerCameraManager>().Transform);
         AddCombatHud();
         AddMatch();
         // In the location the game asks for the play HUD (state 1 of the shipped HUD state matrix).
@@ -435,6 +440,7 @@ public class GameStarter : MonoBehaviour
             return;
         }
         var location = (int) GameContext.Location;
+        movement_ = null;
         system_.DisposeCurrent();
         Shared.Get<GameModel>().stateCompleted.Value = false;
         if (relocation)

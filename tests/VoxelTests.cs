@@ -226,12 +226,12 @@ public class VoxelTests : ServerTests
             var arrow = Shared.Get<TargetDesignation3DManager>();
             Assert.True(arrow.Arrow.ready);
             var pointer = Shared.Get<PlayerCameraModule.PlayerCameraManager>().Transform.GetComponentInChildren<TargetDesignation3DModelHolder>(true).transform;
-            model.target = new Vector3(80, 50, 64);
+            model.target = new Vector3(80, 33, 64);
             boot.Frames(60);
             Assert.InRange(pointer.eulerAngles.y, 85f, 95f);
             Assert.InRange(Vector3.Distance(arrow.ArrowModel.screenPosition, pointer.localPosition), 0f, 0.05f);
 
-            me.Position = new Vector3(78, 50, 64);
+            me.Position = new Vector3(78, 33, 64);
             boot.Frames(60);
             Assert.True(model.hiddenByDistance);
             Assert.InRange(Vector3.Distance(arrow.ArrowModel.hiddenPosition, pointer.localPosition), 0f, 0.05f);

@@ -1,6 +1,4 @@
-using PlayerAttachedModels;
 using PlayerCameraModule;
-using PlayerErrorModule;
 using UnityEngine;
 using SolleTo.Infrastructure;
 

@@ -2,8 +2,9 @@ namespace MyPlayerInput
 {
     /// <summary>
     /// Whether the player's input reaches the player: the UI turns it off while a window is open,
-    /// the game state while the game is locked. Also the jump asked for by the controls, and
-    /// whether the pointer turns the camera.
+    /// the game state while the game is locked. Also the jump asked for by the controls, whether
+    /// the pointer turns the camera, and whether the weapon in hand may sway as the player moves
+    /// (not while it acts).
     /// </summary>
     public class MyPlayerInputModel : SharedObject
     {
@@ -14,6 +15,8 @@ namespace MyPlayerInput
         public bool jumpingPending;
 
         public bool rotateEnabled = true;
+
+        public bool weaponSlopeEnabled;
 
         public float moveSpeed { get { return MyPlayerInputContentMap.PlayerSettings.moveSpeed; } }
     }

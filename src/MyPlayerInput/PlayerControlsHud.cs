@@ -6,13 +6,14 @@ namespace MyPlayerInput
 {
 	/// <summary>
 	/// The player's controls on the HUD: the action button and its alternative, the jump button,
-	/// and the aim and reload buttons, shown as the HUD state allows.
+	/// the aim and reload buttons, and the move joystick, shown as the HUD state allows.
 	/// </summary>
 	public class PlayerControlsHud : HeadUpDisplay
 	{
 		public readonly ActionButtonHierarchy actionButton;
 		public readonly ActionButtonHierarchy actionAltButton;
 		public readonly ActionButtonHierarchy jumpButton;
+		public readonly MoveJoystickHierarchy moveJoystick;
 
 		private readonly UIButton aimButton_;
 		private readonly ReloadButtonHierarchy reloadButton_;
@@ -29,11 +30,12 @@ namespace MyPlayerInput
 			jumpButton = prefabsManager.InstantiateNGUIIn<ActionButtonHierarchy>(PrefabNamesNGUI.UIJumpButton, area.JumpButtonContainer.gameObject);
 			aimButton_ = prefabsManager.InstantiateNGUIIn<UIButton>(PrefabNamesNGUI.UIAimButton, area.AimButtonContainer.gameObject);
 			reloadButton_ = prefabsManager.InstantiateNGUIIn<ReloadButtonHierarchy>(PrefabNamesNGUI.UIReloadButton, area.Ability2Container.gameObject);
+			moveJoystick = prefabsManager.InstantiateNGUIIn<MoveJoystickHierarchy>(PrefabNamesNGUI.UIMoveJoystick, area.MoveJoystickContainer.gameObject);
 
 			ButtonSet.Up(aimButton_, () => AimButtonClicked.SafeInvoke(), ButtonSetGroup.Hud);
 			reloadButton_.click.Clicked += HandleReloadClicked;
 			hudStateSwitcher.Register(MyPlayerInputUiElements.PLAYER_CONTROLLER, actionButton.gameObject, actionAltButton.gameObject,
-				jumpButton.gameObject, aimButton_.gameObject, reloadButton_.gameObject);
+				jumpButton.gameObject, aimButton_.gameObject, reloadButton_.gameObject, moveJoystick.gameObject);
 		}
 
 		/// <summary>
@@ -63,7 +65,7 @@ namespace MyPlayerInput
 		{
 			AimButtonClicked = null;
 			ReloadButtonClicked = null;
-			foreach (Component part in new Component[] { actionButton, actionAltButton, jumpButton, aimButton_, reloadButton_ })
+			foreach (Component part in new Component[] { actionButton, actionAltButton, jumpButton, aimButton_, reloadButton_, moveJoystick })
 			{
 				if (part != null)
 				{

@@ -1,6 +1,8 @@
 using System;
+using NativeAmf;
 using Online;
 using PlayerModule;
+using PlayerModule.MyPlayer;
 using RemoteData;
 using RemoteDataModule;
 using SolleTo.Utils;
@@ -12,12 +14,13 @@ namespace PrimePlayers
     /// Keeps the other players in PlayerModelsHolder as the server reports them: a player_in push
     /// adds the player (or refreshes one already there), a player_exit push removes it. Each
     /// players_update push is handed on as ActorsStatusChanged; NetworkUpdating ticks the senders at
-    /// the network send tick.
+    /// the network send tick, at which the local player's state goes to the server as it changes.
     /// </summary>
     public class NetworkPlayersManager : OnlineMessengerApi, IPlayersOnline
     {
         private PlayerModelsHolder playersHolder_;
         private UnityTimer tick_;
+        private OptimalOnlineEntity myPlayer_;
 
         public event Action NetworkUpdating;
 
@@ -32,6 +35,8 @@ namespace PrimePlayers
             tick_ = GetSharedObject<UnityTimerManager>().SetTimer(OnlineModule.OnlineContentMap.OnlineModule.networkPlayerSendTick);
             tick_.repeat = true;
             tick_.Completed += () => NetworkUpdating.SafeInvoke();
+            myPlayer_ = new OptimalOnlineEntity(GetSharedObject<MyPlayerModel>().model);
+            NetworkUpdating += SendMyPlayer;
         }
 
         public override void Dispose()
@@ -43,6 +48,16 @@ namespace PrimePlayers
         public void InvokePlayersUpdate(PlayersUpdateMessage message)
         {
             ActorsStatusChanged.SafeInvoke(message);
+        }
+
+        private void SendMyPlayer()
+        {
+            AmfPtr? state;
+            bool important;
+            if (OptimalOnlineEntity.ConvertOptimal(myPlayer_, out state, out important))
+            {
+                Send(new PlayerStateCommand(state.Value));
+            }
         }
 
         private void HandlePlayerIn(PlayerInMessage message)

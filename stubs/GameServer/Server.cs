@@ -200,7 +200,7 @@ namespace GameServer
 		/// <summary>
 		/// The answer to a command, with its seq: the sync gets the player's node, the ammo commands the
 		/// player's weapons, the shop's and the fight's commands what Shop and Combat answer, any other
-		/// command an empty answer.
+		/// command an empty answer (a player_state moves the player to the place it gives).
 		/// </summary>
 		internal JsonObject Answer(Player player, JsonObject request)
 		{
@@ -232,6 +232,13 @@ namespace GameServer
 						break;
 					case string facebook when Facebook.Handles(facebook):
 						answer = Facebook.Answer(player, request);
+						break;
+					case "player_state":
+						foreach (var axis in request["p"]?.AsObject() ?? new JsonObject())
+						{
+							player.Node["position"][axis.Key] = axis.Value.DeepClone();
+						}
+						answer = new JsonObject();
 						break;
 					case "priv_voxel_destroy":
 						player.DestroyPrivVoxel(request);

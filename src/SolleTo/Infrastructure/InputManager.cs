@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using HudSystem;
 using MyPlayerInput;
 using UnityEngine;
 
@@ -8,8 +9,9 @@ namespace SolleTo.Infrastructure
     /// <summary>
     /// Turns the engine's touches into input instances: PointerDown for each new touch, then its
     /// click utility pressed, moved along and released with it. Touches on the screen outside the
-    /// UI are in the rotate zone, and their moves turn the camera through MobileInput. No touch
-    /// starts while the player's input is off.
+    /// UI are in the rotate zone, and their moves turn the camera through MobileInput; a touch that
+    /// starts on the shown move joystick is on the UI and walks, by how far it has gone from where
+    /// it began. No touch starts while the player's input is off.
     /// </summary>
     public class InputManager : SharedObject
     {
@@ -17,6 +19,7 @@ namespace SolleTo.Infrastructure
         private UnityEvent unityEvent_;
         private InputModel model_;
         private MyPlayerInputModel playerInput_;
+        private float joystickRadius_ = 1f;
 
         public event EventHandler<InputEventArgs> PointerDown;
 
@@ -44,6 +47,7 @@ namespace SolleTo.Infrastructure
         private void Update()
         {
             var drag = Vector2.zero;
+            var move = Vector2.zero;
             for (int i = 0; i < Input.touchCount; i++)
             {
                 Touch touch = Input.GetTouch(i);
@@ -67,19 +71,25 @@ namespace SolleTo.Infrastructure
                     {
                         drag += touch.deltaPosition;
                     }
+                    else if (instance.type == MobileInputType.Move)
+                    {
+                        move = (touch.position - instance.StartPressPosition) / joystickRadius_;
+                    }
                 }
             }
             if (MobileInput != null)
             {
                 MobileInput.SetDrag(drag);
+                MobileInput.SetMove(move);
             }
         }
 
         private void Begin(Touch touch)
         {
-            var instance = new InputInstance(false, touch.fingerId)
+            var onJoystick = OnMoveJoystick(touch.position);
+            var instance = new InputInstance(onJoystick, touch.fingerId)
             {
-                type = MobileInputType.Rotate,
+                type = onJoystick ? MobileInputType.Move : MobileInputType.Rotate,
                 StartPressPosition = touch.position,
                 CurrentPosition = touch.position
             };
@@ -87,6 +97,27 @@ namespace SolleTo.Infrastructure
             model_.CurrentInstance = instance;
             PointerDown.SafeInvoke(this, new InputEventArgs { touch = instance });
             instance.ClickUtility.Press();
+        }
+
+        /// <summary>
+        /// Whether the point is on the touch area of the move joystick the controls show; it keeps
+        /// the joystick's radius. The UI root draws one unit a pixel, its origin at the screen's
+        /// centre.
+        /// </summary>
+        private bool OnMoveJoystick(Vector2 point)
+        {
+            PlayerControlsHud controls;
+            if (!GuiModuleHolder.TryGet(out controls) || controls.moveJoystick == null || !controls.moveJoystick.gameObject.activeInHierarchy)
+            {
+                return false;
+            }
+            var widget = controls.moveJoystick.widget;
+            var centre = new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
+            var corners = widget.worldCorners;
+            var min = widget.transform.root.InverseTransformPoint(corners[0]) + centre;
+            var max = widget.transform.root.InverseTransformPoint(corners[2]) + centre;
+            joystickRadius_ = controls.moveJoystick.foundation.width * 0.5f;
+            return point.x >= min.x && point.x <= max.x && point.y >= min.y && point.y <= max.y;
         }
     }
 }

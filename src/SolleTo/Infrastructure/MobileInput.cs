@@ -4,7 +4,8 @@ namespace SolleTo.Infrastructure
 {
     /// <summary>
     /// The camera turn asked for by touches in the rotate zone: the pixels they moved this frame
-    /// times the touch sensitivity.
+    /// times the touch sensitivity. Move is the walk the touch on the move joystick asks for: how
+    /// far it is from where it began, in joystick radii, at most one.
     /// </summary>
     public class MobileInput
     {
@@ -12,9 +13,16 @@ namespace SolleTo.Infrastructure
 
         public Vector2 Rotation { get; private set; }
 
+        public Vector2 Move { get; private set; }
+
         internal void SetDrag(Vector2 pixels)
         {
             Rotation = pixels * touchSensitivity;
+        }
+
+        internal void SetMove(Vector2 radii)
+        {
+            Move = radii.sqrMagnitude > 1f ? radii.normalized : radii;
         }
     }
 }
