@@ -254,7 +254,8 @@ public class GameStarter : MonoBehaviour
 
     /// <summary>
     /// The item windows (the goal item window that shows an item asked for), the goals they set, the
-    /// tutorial's flags they read (the match's widgets too), and the requirement on the selected artikul.
+    /// tutorial's flags they read (the match's widgets too), and the requirement on the selected artikul;
+    /// the inventory window with the HUD button that opens it.
     /// </summary>
     private static void AddItems()
     {
@@ -262,6 +263,7 @@ public class GameStarter : MonoBehaviour
         Shared.Add<GoalsModule.GoalsManager>(game);
         Shared.Add<LastCraftGame.TutorialPermanentController>(game);
         Shared.Add<CraftModule.CraftController>(game);
+        Shared.Add<InventoryViewModule.InventoryViewController>(game);
         Shared.Get<SolleTo.Requirements.RequirementModel>().AddRequirement(new PlayerModule.MyPlayer.SelectMiravexRequirement());
     }
 

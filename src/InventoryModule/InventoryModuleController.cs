@@ -1,8 +1,9 @@
 namespace InventoryModule
 {
 	/// <summary>
-	/// Adds the inventory model to the game context, and looks artikuls up by id. A weapon is an
-	/// artikul of the weapon or the instrument type (both hit); the bare hand is a weapon too.
+	/// Adds the inventory model, which is the inventory's logic too, to the game context, and looks
+	/// artikuls up by id. A weapon is an artikul of the weapon or the instrument type (both hit); the
+	/// bare hand is a weapon too.
 	/// </summary>
 	public class InventoryModuleController : ModuleController
 	{
@@ -11,7 +12,7 @@ namespace InventoryModule
 			switch (context)
 			{
 				case Context.Game:
-					Shared.Add<InventoryModel>(context);
+					Shared.AddAlias<InventoryModel, IInventoryLogic>(context);
 					break;
 			}
 		}

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using InventoryModule;
+using PlayerModule.MyPlayer;
 using UnityEngine;
 
 namespace InventoryViewModule
@@ -6,15 +10,20 @@ namespace InventoryViewModule
     /// <summary>
     /// The belt strip a window shows at its bottom: a widget built into a holder, its top edge
     /// topAnchor above the holder's bottom, with its own panel unless RemovePanel was called
-    /// before Build. Its slots are laid out as slotViewType.
+    /// before Build. Shown, it holds a slot of slotViewType for each belt slot ('p') of the slot
+    /// sync, in slot order; a click on one puts its artikul in the player's hand (the bare hand for
+    /// an empty slot).
     /// </summary>
     public class BeltHud : IDisposable
     {
+        private const char BeltSlotType = 'p';
+
         public int topAnchor;
         public SlotViewType slotViewType;
 
         private bool ownPanel_ = true;
         private GameObject root_;
+        private readonly List<SlotController> slots_ = new List<SlotController>();
 
         /// <summary>
         /// Draws the belt in the holder's panel instead of a panel of its own.
@@ -40,15 +49,47 @@ namespace InventoryViewModule
             if (root_ != null)
             {
                 root_.SetActive(visible);
+                if (visible)
+                {
+                    ShowSlots();
+                }
             }
         }
 
         public void Dispose()
         {
+            ClearSlots();
             if (root_ != null)
             {
                 UnityEngine.Object.Destroy(root_);
             }
+        }
+
+        private void ShowSlots()
+        {
+            ClearSlots();
+            InventorySlotsSyncModel inventory;
+            SyncModelsManager.Get(out inventory);
+            foreach (var slot in inventory.Slots.Values.Where(slot => slot.slotType == BeltSlotType).OrderBy(slot => slot.slotNum))
+            {
+                var controller = new SlotController(slotViewType, new SlotModel { ArtikulId = slot.artikulId, slotType = slot.slotType }, root_.transform);
+                controller.Clicked += HandleSlotClicked;
+                slots_.Add(controller);
+            }
+        }
+
+        private void ClearSlots()
+        {
+            foreach (var slot in slots_)
+            {
+                slot.Dispose();
+            }
+            slots_.Clear();
+        }
+
+        private static void HandleSlotClicked(SlotController slot)
+        {
+            Shared.Get<MyPlayerModel>().model.SelectedArtikul = slot.Model.IsEmpty ? InventoryContentMap.CraftSettings.handArtikul.Id : slot.Model.ArtikulId;
         }
     }
 }

@@ -6,7 +6,8 @@ using UnityEngine;
 namespace InventoryViewModule
 {
     /// <summary>
-    /// Shows one slot model in a slot view of the given type; Clicked fires when the slot is clicked.
+    /// Shows one slot model in a slot view of the given type, unlocked until its window marks it;
+    /// Clicked fires when the slot is clicked.
     /// </summary>
     public class SlotController : IDisposable
     {
@@ -17,6 +18,7 @@ namespace InventoryViewModule
             prefabsManager.Load(PrefabHolders.InventoryViewModule);
             View = prefabsManager.InstantiateNGUIIn<SlotView>(viewType == SlotViewType.Big ? PrefabNamesNGUI.UiUniBigSlot : PrefabNamesNGUI.UiUniSlot, parent != null ? parent.gameObject : null);
             ButtonSet.Up(View.button, () => Clicked.SafeInvoke(this), HudSystem.ButtonSetGroup.InWindow);
+            View.goLockedIcon_.SetActive(false);
             Redraw();
         }
 

@@ -7,6 +7,7 @@ namespace WindowsModule
     {
         AccountLink,
         AccountLinkSelect,
-        WorldMap
+        WorldMap,
+        Inventory
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using DG.Tweening;
 using GuiElementsModule;
 using HudSystem;
 using NguiTools;
@@ -73,6 +74,15 @@ namespace WindowsModule
                 ButtonsUtil.ChangeVisualState(tabs_[i], i == index);
             }
             UpdateVisibility(visible_);
+        }
+
+        /// <summary>
+        /// Fades the tab's button out and in a few times, to draw the eye to it.
+        /// </summary>
+        public void BlinkTab(int index)
+        {
+            var widget = tabs_[index].GetComponent<UIWidget>();
+            DOTween.To(() => widget.alpha, alpha => widget.alpha = alpha, 0.3f, 0.2f).SetLoops(4, LoopType.Yoyo);
         }
 
         public void UpdateVisibility(bool visible)

@@ -15,7 +15,8 @@ namespace UnityEngine
     /// empty lines and lines starting with '#' are skipped). A value for a GameObject, Component or other asset field
     /// is a Resources path (or a path beside this prefab), for an array or List field a comma-separated list of them;
     /// other values are parsed as int, float, bool, string or enum. Like Unity's deserialization, null strings,
-    /// arrays, lists and [Serializable] class fields of the components become empty ones.
+    /// arrays, lists and [Serializable] class fields of the components become empty ones. A line whose type is
+    /// "Child/Type" puts the component on the root's child of that name (made if missing).
     /// </summary>
     internal static class PrefabLoader
     {
@@ -57,14 +58,27 @@ namespace UnityEngine
                     continue;
                 }
                 List<string> tokens = Tokenize(line);
+                GameObject target = root;
+                int slash = tokens[0].LastIndexOf('/');
+                if (slash > 0)
+                {
+                    string child = tokens[0].Substring(0, slash);
+                    target = root.transform.Find(child)?.gameObject;
+                    if (target == null)
+                    {
+                        target = new GameObject(child, false);
+                        target.transform.SetParentSilently(root.transform, false);
+                    }
+                    tokens[0] = tokens[0].Substring(slash + 1);
+                }
                 Type type = FindType(tokens[0]);
                 if (type == null || !typeof(Component).IsAssignableFrom(type))
                 {
                     Debug.LogError(source + ":" + (n + 1) + ": unknown component type " + tokens[0]);
                     continue;
                 }
-                Component existing = root.GetComponent(type);
-                Component component = existing != null && existing.GetType() == type ? existing : root.AddComponent(type);
+                Component existing = target.GetComponent(type);
+                Component component = existing != null && existing.GetType() == type ? existing : target.AddComponent(type);
                 FillDefaults(component, 0);
                 for (int i = 1; i < tokens.Count; i++)
                 {
@@ -75,7 +89,8 @@ namespace UnityEngine
 
         /// <summary>
         /// Gives each unset GameObject or Component field of a freshly instantiated prefab component a blank child
-        /// named after the field, carrying a component of the field's type (whose own unset fields get the same, a few levels deep).
+        /// named after the field, carrying a component of the field's type (whose own unset fields get the same, a few levels deep);
+        /// a child of that name that the prefab file made is taken instead of a blank one.
         /// </summary>
         internal static void AddBlankChildren(Component component, int depth)
         {
@@ -92,8 +107,12 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                var child = new GameObject(f.Name, false);
-                child.transform.SetParentSilently(component.transform, false);
+                GameObject child = component.transform.Find(f.Name)?.gameObject;
+                if (child == null)
+                {
+                    child = new GameObject(f.Name, false);
+                    child.transform.SetParentSilently(component.transform, false);
+                }
                 object value;
                 if (isGameObject)
                 {
@@ -102,6 +121,10 @@ namespace UnityEngine
                 else if (type == typeof(Transform))
                 {
                     value = child.transform;
+                }
+                else if (child.GetComponent(type) != null)
+                {
+                    value = child.GetComponent(type);
                 }
                 else
                 {
