@@ -77,7 +77,15 @@ public class InventoryTests : ServerTests
             var refused = new List<int>();
             Shared.Get<ExceptionsManager>().AddHandler(args => { refused.Add(args.id); return true; }, ExcMap.VOXEL_INTERACTION_FORBIDDEN_BUILD_BY_REGION, ExcMap.VOXEL_INTERACTION_FORBIDDEN_DIG_BY_REGION);
             HoldKey(boot, KeyCode.D, 218);
-            HoldKey(boot, KeyCode.W, 218);
+            // North on the move joystick, held long: a touch on it walks and never digs.
+            var digs = serverLog_.ToString().Split("priv_voxel_destroy").Length;
+            EngineHost.SetMouse(new Vector3(640, 360, 0), true);
+            boot.Frames(1);
+            EngineHost.SetMouse(new Vector3(640, 460, 0), true);
+            boot.Frames(218);
+            EngineHost.SetMouse(new Vector3(640, 460, 0), false);
+            boot.Frames(8);
+            Assert.Equal(digs, serverLog_.ToString().Split("priv_voxel_destroy").Length);
             Assert.InRange(Shared.Get<MyPlayerModel>().model.Position.x, 98f, 110f);
             Assert.InRange(Shared.Get<MyPlayerModel>().model.Position.z, 98f, 110f);
             Touch(boot, 0.5f);
