@@ -18,6 +18,7 @@ public class GameStarter : MonoBehaviour
     private BatchQueuesManager loading_;
     private WindowsModule.WindowCloseButtonController closeButton_;
     private bool http_;
+    private MyPlayerInput.PersonInputController movement_;
 
     /// <summary>
     /// Starts in the Editor state (the voxel editor) in place of the map's own; the host sets it from
@@ -75,6 +76,7 @@ public class GameStarter : MonoBehaviour
     private void Update()
     {
         SolleTo.Utils.ThreadPool.Proxy.InvokeUpdate();
+        movement_?.Update();
     }
 
     private void OnDestroy()
@@ -281,7 +283,8 @@ public class GameStarter : MonoBehaviour
 
     /// <summary>
     /// The item windows (the goal item window that shows an item asked for), the goals they set, the
-    /// tutorial's flags they read (the match's widgets too), and the requirement on the selected artikul.
+    /// tutorial's flags they read (the match's widgets too), and the requirement on the selected artikul;
+    /// the inventory window with the HUD button that opens it.
     /// </summary>
     private static void AddItems()
     {
@@ -289,6 +292,7 @@ public class GameStarter : MonoBehaviour
         Shared.Add<GoalsModule.GoalsManager>(game);
         Shared.Add<LastCraftGame.TutorialPermanentController>(game);
         Shared.Add<CraftModule.CraftController>(game);
+        Shared.Add<InventoryViewModule.InventoryViewController>(game);
         Shared.Get<SolleTo.Requirements.RequirementModel>().AddRequirement(new PlayerModule.MyPlayer.SelectMiravexRequirement());
     }
 
@@ -388,6 +392,9 @@ public class GameStarter : MonoBehaviour
         StatsModule.StatsModuleController.InitModule(location, http_);
         AddObjectsFinder(location);
         system_.InitContexts(location, (int) GameContext.Hud, (int) GameContext.Online);
+        // My player walks in the location with its body, turned by the player's camera.
+        movement_ = new MyPlayerInput.FirstPersonInputController(Shared.Get<PlayerModule.MyPlayer.MyPlayerModel>().model.visual.Transform,
+            Shared.Get<PlayerCameraModule.PlayerCameraManager>().Transform);
         AddCombatHud();
         AddMatch();
         // In the location the game asks for the play HUD (state 1 of the shipped HUD state matrix).
@@ -467,6 +474,7 @@ public class GameStarter : MonoBehaviour
             return;
         }
         var location = (int) GameContext.Location;
+        movement_ = null;
         system_.DisposeCurrent();
         Shared.Get<GameModel>().stateCompleted.Value = false;
         if (relocation)
