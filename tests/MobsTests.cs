@@ -119,6 +119,8 @@ public class MobsTests : ServerTests
             Assert.True(boot.FramesUntil(() => groupKills.Complete), boot.Output);
             Assert.Equal(2, kills.CurrentValue);
             Assert.False(Shared.Get<PlayerModelsHolder>().Models.ContainsKey("mob1"));
+            // The requirements_update push is the sync model's, with no handler missing.
+            Assert.DoesNotContain("No handler", boot.Output);
         }
     }
 
@@ -135,6 +137,7 @@ public class MobsTests : ServerTests
             Assert.Same(wolf, body.GetComponentInChildren<PlayerModelHolder>().Model);
             Assert.Equal(5f, wolf.stats.GetOrAddStat("damage").Value);
             Assert.Equal(10, ((MobModel) wolf.mob).SelectedWeapon);
+            Assert.Equal(10, wolf.SelectedArtikul);
 
             var ai = ((MobModel) wolf.mob).AIModel;
             ai.DialogueTargetPlayer = Shared.Get<MyPlayerModel>().model;

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using InteractiveInputModule;
+using InteractiveObjectDetectorModule;
+using PlayerModule.MyPlayer;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -9,12 +12,15 @@ namespace LootModule
     /// The loots of the location: a drop lies as a blank placeholder at its place, a chest's loot
     /// stays with its map object. Opening a loot shows the loot pack window, whose takes go out as
     /// LootChanged (MyPlayerTaken); opening a private chest is handed on as PrivChestLootInteracted.
+    /// The player's Activate opens the nearest drop within the interaction distance.
     /// </summary>
     public class LootManager : SharedObject
     {
         private readonly List<LootModel> loots_ = new List<LootModel>();
         private readonly Dictionary<LootModel, GameObject> views_ = new Dictionary<LootModel, GameObject>();
         private LootPackWindow window_;
+        private InteractiveInputModel inputModel_;
+        private MyPlayerModel myPlayerModel_;
 
         public event Action<LootEventArgs> LootChanged;
         public event Action<int> PrivChestLootInteracted;
@@ -24,8 +30,16 @@ namespace LootModule
             get { return loots_; }
         }
 
+        public override void Init()
+        {
+            GetSharedObject(out inputModel_);
+            GetSharedObject(out myPlayerModel_);
+            inputModel_.InputActionChanged.Subscribe(HandleInputActionChanged);
+        }
+
         public override void Dispose()
         {
+            inputModel_?.InputActionChanged.Unsubscribe(HandleInputActionChanged);
             foreach (LootModel loot in loots_.ToArray())
             {
                 DestroyLoot(loot);
@@ -115,6 +129,29 @@ namespace LootModule
                 window_.Taken += HandleTaken;
             }
             window_.Show(loot);
+        }
+
+        private void HandleInputActionChanged()
+        {
+            if (inputModel_.InputAction != InputPlayerAction.Activate)
+            {
+                return;
+            }
+            float distance = InteractiveObjectDetectorContentMap.InteractiveObjectDetector.interactionDistance3D;
+            LootModel nearest = null;
+            foreach (LootModel drop in views_.Keys)
+            {
+                float dropDistance = Vector3.Distance(drop.spawnPosition, myPlayerModel_.model.Position);
+                if (dropDistance <= distance)
+                {
+                    distance = dropDistance;
+                    nearest = drop;
+                }
+            }
+            if (nearest != null)
+            {
+                Interact(new LootInteractionArgs { model = nearest });
+            }
         }
 
         private void HandleTaken(LootModel loot, LootItemModel[] items)

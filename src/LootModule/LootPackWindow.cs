@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using HudSystem;
 using InventoryModule;
+using PopUpModule;
 using UnityEngine;
 using WindowsModule;
 using Object = UnityEngine.Object;
@@ -10,10 +11,13 @@ namespace LootModule
 {
     /// <summary>
     /// The items of one loot, each a button (LootItem0, LootItem1 ...) that takes it, and a button
-    /// that takes them all; Taken says which were taken.
+    /// that takes them all; Taken says which were taken. An item with no backpack slot of its
+    /// artikul and no empty one is not taken: the full inventory message shows.
     /// </summary>
     public class LootPackWindow : GameWindow
     {
+        private static readonly char[] Backpack = { 'b' };
+
         private readonly LootPackWindowHierarchy hierarchy_;
         private readonly List<GameObject> rows_ = new List<GameObject>();
 
@@ -73,6 +77,16 @@ namespace LootModule
 
         private void Take(LootItemModel[] items)
         {
+            foreach (LootItemModel item in items)
+            {
+                ArtikulsEntries artikul;
+                if (InventoryContentMap.Artikuls.TryGetValue(item.artikulId, out artikul)
+                    && Shared.Get<InventoryRequirementUtils>().GetAmountOfSlotsNeededForItem(artikul, item.count, Backpack) > 0)
+                {
+                    Shared.Get<PopUpManager>().AddWarningMessage(Localisations.Get(LangMap.uiLootPackWindowFullInventory));
+                    return;
+                }
+            }
             if (items.Length > 0)
             {
                 Taken.SafeInvoke(Loot, items);

@@ -22,6 +22,8 @@ namespace MobsModule
 			InitStats();
 			InitEquipment();
 			InitWeapons();
+			// The weapon chosen from its entries is what the mob holds.
+			model.SelectedArtikul = mob_.SelectedWeapon;
 			if (!viewMode)
 			{
 				InitBehaviors();

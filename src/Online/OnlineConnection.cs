@@ -46,6 +46,11 @@ namespace Online
 			synced_ = synced;
 			messenger.Connected += () => sync_.SendSync("Connected");
 			messenger.MessageRecieved += args => GetSharedObject<SyncModelsManager>().Update(args.amf);
+			// The SyncModels' own pushes, which the update above reads: registered, they count as handled.
+			foreach (var push in new[] { "requirements_update", "money_update", "slot_update" })
+			{
+				messenger.AddCommandHandler<RemoteMessage>(push, message => { });
+			}
 			MessengerChanged.SafeInvoke(messenger);
 
 			var settings = OnlineContentMap.OnlineModule;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using LootModule;
 using MapsModule;
 using PlayerModule.MyPlayer;
 using ShapeInteractionModule;
@@ -9,8 +10,9 @@ namespace ShapesModule
 {
     /// <summary>
     /// The shapes of the location: each map object of the current map becomes a shape with its
-    /// components (hint, door, hologram, cast, click hint); on each fixed update a shape has the
-    /// player's focus while the player stands within its interaction distance and faces it.
+    /// components (hint, door, hologram, cast, click hint), a finished cast on one whose row gives
+    /// loot opening its chest; on each fixed update a shape has the player's focus while the player
+    /// stands within its interaction distance and faces it.
     /// </summary>
     public class ShapeManager : SharedObject
     {
@@ -20,6 +22,7 @@ namespace ShapesModule
         private const float FOCUS_ANGLE = 45f;
 
         private LocationModel locationModel_;
+        private LootManager lootManager_;
         private MyPlayerModel myPlayerModel_;
         private UnityEvent unityEvent_;
 
@@ -28,6 +31,7 @@ namespace ShapesModule
         public override void Init()
         {
             GetSharedObject(out locationModel_);
+            GetSharedObject(out lootManager_);
             GetSharedObject(out myPlayerModel_);
             GetSharedObject(out unityEvent_);
         }
@@ -47,6 +51,10 @@ namespace ShapesModule
                     shape.AddComponent(new ShapeHologramComponent());
                     shape.AddComponent(new ShapeCastActionComponent());
                     shape.AddComponent(new ShapeClickHintComponent());
+                    if (shape.HasLoot)
+                    {
+                        shape.Interacted += () => lootManager_.Interact(new LootInteractionArgs { mapObjectId = entry.Id, chest = true });
+                    }
                 }
             }
             unityEvent_.Subscribe(UnityEventType.FixedUpdate, UpdateFocus);
