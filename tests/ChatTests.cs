@@ -126,7 +126,7 @@ public class ChatTests : ServerTests
             model.EnableByGameMode = false;
             Assert.Null(HostUi.Find("FUIChatButton"));
             model.EnableByGameMode = true;
-            Assert.True(HostUi.Click("FUIChatButton/button"));
+            Assert.True(HostUi.Click("FUIChatButton"));
             boot.Frames(1);
             EngineHost.AddInputString("never sent");
             boot.Frames(1);
@@ -158,7 +158,7 @@ public class ChatTests : ServerTests
     /// </summary>
     private static void Say(Boot boot, string line)
     {
-        Assert.True(HostUi.Click("FUIChatButton/button"));
+        Assert.True(HostUi.Click("FUIChatButton"));
         boot.Frames(1);
         EngineHost.AddInputString(line);
         boot.Frames(1);

@@ -153,7 +153,7 @@ public class PvpTests : ServerTests
         {
             server_.Match.Kill("p1");
             server_.Match.Finish();
-            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("text \"Result victory\"")), HostUi.Screen());
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("text \"Victory\"")), HostUi.Screen());
             Assert.Contains(Shared.Get<SoundManager>().Playing, sound => sound.Sound.file == "battle_victory");
             boot.Frames(50);
             var banner = UnityEngine.Object.FindObjectOfType<MatchProgressWidgetModule.MatchResultLabelHierarchy>();
@@ -169,7 +169,7 @@ public class PvpTests : ServerTests
         {
             server_.Match.Kill("p2");
             server_.Match.Finish();
-            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("text \"Result defeat\"")), HostUi.Screen());
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("text \"Defeat\"")), HostUi.Screen());
             Assert.Contains(Shared.Get<SoundManager>().Playing, sound => sound.Sound.file == "battle_defeat");
             Assert.Contains("center\n        UIMediumWideButton \"OK\"", HostUi.Screen());
             Assert.DoesNotContain("MatchRewardsWidget", HostUi.Screen());

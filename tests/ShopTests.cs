@@ -122,7 +122,7 @@ public class ShopTests : ServerTests
             Click(boot, "UIOneMarketItemWindow/buyButton");
             boot.Frames(5);
 
-            Assert.Contains("Info: Purchase release editor", boot.Output);
+            Assert.Contains("Info: Purchases are off in the editor", boot.Output);
             Assert.DoesNotContain("maintenance", serverLog_.ToString());
             Assert.DoesNotContain("buy_inapp", serverLog_.ToString());
             Assert.Equal("25", Money(2));

@@ -63,7 +63,7 @@ public class SocialTests : ServerTests
             Assert.Contains("SocialButtonHud [social_icon]", HostUi.Screen());
             Assert.Equal("2", Text("SocialButtonHud/notificationContainer/FUINotification/label"));
 
-            Click(boot, "SocialButtonHud/button");
+            Click(boot, "SocialButtonHud");
             Assert.Equal("Facebook friends", Text("Tab0"));
             Click(boot, "FacebookSubwindow/connectButton");
             Assert.True(boot.FramesUntil(() => Text("FacebookSubwindow/table/1/userNameLabel") == "Maria"), boot.Output);
@@ -73,7 +73,7 @@ public class SocialTests : ServerTests
 
             Click(boot, "backButtonHolder/UICloseButton");
             Assert.Null(HostUi.Find("FacebookSubwindow"));
-            Click(boot, "SocialButtonHud/button");
+            Click(boot, "SocialButtonHud");
             Assert.NotNull(HostUi.Find("table/1"));
         }
     }
@@ -124,7 +124,7 @@ public class SocialTests : ServerTests
             Assert.Null(HostUi.Find("AccountConnectWindow"));
             Click(boot, "UIMenuButton");
             Click(boot, "Option26");
-            Assert.Equal("Account connect", Text("holder2/AccountConnectItem/buttonLabel"));
+            Assert.Equal("Connect", Text("holder2/AccountConnectItem/buttonLabel"));
             Assert.Equal("game_center_icon", HostUi.Find("holder1/AccountConnectItem/serviceIcon").GetComponent<UISprite>().spriteName);
             Assert.Equal("facebook_icon", HostUi.Find("holder2/AccountConnectItem/serviceIcon").GetComponent<UISprite>().spriteName);
 

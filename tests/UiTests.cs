@@ -6,46 +6,30 @@ using GameOptionsModule;
 using HudSystem;
 using InGameMenuModule;
 using MyPlayerInput;
-using NguiTools;
+using PlayersRatingsTableModule;
 using PopUpModule;
+using SocialViewModule;
 using SolleTo.Sounds;
 using SolleTo.Utils;
 using SoundsModule;
 using SplashesModule;
 using UnityEngine;
 using WindowsModule;
+using WorldMapModule;
 using Xunit;
 
-public class UiTests
+/// <summary>
+/// The UI's jobs through the start: the HUD, the game's windows as a player opens them, and the ways
+/// out of a match and a trip (on the stand-in server); then the rules they rest on.
+/// </summary>
+public class UiTests : ServerTests
 {
-    /// <summary>
-    /// A plain window for the tests: the frame with one labelled widget as content.
-    /// </summary>
-    private class TestWindow : GameWindow
-    {
-        public TestWindow(string title, bool closable = true) : base(closable)
-        {
-            var content = new GameObject(title, typeof(UILabel));
-            content.GetComponent<UILabel>().text = title;
-            SetContent(content.transform);
-        }
-    }
-
     private static void PressKey(Boot boot, KeyCode key)
     {
         EngineHost.SetKey(key, true);
         boot.Frames(1);
         EngineHost.SetKey(key, false);
         boot.Frames(1);
-    }
-
-    private static GameObject RegisterHudPart(int hudId)
-    {
-        var part = new GameObject("HudPart" + hudId, typeof(UISprite));
-        part.GetComponent<UISprite>().spriteName = "part";
-        part.transform.SetParent(Shared.Get<NguiManager>().SafeArea.transform, false);
-        Shared.Get<IHudStateSwitcher>().Register(hudId, part);
-        return part;
     }
 
     [Fact]
@@ -56,14 +40,11 @@ public class UiTests
             Assert.StartsWith("UIRoot", HostUi.Screen());
             Assert.Contains("UIMenuButton [settings_icon]", HostUi.Screen());
 
-            var social = RegisterHudPart(SocialViewUiElements.SOCIAL_BUTTON);
             var model = Shared.Get<GameModel>();
             model.CurrentGameHudState = 1;
-            Assert.True(social.activeSelf);
-            Assert.Contains("HudPart98 [part]", HostUi.Screen());
+            Assert.Contains("SocialButtonHud [social_icon]", HostUi.Screen());
             model.CurrentGameHudState = 3;
-            Assert.False(social.activeSelf);
-            Assert.DoesNotContain("HudPart98", HostUi.Screen());
+            Assert.DoesNotContain("SocialButtonHud", HostUi.Screen());
         }
     }
 
@@ -74,31 +55,72 @@ public class UiTests
         {
             var manager = Shared.Get<WindowsManager>();
             var input = Shared.Get<MyPlayerInputModel>();
-            var first = new TestWindow("First");
-            var second = new TestWindow("Second");
-            manager.ToggleWindow(first);
-            manager.ToggleWindow(second);
+            var menu = Shared.Get<SimpleInGameMenuManager>().menu;
+            Assert.True(HostUi.Click("UIMenuButton"));
+            Assert.True(HostUi.Click("SocialButtonHud"));
             boot.Frames(15);
 
-            Assert.Same(second, manager.FrontWindow);
-            Assert.True(first.Visible && second.IsFront && !first.IsFront);
-            Assert.True(first.Hierarchy.panel.depth < second.Hierarchy.panel.depth);
-            Assert.Equal(0.8f, first.Hierarchy.panel.transform.localScale.x, 3);
+            var social = Assert.IsType<SocialWindow>(manager.FrontWindow);
+            Assert.True(menu.Visible && social.IsFront && !menu.IsFront);
+            Assert.True(menu.Hierarchy.panel.depth < social.Hierarchy.panel.depth);
+            Assert.Equal(0.8f, menu.Hierarchy.panel.transform.localScale.x, 3);
             Assert.False(input.EnabledByUi);
 
-            Assert.True(HostUi.Click("UICloseButton"));
+            Assert.True(HostUi.Click("backButtonHolder/UICloseButton"));
             boot.Frames(15);
-            Assert.Same(first, manager.FrontWindow);
-            Assert.False(second.Conteiner.activeSelf);
+            Assert.Same(menu, manager.FrontWindow);
+            Assert.False(social.Conteiner.activeSelf);
 
             var missClicks = 0;
-            first.MissClick += () => missClicks++;
+            menu.MissClick += () => missClicks++;
             Assert.True(HostUi.Click("fakeBlurbutton"));
             Assert.Equal(1, missClicks);
 
             PressKey(boot, KeyCode.Escape);
             Assert.False(manager.AnyWindowIsOpen);
             Assert.True(input.EnabledByUi);
+        }
+    }
+
+    [Fact]
+    public void AfterLeavingTheMatchTheIslandsHudIsBackWithTheInputAndEscapeOpensNothing()
+    {
+        server_.Match = new GameServer.Match(2, 7, 300, 30);
+        using (var boot = BootOnServer())
+        {
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("timeValueLabel \"Time left: ")), HostUi.Screen());
+            server_.Match.Finish();
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("Take reward")), HostUi.Screen());
+            Assert.True(HostUi.Click("right/UIMediumWideButton"));
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("SuggestedMapWidget")), HostUi.Screen());
+            Assert.True(HostUi.Click("left/UIMediumWideButton"));
+            Assert.True(boot.FramesUntil(() => !Shared.TryGet(out PlayersRatingsTableController table) && Shared.TryGet(out WorldMapHudController hud) && Shared.Get<GameModel>().levelLoaded), boot.Output);
+
+            var manager = Shared.Get<WindowsManager>();
+            Assert.False(manager.AnyWindowIsOpen);
+            Assert.True(Shared.Get<MyPlayerInputModel>().EnabledByUi);
+            Assert.Contains("SocialButtonHud [social_icon]", HostUi.Screen());
+            PressKey(boot, KeyCode.Escape);
+            Assert.False(manager.AnyWindowIsOpen);
+            Assert.DoesNotContain("not found", boot.Output);
+        }
+    }
+
+    [Fact]
+    public void AfterATripFromTheWorldMapOpenedOverTheMenuNeitherStaysOpen()
+    {
+        using (var boot = BootOnServer())
+        {
+            Assert.True(boot.FramesUntil(() => Shared.TryGet(out WorldMapHudController hud) && Shared.Get<GameModel>().levelLoaded), boot.Output);
+            Assert.True(HostUi.Click("UIMenuButton"));
+            Assert.True(HostUi.Click("WorldMapButton"));
+            boot.Frames(5);
+            Assert.True(HostUi.Click("WorldMapIcon [4]Arena gate/button"));
+            Assert.True(HostUi.Click("instantButton"));
+            Assert.True(boot.FramesUntil(() => Shared.Get<LocationModel>().MapId == 2 && Shared.TryGet(out WorldMapHudController hud) && Shared.Get<GameModel>().levelLoaded), boot.Output);
+
+            Assert.True(boot.FramesUntil(() => !Shared.Get<WindowsManager>().AnyWindowIsOpen, 30));
+            Assert.True(Shared.Get<MyPlayerInputModel>().EnabledByUi);
         }
     }
 
@@ -127,7 +149,7 @@ public class UiTests
             Assert.True(HostUi.Click("UIMenuButton"));
             boot.Frames(15);
             Assert.True(menu.Visible);
-            Assert.Contains("Option24 \"UI_Option_GoHome\"", HostUi.Screen());
+            Assert.Contains("Option24 \"Go home\"", HostUi.Screen());
             var home = HostUi.Find("Option24").GetComponent<UIButton>();
             Assert.True(home.enabled);
 
@@ -139,7 +161,7 @@ public class UiTests
             HostUi.Click("UIMenuButton");
             boot.Frames(15);
             Assert.True(menu.Visible);
-            Assert.Contains("Option24 \"UI_Option_GoHome\"", HostUi.Screen());
+            Assert.Contains("Option24 \"Go home\"", HostUi.Screen());
             HostUi.Click("UIMenuButton");
             boot.Frames(15);
             Assert.False(menu.Visible);
@@ -163,7 +185,7 @@ public class UiTests
                 HostUi.Click("Option32");
                 boot.Frames(40);
                 Assert.Equal(new[] { true, false }, crosshair);
-                Assert.Contains("Option33 \"UI_Option_ShowFps: On\"", HostUi.Screen());
+                Assert.Contains("Option33 \"Show FPS: On\"", HostUi.Screen());
                 Assert.Contains("FPSDisplay \"", HostUi.Screen());
             }
             using (var boot = new Boot())
@@ -205,16 +227,14 @@ public class UiTests
     {
         using (var boot = new Boot())
         {
-            var notification = Shared.Get<GameNotificationsManager>().Get(2);
-            var widget = new NotificationWidget(Shared.Get<NguiManager>().FullArea.TopRightContainer, notification);
+            Shared.Get<GameModel>().CurrentGameHudState = 1;
+            var notification = Shared.Get<GameNotificationsManager>().Get(11);
             notification.Value = 5;
             notification.SnapValue = 2;
-            Assert.Contains("FUINotification", HostUi.Screen());
-            Assert.Contains("label \"3\"", HostUi.Screen());
+            Assert.Equal("3", HostUi.Find("SocialButtonHud/notificationContainer/FUINotification/label").GetComponent<UILabel>().text);
 
             notification.SnapValue = 5;
-            Assert.DoesNotContain("FUINotification", HostUi.Screen());
-            widget.Dispose();
+            Assert.Null(HostUi.Find("SocialButtonHud/notificationContainer/FUINotification"));
         }
     }
 
@@ -247,21 +267,16 @@ public class UiTests
     {
         using (var boot = new Boot())
         {
-            var part = RegisterHudPart(0);
-            var model = Shared.Get<GameModel>();
-            model.CurrentGameHudState = 1;
-            Assert.True(part.activeSelf);
-
-            var window = new TestWindow("Stats") { HudState = 4 };
-            Shared.Get<WindowsManager>().ToggleWindow(window);
-            Assert.Equal(4, Shared.Get<IHudStateSwitcher>().SelectedType);
-            Assert.False(part.activeSelf);
-            Shared.Get<WindowsManager>().ToggleWindow(window);
-            Assert.True(part.activeSelf);
+            Shared.Get<GameModel>().CurrentGameHudState = 1;
+            Assert.True(HostUi.Click("SocialButtonHud"));
+            Assert.Equal(15, Shared.Get<IHudStateSwitcher>().SelectedType);
+            Assert.Null(HostUi.Find("SocialButtonHud"));
+            Assert.True(HostUi.Click("backButtonHolder/UICloseButton"));
+            Assert.NotNull(HostUi.Find("SocialButtonHud"));
 
             Shared.Get<SplashScreenModel>().Visible = true;
             Assert.Equal(100500, Shared.Get<IHudStateSwitcher>().SelectedType);
-            Assert.False(part.activeSelf);
+            Assert.Null(HostUi.Find("SocialButtonHud"));
         }
     }
 
@@ -270,33 +285,15 @@ public class UiTests
     {
         using (var boot = new Boot())
         {
-            var manager = Shared.Get<WindowsManager>();
-            Assert.Null(HostUi.Find("UICloseButton"));
-            var fixedWindow = new TestWindow("Fixed", closable: false);
-            manager.ToggleWindow(fixedWindow);
-            Assert.Null(HostUi.Find("UICloseButton"));
-            var closable = new TestWindow("Closable");
-            manager.ToggleWindow(closable);
-            Assert.NotNull(HostUi.Find("UICloseButton"));
-            closable.Hierarchy.EnableCloseButton = false;
-            Assert.Null(HostUi.Find("UICloseButton"));
-        }
-    }
-
-    [Fact]
-    public void AWindowOfTheSameExclusiveGroupReplacesTheFrontOne()
-    {
-        using (var boot = new Boot())
-        {
-            var manager = Shared.Get<WindowsManager>();
-            var inventory = new TestWindow("Inventory") { ExclusiveGroup = UISort.INVENTORY_GROUP };
-            var storage = new TestWindow("Storage") { ExclusiveGroup = UISort.INVENTORY_GROUP };
-            manager.ToggleWindow(inventory);
-            manager.ToggleWindow(storage);
-            Assert.False(inventory.Visible);
-            Assert.Same(storage, manager.FrontWindow);
-            manager.ToggleWindow(storage);
-            Assert.False(manager.AnyWindowIsOpen);
+            Assert.Null(HostUi.Find("closeButtonPanel/UICloseButton"));
+            Assert.True(HostUi.Click("UIMenuButton"));
+            Assert.NotNull(HostUi.Find("closeButtonPanel/UICloseButton"));
+            var menu = Shared.Get<SimpleInGameMenuManager>().menu;
+            menu.Hierarchy.EnableCloseButton = false;
+            Assert.Null(HostUi.Find("closeButtonPanel/UICloseButton"));
+            menu.Hierarchy.EnableCloseButton = true;
+            Assert.True(HostUi.Click("SocialButtonHud"));
+            Assert.Null(HostUi.Find("closeButtonPanel/UICloseButton"));
         }
     }
 }

@@ -135,6 +135,7 @@ public class WorldMapTests : ServerTests
             Assert.True(HostUi.Click("WorldMapButton"));
             boot.Frames(2);
             Assert.True(HostUi.Click("WorldMapIcon [4]Arena gate/button"));
+            Assert.Null(HostUi.Find("driveButton"));
             Assert.True(HostUi.Click("instantButton"));
             Assert.True(boot.FramesUntil(() => location.MapId == 2 && Shared.TryGet(out WorldMapHudController hud) && Shared.Get<GameModel>().levelLoaded), boot.Output);
             Assert.Equal(3, location.SpawnPointId);
@@ -150,6 +151,7 @@ public class WorldMapTests : ServerTests
             boot.Frames(5);
             Assert.True(HostUi.Click("WorldMapIcon [3]Hill/button"));
             Assert.False(Shared.Get<WorldMapController>().WorldMap.Hierarhy.ChangeLocationButtonsHierarchy.widget.gameObject.activeSelf);
+            Assert.All(new[] { "driveButton", "walkButton", "instantButton" }, button => Assert.Null(HostUi.Find(button)));
 
             Shared.Get<SpawnModelsHolder>().spawnModels[2].Opened = true;
             var money = Shared.Get<MyPlayerModel>().money;

@@ -11,11 +11,12 @@ namespace NguiTools
     {
         /// <summary>
         /// A missing picture leaves the texture as it was; loaded is called with the widget either way.
-        /// The holder stands for the picture's file until UnloadSafe.
+        /// The holder stands for the picture's file until UnloadSafe. The path's file extension, which
+        /// the content's file names carry, is not part of a resource's path.
         /// </summary>
         public FileHolder SetUiTexture(UITexture uiTexture, string path, Action<UITexture> loaded = null, bool snap = false)
         {
-            var texture = Resources.Load<Texture2D>(path);
+            var texture = Resources.Load<Texture2D>(System.IO.Path.ChangeExtension(path, null));
             if (texture != null)
             {
                 uiTexture.mainTexture = texture;

@@ -57,6 +57,7 @@ namespace PlayersRatingsTableModule
             // Returns on a second call, since hierarchy_ is cleared at the end.
             if (hierarchy_ == null)
                 return;
+            base.Dispose();
 
             model_.Synchronized -= HandleSynchronized;
             BlockController.Dispose();

@@ -97,6 +97,7 @@ namespace PlayersRatingsTableModule
         {
             if (hierarchy_ == null)
                 return;
+            base.Dispose();
 
             foreach (var block in BlockControllers)
                 block.Dispose();

@@ -149,10 +149,11 @@ namespace WindowsModule
         }
 
         /// <summary>
-        /// Destroys the frame with its content.
+        /// Closes the window if it is open, then destroys the frame with its content.
         /// </summary>
         public override void Dispose()
         {
+            Close();
             tween?.Kill(false);
             if (Hierarchy != null)
             {

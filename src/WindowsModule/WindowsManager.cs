@@ -5,7 +5,7 @@ using UnityEngine;
 namespace WindowsModule
 {
     /// <summary>
-    /// The stack of open windows. ToggleWindow hides the front window or brings another to the
+    /// The stack of open windows. ToggleWindow hides an open window or brings a closed one to the
     /// front; Escape toggles the front window when it closes on Escape.
     /// </summary>
     public class WindowsManager : SharedObject
@@ -44,11 +44,17 @@ namespace WindowsModule
         public override void Dispose()
         {
             unityEvent_?.Unsubscribe(UnityEventType.Update, Update);
+            model_.Windows.ForEach(window => window.Visible = false);
             model_.Windows.Clear();
         }
 
         public void ToggleWindow(GameWindow window)
         {
+            // An open window behind the front one is closed where it stands: it is put in front first.
+            if (window.Visible && model_.Windows.Remove(window))
+            {
+                model_.Windows.Add(window);
+            }
             var count = model_.Windows.Count;
             var wasVisible = view_.SortVisibility(window);
             view_.DistributeWindows(window, wasVisible);

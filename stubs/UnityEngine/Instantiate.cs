@@ -40,7 +40,7 @@ namespace UnityEngine
             clone.name = source.name + "(Clone)";
             if (source.isPrefab_)
             {
-                foreach (Component component in clone.components_.ToArray())
+                foreach (Component component in clone.GetComponentsInChildren<Component>(true))
                 {
                     PrefabLoader.AddBlankChildren(component, 1);
                 }

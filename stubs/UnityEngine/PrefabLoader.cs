@@ -12,8 +12,10 @@ namespace UnityEngine
     /// <summary>
     /// A prefab file "&lt;Name&gt;.prefab" describes the root GameObject (named Name): one line per component,
     /// the component type's full name, then space-separated field=value pairs ("..." quotes a value with spaces;
-    /// empty lines and lines starting with '#' are skipped). A value for a GameObject, Component or other asset field
-    /// is a Resources path (or a path beside this prefab), for an array or List field a comma-separated list of them;
+    /// empty lines and lines starting with '#' are skipped). A line that starts with a child path ending in '/'
+    /// ("a/b/") puts its component on that child, made if missing. A value for a GameObject, Component or other asset
+    /// field is such a child path (under the line's object), a Resources path (or a path beside this prefab), for an
+    /// array or List field a comma-separated list of them;
     /// other values are parsed as int, float, bool, string or enum. Like Unity's deserialization, null strings,
     /// arrays, lists and [Serializable] class fields of the components become empty ones.
     /// </summary>
@@ -57,14 +59,20 @@ namespace UnityEngine
                     continue;
                 }
                 List<string> tokens = Tokenize(line);
+                GameObject target = root;
+                if (tokens[0].EndsWith("/", StringComparison.Ordinal))
+                {
+                    target = Child(root, tokens[0]);
+                    tokens.RemoveAt(0);
+                }
                 Type type = FindType(tokens[0]);
                 if (type == null || !typeof(Component).IsAssignableFrom(type))
                 {
                     Debug.LogError(source + ":" + (n + 1) + ": unknown component type " + tokens[0]);
                     continue;
                 }
-                Component existing = root.GetComponent(type);
-                Component component = existing != null && existing.GetType() == type ? existing : root.AddComponent(type);
+                Component existing = target.GetComponent(type);
+                Component component = existing != null && existing.GetType() == type ? existing : target.AddComponent(type);
                 FillDefaults(component, 0);
                 for (int i = 1; i < tokens.Count; i++)
                 {
@@ -122,6 +130,22 @@ namespace UnityEngine
             loaded_.Clear();
         }
 
+        /// <summary>The child at the path ("a/b/") under parent, made with the missing objects along it.</summary>
+        private static GameObject Child(GameObject parent, string path)
+        {
+            foreach (string name in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+            {
+                Transform child = parent.transform.Find(name);
+                if (child == null)
+                {
+                    child = new GameObject(name, false).transform;
+                    child.SetParentSilently(parent.transform, false);
+                }
+                parent = child.gameObject;
+            }
+            return parent;
+        }
+
         private static void FillDefaults(object target, int depth)
         {
             foreach (FieldInfo f in SerializedFields.Of(target.GetType()))
@@ -161,7 +185,7 @@ namespace UnityEngine
             }
             try
             {
-                field.SetValue(component, Parse(field.FieldType, token.Substring(eq + 1), dir));
+                field.SetValue(component, Parse(field.FieldType, token.Substring(eq + 1), dir, component.gameObject));
             }
             catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
             {
@@ -169,7 +193,7 @@ namespace UnityEngine
             }
         }
 
-        private static object Parse(Type type, string text, string dir)
+        private static object Parse(Type type, string text, string dir, GameObject owner)
         {
             Type element = SerializedFields.ElementType(type);
             if (element != null)
@@ -178,7 +202,7 @@ namespace UnityEngine
                 IList list = type.IsArray ? Array.CreateInstance(element, items.Length) : (IList)Activator.CreateInstance(type);
                 for (int i = 0; i < items.Length; i++)
                 {
-                    object item = Parse(element, items[i].Trim(), dir);
+                    object item = Parse(element, items[i].Trim(), dir, owner);
                     if (type.IsArray)
                     {
                         list[i] = item;
@@ -204,7 +228,16 @@ namespace UnityEngine
             }
             if (typeof(Object).IsAssignableFrom(type))
             {
-                Object asset = Resources.Load(text, type);
+                Object asset;
+                if (text.EndsWith("/", StringComparison.Ordinal))
+                {
+                    Transform child = owner.transform.Find(text.TrimEnd('/'));
+                    asset = child == null || type == typeof(GameObject) ? child?.gameObject : child.GetComponent(type);
+                }
+                else
+                {
+                    asset = Resources.Load(text, type);
+                }
                 if (asset == null && dir.Length > 0)
                 {
                     asset = Resources.Load(dir + "/" + text, type);
