@@ -168,7 +168,7 @@ public class PvpTests : ServerTests
         {
             server_.Match.Kill(killer);
             server_.Match.Finish();
-            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains(victory ? "text \"Result victory\"" : "text \"Result defeat\"")), HostUi.Screen());
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains(victory ? "text \"Victory\"" : "text \"Defeat\"")), HostUi.Screen());
             Assert.Contains(Shared.Get<SoundManager>().Playing, sound => sound.Sound.file == (victory ? "battle_victory" : "battle_defeat"));
             Assert.Equal(victory, HostUi.Screen().Contains("MatchRewardsWidget"));
             Assert.Contains(victory ? "UIMediumWideButton \"Take reward\"" : "center\n        UIMediumWideButton \"OK\"", HostUi.Screen());

@@ -63,7 +63,7 @@ public class SocialTests : ServerTests
             Assert.Contains("SocialButtonHud [social_icon]", HostUi.Screen());
             Assert.Equal("2", Text("SocialButtonHud/notificationContainer/FUINotification/label"));
 
-            Click(boot, "SocialButtonHud/button");
+            Click(boot, "SocialButtonHud");
             Assert.Equal("Facebook friends", Text("Tab0"));
             Assert.Equal("Connect", Text("connectButton/connectButtonLabel"));
             Click(boot, "FacebookSubwindow/connectButton");
@@ -78,7 +78,7 @@ public class SocialTests : ServerTests
 
             Click(boot, "backButtonHolder/UICloseButton");
             Assert.Null(HostUi.Find("FacebookSubwindow"));
-            Click(boot, "SocialButtonHud/button");
+            Click(boot, "SocialButtonHud");
             Assert.NotNull(HostUi.Find("table/1"));
         }
     }
@@ -132,7 +132,7 @@ public class SocialTests : ServerTests
             Push(boot, "fb_received_gift", "{\"from_user_id\": 2003, \"name\": \"Ivan\", \"level\": 4}", () => badge.Value == 1);
             Assert.Equal("1", Text("SocialButtonHud/notificationContainer/FUINotification/label"));
 
-            Click(boot, "SocialButtonHud/button");
+            Click(boot, "SocialButtonHud");
             Assert.Equal("Take all gifts", Text("takeGiftsButton/takeGiftsButtonLabel"));
             Click(boot, "takeGiftsButton");
             Assert.True(boot.FramesUntil(() => badge.Value == 0), boot.Output);
@@ -150,7 +150,7 @@ public class SocialTests : ServerTests
             Assert.Null(HostUi.Find("AccountConnectWindow"));
             Click(boot, "UIMenuButton");
             Click(boot, "Option26");
-            Assert.Equal("Account connect", Text("holder2/AccountConnectItem/buttonLabel"));
+            Assert.Equal("Connect", Text("holder2/AccountConnectItem/buttonLabel"));
             Assert.Equal("game_center_icon", HostUi.Find("holder1/AccountConnectItem/serviceIcon").GetComponent<UISprite>().spriteName);
             Assert.Equal("facebook_icon", HostUi.Find("holder2/AccountConnectItem/serviceIcon").GetComponent<UISprite>().spriteName);
 

@@ -12,12 +12,12 @@ namespace UnityEngine
     /// <summary>
     /// A prefab file "&lt;Name&gt;.prefab" describes the root GameObject (named Name): one line per component,
     /// the component type's full name, then space-separated field=value pairs ("..." quotes a value with spaces;
-    /// empty lines and lines starting with '#' are skipped). A value for a GameObject, Component or other asset field
-    /// is a Resources path (or a path beside this prefab), for an array or List field a comma-separated list of them;
-    /// other values are parsed as int, float, bool, string or enum; "field=other/" puts the field's blank child under the
-    /// blank child of the component's field other (a button's label under its button). Like Unity's deserialization, null strings,
-    /// arrays, lists and [Serializable] class fields of the components become empty ones. A line whose type is
-    /// "Child/Type" puts the component on the root's child of that name (made if missing).
+    /// empty lines and lines starting with '#' are skipped). A line that starts with a child path ending in '/'
+    /// ("a/b/") puts its component on that child, made if missing. A value for a GameObject, Component or other asset
+    /// field is such a child path (under the line's object), a Resources path (or a path beside this prefab), for an
+    /// array or List field a comma-separated list of them;
+    /// other values are parsed as int, float, bool, string or enum. Like Unity's deserialization, null strings,
+    /// arrays, lists and [Serializable] class fields of the components become empty ones.
     /// </summary>
     internal static class PrefabLoader
     {
@@ -26,7 +26,6 @@ namespace UnityEngine
 
         private static readonly Dictionary<string, GameObject> loaded_ = new Dictionary<string, GameObject>();
         private static readonly Dictionary<string, Type> types_ = new Dictionary<string, Type>();
-        private static readonly Dictionary<FieldInfo, FieldInfo> under_ = new Dictionary<FieldInfo, FieldInfo>();
 
         /// <summary>The template for the file: not in the scene, so its components get no messages until it is instantiated.</summary>
         internal static GameObject Load(string file)
@@ -61,17 +60,10 @@ namespace UnityEngine
                 }
                 List<string> tokens = Tokenize(line);
                 GameObject target = root;
-                int slash = tokens[0].LastIndexOf('/');
-                if (slash > 0)
+                if (tokens[0].EndsWith("/", StringComparison.Ordinal))
                 {
-                    string child = tokens[0].Substring(0, slash);
-                    target = root.transform.Find(child)?.gameObject;
-                    if (target == null)
-                    {
-                        target = new GameObject(child, false);
-                        target.transform.SetParentSilently(root.transform, false);
-                    }
-                    tokens[0] = tokens[0].Substring(slash + 1);
+                    target = Child(root, tokens[0]);
+                    tokens.RemoveAt(0);
                 }
                 Type type = FindType(tokens[0]);
                 if (type == null || !typeof(Component).IsAssignableFrom(type))
@@ -109,13 +101,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                GameObject child = component.transform.Find(f.Name)?.gameObject;
-                if (child == null)
-                {
-                    child = new GameObject(f.Name, false);
-                    Transform parent = under_.TryGetValue(f, out FieldInfo other) ? (other.GetValue(component) as Component)?.transform : null;
-                    child.transform.SetParentSilently(parent ?? component.transform, false);
-                }
+                GameObject child = Child(component.gameObject, f.Name);
                 object value;
                 if (isGameObject)
                 {
@@ -146,6 +132,22 @@ namespace UnityEngine
         internal static void Clear()
         {
             loaded_.Clear();
+        }
+
+        /// <summary>The child at the path ("a/b/") under parent, made with the missing objects along it.</summary>
+        private static GameObject Child(GameObject parent, string path)
+        {
+            foreach (string name in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+            {
+                Transform child = parent.transform.Find(name);
+                if (child == null)
+                {
+                    child = new GameObject(name, false).transform;
+                    child.SetParentSilently(parent.transform, false);
+                }
+                parent = child.gameObject;
+            }
+            return parent;
         }
 
         private static void FillDefaults(object target, int depth)
@@ -185,16 +187,9 @@ namespace UnityEngine
                 Debug.LogError(where + ": " + component.GetType().Name + " has no serialized field " + fieldName);
                 return;
             }
-            string value = token.Substring(eq + 1);
-            FieldInfo other = value.EndsWith("/") ? SerializedFields.Find(component.GetType(), value.TrimEnd('/')) : null;
-            if (other != null)
-            {
-                under_[field] = other;
-                return;
-            }
             try
             {
-                field.SetValue(component, Parse(field.FieldType, value, dir));
+                field.SetValue(component, Parse(field.FieldType, token.Substring(eq + 1), dir, component.gameObject));
             }
             catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
             {
@@ -202,7 +197,7 @@ namespace UnityEngine
             }
         }
 
-        private static object Parse(Type type, string text, string dir)
+        private static object Parse(Type type, string text, string dir, GameObject owner)
         {
             Type element = SerializedFields.ElementType(type);
             if (element != null)
@@ -211,7 +206,7 @@ namespace UnityEngine
                 IList list = type.IsArray ? Array.CreateInstance(element, items.Length) : (IList)Activator.CreateInstance(type);
                 for (int i = 0; i < items.Length; i++)
                 {
-                    object item = Parse(element, items[i].Trim(), dir);
+                    object item = Parse(element, items[i].Trim(), dir, owner);
                     if (type.IsArray)
                     {
                         list[i] = item;
@@ -237,7 +232,16 @@ namespace UnityEngine
             }
             if (typeof(Object).IsAssignableFrom(type))
             {
-                Object asset = Resources.Load(text, type);
+                Object asset;
+                if (text.EndsWith("/", StringComparison.Ordinal))
+                {
+                    Transform child = owner.transform.Find(text.TrimEnd('/'));
+                    asset = child == null || type == typeof(GameObject) ? child?.gameObject : child.GetComponent(type);
+                }
+                else
+                {
+                    asset = Resources.Load(text, type);
+                }
                 if (asset == null && dir.Length > 0)
                 {
                     asset = Resources.Load(dir + "/" + text, type);
