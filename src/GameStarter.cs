@@ -159,7 +159,8 @@ public class GameStarter : MonoBehaviour
     /// <summary>
     /// The location's fight: the aim, the shots and their hits over the socket, with the client's
     /// damage prediction checked against the server's; the damage arrows, the reload, the death
-    /// screens, the kill experience and the pop-ups' place the death screen resets.
+    /// screens, the kill experience and the pop-ups' place the death screen resets; the buffs the
+    /// server pushes.
     /// </summary>
     private static void AddCombatCurrent(int location)
     {
@@ -175,16 +176,18 @@ public class GameStarter : MonoBehaviour
         Shared.Add<FatClientDamageModule.FatClientDamageController>(location);
         Shared.Add<FatClientDamageModule.FatClientDamageChecker>(location);
         Shared.Add<FatClientDamageModule.FatClientNetworkController>(location);
+        Shared.Add<BuffsModule.BuffsOnline>((int) GameContext.Online);
     }
 
     /// <summary>
     /// The combat HUD that no controller adds: the local player's health, subscribed to the player of
-    /// this location, and the cast bar.
+    /// this location, the cast bar and the level widget.
     /// </summary>
     private static void AddCombatHud()
     {
         HudSystem.GuiModuleHolder.Add<PlayerModule.MyPlayer.MyPlayerHealthHud>().Resubscribe();
         HudSystem.GuiModuleHolder.Add<PlayerModule.MyPlayer.CastBarHud>().Resubscribe();
+        HudSystem.GuiModuleHolder.Add<ExperienceModule.XPWidgetHud>();
     }
 
     /// <summary>

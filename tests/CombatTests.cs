@@ -61,6 +61,45 @@ public class CombatTests : ServerTests
     }
 
     [Fact]
+    public void WithAutoAimOnTheCameraTurnsToAnEnemyOffTheMiddleSoTheAttackHitsItAndWithItOffItMisses()
+    {
+        using (var boot = BootSynced())
+        {
+            var me = Shared.Get<MyPlayerModel>();
+            me.model.Position = new Vector3(64f, 33f, 84f);
+            // Ahead and to the right, off the middle of the view but within its half angle.
+            server_.Push("player_in", JsonNode.Parse("""{"pers_id": "p7", "nickname": "Ann", "health": 100, "selected_artikul": 10, "position": {"x": 67, "y": 34.1, "z": 92}}""").AsObject());
+            Assert.True(boot.FramesUntil(() => Shared.Get<PlayerModelsHolder>().Models.ContainsKey("p7")), boot.Output);
+            boot.Frames(5);
+            Assert.False(me.LookingAtEnemy);
+            PressKey(boot, KeyCode.V);
+            Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("\"cmd\":\"miss\"")), boot.Output);
+
+            Shared.Get<GameOptionsModule.GameOptionsController>().SetValue(20, true);
+            Assert.True(boot.FramesUntil(() => me.LookingAtEnemy), boot.Output);
+            PressKey(boot, KeyCode.V);
+            Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("\"targets\":[\"p7\"]")), boot.Output);
+        }
+    }
+
+    [Fact]
+    public void AnAttackDuringACastInterruptsIt()
+    {
+        using (var boot = BootSynced())
+        {
+            var casts = Shared.Get<CastActionsModule.PlayerCastActionsController>();
+            var results = "";
+            Assert.True(casts.TryCastAction(1, CastActionsModule.CastTargetType.Shape, 5, success => results += success));
+            var bar = HostUi.Find("UICastBarWidget").GetComponent<CastBarWidgetHierarchy>();
+            Assert.True(bar.Widget.gameObject.activeInHierarchy);
+            PressKey(boot, KeyCode.V);
+            Assert.Equal("False", results);
+            Assert.False(casts.Casting);
+            Assert.False(bar.Widget.gameObject.activeInHierarchy);
+        }
+    }
+
+    [Fact]
     public void InTheSafeZoneAroundTheSpawnNoEnemyIsAimedAtAndAnAttackMisses()
     {
         using (var boot = BootSynced())
@@ -97,21 +136,25 @@ public class CombatTests : ServerTests
     }
 
     [Fact]
-    public void TheReloadButtonSendsTheReloadAndTheReplyRefillsTheClip()
+    public void TheWeaponsClipComesFromTheSyncAShotSpendsItAndTheReloadButtonRefillsItOrSaysItIsFull()
     {
         using (var boot = BootSynced())
         {
-            var me = Shared.Get<MyPlayerModel>();
-            var weapon = (MyPlayerWeaponModel) me.model.weapon;
-            me.model.SelectedArtikul = PISTOL;
-            weapon.AmmoClipSize = 8;
-            weapon.SetMiravexItem(new MiravexItem(InventoryContentMap.Artikuls[PISTOL]) { ClipAmmo = 3, TotalAmmo = 20 });
-            Shared.Get<GameModel>().CurrentGameHudState = 1;
+            var weapon = (MyPlayerWeaponModel) Shared.Get<MyPlayerModel>().model.weapon;
+            Assert.Equal((8, 8), (weapon.AmmoClipSize, weapon.CurrentClipAmmo));
+            PressKey(boot, KeyCode.V);
+            Assert.Equal(7, weapon.CurrentClipAmmo);
             Assert.True(HostUi.Press("UIReloadButton", true) && HostUi.Press("UIReloadButton", false));
             Assert.True(boot.FramesUntil(() => weapon.CurrentClipAmmo == 8), boot.Output);
-            Assert.Equal(15, weapon.MiravexItem.TotalAmmo);
             Assert.False(weapon.Reloading);
             Assert.Contains("\"cartridge_slots\":[{\"name\":\"10\",\"count\":8}]", serverLog_.ToString());
+            Assert.True(HostUi.Press("UIReloadButton", true) && HostUi.Press("UIReloadButton", false));
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("\"Full clip\"")), boot.Output);
+
+            // An empty clip fires nothing.
+            weapon.CurrentClipAmmo = 0;
+            PressKey(boot, KeyCode.V);
+            Assert.Equal(0, weapon.CurrentClipAmmo);
         }
     }
 
@@ -142,15 +185,15 @@ public class CombatTests : ServerTests
         using (var boot = BootSynced())
         {
             var me = Shared.Get<MyPlayerModel>().model;
-            var wolf = new PlayerModel(PlayerType.Mob, false) { persId = "mob1", nickname = "Wolf" };
-            Shared.Get<PlayerModelsHolder>().Models["mob1"] = wolf;
+            // The server's wolf, named with its level from its mob row.
+            Assert.True(boot.FramesUntil(() => Shared.Get<PlayerModelsHolder>().Models.ContainsKey("mob1")), boot.Output);
             server_.Push("death", JsonNode.Parse("""{"pers_id": "p1", "reason": "killer", "actor": "mob1"}""").AsObject());
             Assert.True(boot.FramesUntil(() => me.IsDead), boot.Output);
             boot.Frames(2);
             Assert.NotNull(HostUi.Find("DeathBlackScreen"));
             Assert.True(boot.FramesUntil(() => HostUi.Find("DeathScreen") != null), boot.Output);
             var screen = HostUi.Find("DeathScreen").GetComponent<DeathScreenHierarchy>();
-            Assert.Equal($"Wolf [FFFF00][{wolf.experience.Level}][-]", screen.yourKiller.text);
+            Assert.Equal("Wolf [FFFF00][2][-]", screen.yourKiller.text);
 
             server_.Push("ready", JsonNode.Parse("""{"health": 100, "armor": 0, "position": {"x": 60, "y": 33, "z": 60}, "rotation": {"x": 0, "y": 0, "z": 0}, "started": 0}""").AsObject());
             Assert.True(boot.FramesUntil(() => !me.IsDead), boot.Output);
@@ -215,8 +258,11 @@ public class CombatTests : ServerTests
             Assert.True(boot.FramesUntil(() => HostUi.Find("KillExpWidget") != null), boot.Output);
             var note = HostUi.Find("KillExpWidget").GetComponent<ExperienceModule.KillExpWidgetHierarchy>();
             Assert.Equal("+25 exp", note.expLabel.text);
+            var level = HostUi.Find("UIXPWidget").GetComponent<ExperienceModule.XPWidgetHierarchy>();
+            Assert.Equal(("3", "40"), (level.levelLabel.text, level.xpLabel.text));
             Assert.True(boot.FramesUntil(() => gained == 25), boot.Output);
             Assert.False(note.gameObject.activeSelf);
+            Assert.Equal("65", level.xpLabel.text);
         }
     }
 
@@ -245,7 +291,7 @@ public class CombatTests : ServerTests
     }
 
     [Fact]
-    public void TheThermalBuffTurnsThermalVisionAndOtherPlayersColourOnAndItsEndOffAndTheScopeShowsWhileAimingWithASight()
+    public void TheServersThermalBuffTurnsThermalVisionAndOtherPlayersColourOnAndItsEndOffAndTheScopeShowsWhileAimingWithASight()
     {
         using (var boot = BootSynced())
         {
@@ -254,9 +300,8 @@ public class CombatTests : ServerTests
             var clipping = Shared.Get<PlaymateFarClippingModule.PlaymateFarClippingModel>();
             var settings = ThermalImagingModule.ThermalImagingContentMap.ThermalImagingSettings;
             var ann = Enter(boot, "p7", 100, 0, 6f);
-            me.buffs.Add(new BuffsModule.BuffModel { id = settings.thermalImagingBuffId });
-            boot.Frames(1);
-            Assert.True(thermal.ThermalImagingActivated);
+            server_.Push("buff", new JsonObject { ["buff_id"] = settings.thermalImagingBuffId, ["active"] = 1 });
+            Assert.True(boot.FramesUntil(() => thermal.ThermalImagingActivated), boot.Output);
             Assert.True(HostUi.Find("ThermalImagingCamera").GetComponent<Camera>().enabled);
             Assert.Equal(120f, clipping.MaxPlaymateDistance);
             // Another player turns the thermal colour, its body and new equipment go on the thermal
@@ -267,9 +312,8 @@ public class CombatTests : ServerTests
             Assert.Equal(20, ann.graphics.Items[^1].Model.Instance.layer);
             Assert.Equal(20, ann.graphics.BodyModel.Instance.layer);
             Assert.Equal(RaycastModule.LayerManager.CHARACTERS_LAYER, ann.graphics.BodyModel.colliders[0].gameObject.layer);
-            me.buffs.Remove(settings.thermalImagingBuffId);
-            boot.Frames(1);
-            Assert.False(thermal.ThermalImagingActivated);
+            server_.Push("buff", new JsonObject { ["buff_id"] = settings.thermalImagingBuffId, ["active"] = 0 });
+            Assert.True(boot.FramesUntil(() => !thermal.ThermalImagingActivated), boot.Output);
             Assert.False(HostUi.Find("ThermalImagingCamera").GetComponent<Camera>().enabled);
             Assert.Equal(80f, clipping.MaxPlaymateDistance);
             boot.Frames(20);

@@ -31,7 +31,7 @@ public class NetworkTests : ServerTests
             Assert.Equal(3, exp.Level);
             Assert.Equal(250, exp.ExpAcc);
             Assert.Equal(30, ammo.Weapons[101].ammo);
-            Assert.Equal(8, ammo.Weapons[102].ammo);
+            Assert.Equal(8, ammo.Weapons[10].ammo);
 
             var disconnected = false;
             ExceptionArgs reported = null;
@@ -58,7 +58,7 @@ public class NetworkTests : ServerTests
             ammo.SendWeaponReload(new[] { new StringInt { name = "rifle_clip", count = 2 } });
             Assert.True(boot.FramesUntil(() => miss != null && reload != null), boot.Output);
 
-            Assert.Equal(new[] { 101, 102 }, miss.weapons.Select(weapon => weapon.itemId));
+            Assert.Equal(new[] { 101, 10 }, miss.weapons.Select(weapon => weapon.itemId));
             Assert.Equal(new[] { 30, 8 }, reload.weapons.Select(weapon => weapon.ammo));
             Assert.Contains("\"shots\":1,\"cmd\":\"miss\"", serverLog_.ToString());
             Assert.Contains("\"cartridge_slots\":[{\"name\":\"rifle_clip\",\"count\":2}],\"cmd\":\"weapon_reload\"", serverLog_.ToString());

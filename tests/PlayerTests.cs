@@ -58,20 +58,35 @@ public class PlayerTests : ServerTests
     }
 
     [Fact]
-    public void TapsHoldsButtonsAndKeysGiveTheActionTheRulesChooseForTheItemInHand()
+    public void TapsHoldsButtonsAndKeysGiveTheActionTheRulesChooseForTheItemInHandAndWhatItLooksAt()
     {
-        using (var boot = new Boot())
+        using (var boot = BootSynced())
         {
             var me = Shared.Get<MyPlayerModel>();
+            Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
             var actions = Record(boot);
 
-            me.model.SelectedArtikul = BLOCK;
-            Tap(boot);
+            // At the spawn the player faces the gate and looks at no voxel within reach.
             me.model.SelectedArtikul = PICKAXE;
             Touch(boot, 0.5f);
+            Assert.Equal("", actions());
             me.model.SelectedArtikul = APPLE;
             Tap(boot);
-            Assert.Equal("Build Idle Dig Idle Activate Idle", actions());
+            me.model.combat.InCombat = true;
+            Tap(boot);
+            me.model.combat.InCombat = false;
+
+            // Before the glass window (x 70, z 60), which the crosshair rests on.
+            me.model.Position = new Vector3(70.5f, 33f, 57.5f);
+            boot.Frames(2);
+            me.model.SelectedArtikul = PICKAXE;
+            Touch(boot, 0.5f);
+            CraftyVoxelEngine.Voxel voxel;
+            Assert.True(Shared.Get<CraftyVoxelEngine.VoxelEngine>().core.GetVoxel(new VoxelKey(70, 34, 60), out voxel));
+            Assert.Equal(0, voxel.Value);
+            me.model.SelectedArtikul = BLOCK;
+            Tap(boot);
+            Assert.Equal("Activate Idle Dig Idle Build Idle", actions());
 
             me.model.SelectedArtikul = PISTOL;
             var hud = ShowControls();
@@ -119,7 +134,8 @@ public class PlayerTests : ServerTests
             Assert.True(me.model.Aiming);
             var weapon = (MyPlayerWeaponModel) me.model.weapon;
             weapon.AmmoClipSize = 8;
-            weapon.SetMiravexItem(new MiravexItem(InventoryContentMap.Artikuls[PISTOL]) { ClipAmmo = 3, TotalAmmo = 20 });
+            // A clip of cartridges spent from a reserve, which runs out.
+            weapon.SetMiravexItem(new MiravexItem(new ArtikulsEntries { UseConsumableAmmo = true }) { ClipAmmo = 3, TotalAmmo = 20 });
             ClickReload();
             Assert.Equal(4, me.UiAction);
             weapon.MiravexItem.TotalAmmo = 0;
@@ -204,18 +220,19 @@ public class PlayerTests : ServerTests
             Assert.Equal(0.05f, mobile.touchSensitivity, 3);
 
             var actions = Record(boot);
-            Shared.Get<MyPlayerModel>().model.SelectedArtikul = BLOCK;
+            Shared.Get<MyPlayerModel>().model.SelectedArtikul = PISTOL;
+            Shared.Get<MyPlayerModel>().LookingAtEnemy = true;
             Shared.Get<GameLocker>().Lock(true);
             Assert.True(Shared.Get<SplashScreenModel>().Visible);
             Tap(boot);
             Shared.Get<GameLocker>().Lock(false);
             Tap(boot);
-            Assert.Equal("Build Idle", actions());
+            Assert.Equal("Attack Idle", actions());
         }
     }
 
     [Fact]
-    public void RulesCheckCombatZoneEnemyAndTheKindOfItem()
+    public void RulesCheckZoneEnemyAndTheKindOfItem()
     {
         using (var boot = new Boot())
         {
@@ -223,15 +240,13 @@ public class PlayerTests : ServerTests
             var mediator = Shared.Get<InputMediator>();
             var actions = Record(boot);
 
-            me.model.combat.InCombat = true;
-            Tap(boot);
-            me.model.combat.InCombat = false;
             mediator.ProcessScreen(new InputInstance(true, 0), PlayerInteractiveData.HoldType.TAP);
             boot.Frames(3);
             Assert.Equal("", actions());
 
             me.model.SelectedArtikul = PICKAXE;
             var hud = ShowControls();
+            // Without a map the pickaxe looks at no voxel to dig: the hold waits for an enemy.
             hud.actionButton.SendMessage("OnPress", true);
             boot.Frames(3);
             me.LookingAtEnemy = true;
@@ -243,7 +258,7 @@ public class PlayerTests : ServerTests
             Tap(boot);
             me.model.SelectedArtikul = BLOCK;
             PressKey(boot, KeyCode.V);
-            Assert.Equal("Dig Attack Idle Attack Idle", actions());
+            Assert.Equal("Attack Idle Attack Idle", actions());
         }
     }
 
@@ -256,7 +271,7 @@ public class PlayerTests : ServerTests
             Shared.Get<MyPlayerModel>().model.SelectedArtikul = BLOCK;
             Tap(boot);
             Assert.Contains("Validate Attack on screen\n\tValidateSelectedArtikul: invalid", boot.Output);
-            Assert.Contains("InputMediator Action: Build", boot.Output);
+            Assert.Contains("Validate Build on screen\n\tValidateLooksAt: invalid", boot.Output);
         }
     }
 
@@ -269,6 +284,7 @@ public class PlayerTests : ServerTests
             Shared.Get<ExceptionsModule.ExceptionsManager>().AddHandler(args => ++reports > 0, 3504);
             var actions = Record(boot);
             Shared.Get<MyPlayerModel>().model.SelectedArtikul = PICKAXE;
+            Shared.Get<MyPlayerModel>().LookingAtEnemy = true;
             Shared.Get<InventoryModel>().SelectedSlot.IsBroken = true;
             PressKey(boot, KeyCode.V);
             Assert.Equal("", actions());

@@ -182,6 +182,44 @@ public class UiTests
     }
 
     [Fact]
+    public void NumericOptionsStepFromTheMenuWithinTheirRangeKeepOverARestartAndTheMenuOpensWithFreshLabels()
+    {
+        try
+        {
+            using (var boot = new Boot(PlayerPrefs.DeleteAll))
+            {
+                HostUi.Click("UIMenuButton");
+                boot.Frames(15);
+                for (var i = 0; i < 4; i++)
+                {
+                    Assert.True(HostUi.Click("Option28/More"));
+                }
+                Assert.True(HostUi.Click("Option19/Less"));
+                Assert.Contains("Option28 \"UI_Option_CameraDistance: 6\"", HostUi.Screen());
+                Assert.Contains("Option19 \"UI_Option_TouchSensitivity: 4\"", HostUi.Screen());
+                Assert.Equal(6f, Shared.Get<PlayerCameraModule.PlayerCameraManager>().TargetDistance);
+                Assert.Equal(0.26f, Shared.Get<SolleTo.Infrastructure.InputManager>().MobileInput.touchSensitivity, 3);
+
+                HostUi.Click("UIMenuButton");
+                boot.Frames(15);
+                Shared.Get<GameOptionsController>().SetValue(31, false);
+                HostUi.Click("UIMenuButton");
+                boot.Frames(15);
+                Assert.Contains("Option31 \"UI_Option_ThirdPersonCamera: Off\"", HostUi.Screen());
+            }
+            using (var boot = new Boot())
+            {
+                Assert.Equal((6f, 4f), (GameOptionsContentMap.PlayerSetups[28].NumberValue, GameOptionsContentMap.PlayerSetups[19].NumberValue));
+            }
+        }
+        finally
+        {
+            PlayerPrefs.DeleteAll();
+            PlayerPrefs.Save();
+        }
+    }
+
+    [Fact]
     public void DebugButtonAppearsOnTheDebugPanelAndItsHotkeyRunsItsAction()
     {
         using (var boot = new Boot())

@@ -39,6 +39,7 @@ namespace CastActionsModule
             Shared.Get(out myPlayerModel_);
             myPlayerModel_.model.ResultAction += HandleResultAction;
             myPlayerModel_.model.Died += Interrupt;
+            myPlayerModel_.model.InterruptingAction += Interrupt;
             myPlayerModel_.model.SetCastAction(entry.Id);
         }
 
@@ -55,6 +56,7 @@ namespace CastActionsModule
             {
                 myPlayerModel_.model.ResultAction -= HandleResultAction;
                 myPlayerModel_.model.Died -= Interrupt;
+                myPlayerModel_.model.InterruptingAction -= Interrupt;
             }
             OnInterrupt = null;
         }

@@ -7,7 +7,8 @@ namespace Combat
     using UnityEngine;
 
     /// <summary>
-    /// The local player's fight: the weapon in hand (its entry, and the weapon model set from it),
+    /// The local player's fight: the weapon in hand (its entry, and the weapon model set from it:
+    /// its clip size from the row, the clip from the ammo sync),
     /// the attack, hit, miss and reload events, and the health a hit leaves a target with.
     /// </summary>
     public class CombatInteraction : SharedObject
@@ -106,6 +107,16 @@ namespace Combat
             weapon.Range = artikul.WeaponRange;
             weapon.OptimalRange = artikul.WeaponOptimalRange;
             weapon.Cooldown = artikul.Cooldown;
+            weapon.AmmoClipSize = artikul.ReloadShots;
+            var item = new MiravexItem(artikul);
+            EquipmentModule.AmmoSyncModel ammo;
+            RemoteDataModule.WeaponMessage clip;
+            SyncModelsManager.Get(out ammo);
+            if (ammo.Weapons.TryGetValue(artikul.Id, out clip))
+            {
+                item.ClipAmmo = clip.ammo;
+            }
+            ((MyPlayerWeaponModel) weapon).SetMiravexItem(item);
         }
 
         private void HandleSendReload(StringInt[] cartridges)

@@ -10,8 +10,9 @@ namespace InGameMenuModule
 {
 	/// <summary>
 	/// The in-game menu window: one button per player option, by id, named "Option" and the id.
-	/// A toggle option's button switches it and shows On or Off. Reposition makes each button
-	/// follow its option's state: hidden, greyed and inert, or active.
+	/// A toggle option's button switches it and shows On or Off; a number's shows its value, and
+	/// its Less and More buttons step it by one within its range. Reposition makes each button
+	/// follow its option's state: hidden, greyed and inert, or active; it runs as the menu opens.
 	/// </summary>
 	public class DefaultInGameMenu : GameWindow
 	{
@@ -38,7 +39,19 @@ namespace InGameMenuModule
 				button.gameObject.name = "Option" + id;
 				ButtonSet.Up(button, () => HandleClick(id), ButtonSetGroup.InWindow);
 				buttons_.Add(id, button);
+				if (option.type != PlayerSetupsEntries.TOGGLE && option.value_min != option.value_max)
+				{
+					AddStep(button, id, "Less", -1f);
+					AddStep(button, id, "More", 1f);
+				}
 			}
+			ViewChanged += (sender, args) =>
+			{
+				if (Visible)
+				{
+					Reposition();
+				}
+			};
 		}
 
 		public void Reposition()
@@ -54,7 +67,7 @@ namespace InGameMenuModule
 				var title = Localisations.Get(option.title, true);
 				button.GetComponentInChildren<UILabel>(true).text = option.type == PlayerSetupsEntries.TOGGLE
 					? title + ": " + (option.BoolValue ? "On" : "Off")
-					: title;
+					: option.value_min == option.value_max ? title : title + ": " + option.NumberValue.ToString("0.#");
 			}
 			grid_.repositionNow = true;
 		}
@@ -77,6 +90,24 @@ namespace InGameMenuModule
 				options_.Toggle(id);
 			}
 			Reposition();
+		}
+
+		/// <summary>
+		/// A button beside a number's that changes it by the step, kept within its range.
+		/// </summary>
+		private void AddStep(UIButton row, int id, string name, float step)
+		{
+			var button = prefabsManager.InstantiateNGUIIn<UIButton>(PrefabNamesNGUI.UIMenuButtonGreen, row.gameObject);
+			button.gameObject.name = name;
+			button.transform.localPosition = new Vector3(step * 170f, 0f, 0f);
+			button.GetComponent<UISprite>().width = 70;
+			button.GetComponent<UILabel>().text = step < 0f ? "-" : "+";
+			ButtonSet.Up(button, () =>
+			{
+				var option = GameOptionsContentMap.PlayerSetups[id];
+				options_.SetValue(id, Mathf.Clamp(option.NumberValue + step, option.value_min, option.value_max));
+				Reposition();
+			}, ButtonSetGroup.InWindow);
 		}
 	}
 }

@@ -1,4 +1,6 @@
 using SolleTo.Infrastructure;
+using CraftyVoxelEngine;
+using CraftyVoxelEngine.Content;
 using InventoryModule;
 
 namespace InteractiveInputModule
@@ -22,6 +24,7 @@ namespace InteractiveInputModule
             inputMediator_.AddValidator(ValidateCombatMode);
             inputMediator_.AddValidator(ValidateSelectedArtikul);
             inputMediator_.AddValidator(ValidateEnemyAround);
+            inputMediator_.AddValidator(ValidateLooksAt);
         }
 
         public override void Dispose()
@@ -31,6 +34,34 @@ namespace InteractiveInputModule
             inputMediator_.RemoveValidator(ValidateCombatMode);
             inputMediator_.RemoveValidator(ValidateSelectedArtikul);
             inputMediator_.RemoveValidator(ValidateEnemyAround);
+            inputMediator_.RemoveValidator(ValidateLooksAt);
+        }
+
+        /// <summary>
+        /// What the player looks at must be what the entry's looks_at names (unset or ANYWHERE: any):
+        /// the voxel under the crosshair that can be dug or is interactive, a shape the player
+        /// faces, or a player under the crosshair.
+        /// </summary>
+        private bool ValidateLooksAt(InputSource source, PlayerInteractiveEntries entry)
+        {
+            switch (entry.LooksAt)
+            {
+                case PlayerInteractiveData.LookAt.DIGGABLE_VOXEL:
+                case PlayerInteractiveData.LookAt.INTERACTABLE_VOXEL:
+                    VoxelInteractionModel interaction;
+                    Voxel voxel;
+                    VoxelsEntries voxelEntry;
+                    return Shared.TryGet(out interaction) && interaction.rayHit.success
+                        && Shared.Get<VoxelEngine>().core.GetVoxel(interaction.rayHit.Full, out voxel)
+                        && VoxelContentMap.Voxels.TryGetValue(voxel.Value, out voxelEntry)
+                        && (entry.LooksAt == PlayerInteractiveData.LookAt.DIGGABLE_VOXEL ? voxelEntry.Durability > 0 : voxelEntry.Interactive);
+                case PlayerInteractiveData.LookAt.SHAPE:
+                    ShapesModule.ShapeManager shapes;
+                    return Shared.TryGet(out shapes) && shapes.Shapes != null && shapes.Shapes.Exists(shape => shape.Model.HasPlayerFocus);
+                case PlayerInteractiveData.LookAt.PLAYMATE:
+                    return playerModel_.model.projectileTarget.hit.actor != null;
+            }
+            return true;
         }
 
         private bool ValidateCombatMode(InputSource source, PlayerInteractiveEntries entry)

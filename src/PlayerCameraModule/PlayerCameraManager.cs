@@ -8,8 +8,9 @@ namespace PlayerCameraModule
 
     /// <summary>
     /// The player's camera: each frame it looks at the local player from TargetDistance behind
-    /// (0 in the first person), turned by the touches of the rotate zone. Option 28 is the
-    /// third-person distance, option 31 whether the view is third-person.
+    /// (0 in the first person), turned by the touches of the rotate zone, and toward the auto-aim
+    /// target while there is one within autoAimMaxAngle. Option 28 is the third-person distance,
+    /// option 31 whether the view is third-person.
     /// </summary>
     public class PlayerCameraManager : SharedObject
     {
@@ -113,8 +114,19 @@ namespace PlayerCameraModule
                 yaw_ += rotation.x;
                 pitch_ = Mathf.Clamp(pitch_ - rotation.y, -89f, 89f);
             }
-            Transform.rotation = Quaternion.Euler(pitch_, yaw_, 0f);
             Vector3 target = myPlayerModel_.model.Position + Vector3.up * MyPlayerInputContentMap.PlayerSettings.cameraHeight;
+            if (InputModel.autoAimTarget.HasValue)
+            {
+                // The view's middle passes through the target above the player, so it is turned to
+                // look from there at the auto-aim point.
+                Vector3 aim = (InputModel.autoAimTarget.Value - target).normalized;
+                if (Vector3.Angle(Quaternion.Euler(pitch_, yaw_, 0f) * Vector3.forward, aim) <= InputModel.autoAimMaxAngle)
+                {
+                    yaw_ = Mathf.Atan2(aim.x, aim.z) * Mathf.Rad2Deg;
+                    pitch_ = -Mathf.Asin(aim.y) * Mathf.Rad2Deg;
+                }
+            }
+            Transform.rotation = Quaternion.Euler(pitch_, yaw_, 0f);
             Transform.position = target - Transform.forward * TargetDistance;
             Camera.Distance = TargetDistance;
             Camera.TargetWithOffset = target;

@@ -10,7 +10,8 @@ namespace ProjectilesModule
     /// <summary>
     /// Fires the local player's shots while the controls ask for an attack (UiAction 1): one when the
     /// attack starts, then one each weapon cooldown for a weapon that has one; an instant projectile
-    /// along the aim, whose hit (or none) is reported.
+    /// along the aim, whose hit (or none) is reported. A weapon with a clip spends a cartridge a shot
+    /// and fires none from an empty clip.
     /// </summary>
     public class ProjectilesManager : SharedObject
     {
@@ -57,12 +58,17 @@ namespace ProjectilesModule
                 nextShotTime_ = 0f;
                 return;
             }
-            if (UnityEvent.time < nextShotTime_ || nextShotTime_ < 0f)
+            var weapon = myPlayerModel_.model.weapon;
+            if (UnityEvent.time < nextShotTime_ || nextShotTime_ < 0f || weapon.OutOfClipAmmo)
             {
                 return;
             }
-            float cooldown = myPlayerModel_.model.weapon.Cooldown;
+            float cooldown = weapon.Cooldown;
             nextShotTime_ = cooldown > 0f ? UnityEvent.time + cooldown : -1f;
+            if (weapon.UsesAmmo)
+            {
+                weapon.CurrentClipAmmo--;
+            }
             Launch(myPlayerModel_.model);
         }
     }

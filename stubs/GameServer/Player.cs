@@ -37,7 +37,7 @@ namespace GameServer
 				"common": { "user_flags": 0 },
 				"location": { "map_id": 1, "to_spawn_point_id": 1 },
 				"exp_level": { "level": 3, "exp_acc": 250, "exp": 40 },
-				"weapons": [ { "item_id": 101, "ammo": 30 }, { "item_id": 102, "ammo": 8 } ],
+				"weapons": [ { "item_id": 101, "ammo": 30 }, { "item_id": 10, "ammo": 8 } ],
 				"requirements": [ { "requirement_id": "KILL_MOB", "key1": 1, "value": 1 } ],
 				"unlocked_artikuls": [ { "artikul_id": 31, "ctime": 0 } ],
 				"ads_limit": { "ctime": 1700000000, "view_cnt": 2 },

@@ -32,6 +32,7 @@ namespace UnityEngine
         public static float Exp(float power) => MathF.Exp(power);
         public static float Sin(float f) => MathF.Sin(f);
         public static float Cos(float f) => MathF.Cos(f);
+        public static float Asin(float f) => MathF.Asin(f);
         public static float Atan2(float y, float x) => MathF.Atan2(y, x);
 
         private static float Repeat(float t, float length) => Clamp(t - MathF.Floor(t / length) * length, 0f, length);

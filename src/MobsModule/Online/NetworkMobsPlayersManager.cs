@@ -104,6 +104,8 @@ namespace MobsModule.Online
 				MobModel mobModel = new MobModel(message.mobId, message.behaviorId.Value, mobEntries);
 				playerModel.mob = mobModel;
 				playerModel.persId = message.mobPersId;
+				playerModel.nickname = mobEntries.title;
+				playerModel.experience.Level = mobEntries.level;
 				playerModel.attackCollisionFx = GetMobAttackColisionFx(mobEntries);
 				playerModel.gender = mobEntries.Gender;
 				// A model_id of zero or below means the mob uses a human body; any positive id
