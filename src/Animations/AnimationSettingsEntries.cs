@@ -1,11 +1,9 @@
 using SolleTo.Content;
 
-namespace Animations
-{
+namespace Animations {
 	/// <summary>
 	/// The animations' part of the "settings" table (no key is read yet).
 	/// </summary>
-	public class AnimationSettingsEntries : ContentItem
-	{
+	public class AnimationSettingsEntries : ContentItem {
 	}
 }

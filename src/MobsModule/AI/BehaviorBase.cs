@@ -2,28 +2,28 @@ using PlayerModule;
 
 namespace MobsModule.AI
 {
-	/// <summary>
-	/// One behaviour of a mob, run each frame by its behaviour controller.
-	/// </summary>
-	public abstract class BehaviorBase
-	{
-		protected readonly PlayerModel model_;
-		protected readonly MobModel mob_;
+    /// <summary>
+    /// One behaviour of a mob, run each frame by its behaviour controller.
+    /// </summary>
+    public abstract class BehaviorBase
+    {
+        protected readonly PlayerModel model_;
+        protected readonly MobModel mob_;
 
-		protected BehaviorBase(PlayerModel model, string name)
-		{
-			model_ = model;
-			mob_ = (MobModel) model.mob;
-			Name = name;
-		}
+        protected BehaviorBase(PlayerModel model, string name)
+        {
+            model_ = model;
+            mob_ = (MobModel) model.mob;
+            Name = name;
+        }
 
-		public string Name { get; private set; }
+        public string Name { get; private set; }
 
-		public void Update()
-		{
-			OnUpdate();
-		}
+        public void Update()
+        {
+            OnUpdate();
+        }
 
-		protected abstract void OnUpdate();
-	}
+        protected abstract void OnUpdate();
+    }
 }
