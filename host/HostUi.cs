@@ -83,6 +83,11 @@ public static class HostUi
         {
             return " [" + sprite.spriteName + "]";
         }
+        var slider = go.GetComponent<UISlider>();
+        if (slider != null && slider.enabled)
+        {
+            return " (" + Mathf.RoundToInt(slider.value * 100) + "%)";
+        }
         return null;
     }
 
