@@ -83,6 +83,8 @@ public class GameStarter : MonoBehaviour
     {
         loading_?.Dispose();
         closeButton_?.Dispose();
+        HudSystem.GuiModuleHolder.Remove<PlayerModule.MyPlayer.MyPlayerHealthHud>();
+        HudSystem.GuiModuleHolder.Remove<PlayerModule.MyPlayer.CastBarHud>();
         // The location goes first, as when it is left: its services still reach the game's.
         system_?.DisposeCurrent();
         system_?.Dispose();
@@ -205,13 +207,14 @@ public class GameStarter : MonoBehaviour
     }
 
     /// <summary>
-    /// The combat HUD that no controller adds: the local player's health, subscribed to the player of
-    /// this location, the cast bar and the level widget.
+    /// The combat HUD that no controller adds: the local player's health and the cast bar, one each
+    /// for the game (its end removes them), subscribed to the player of this location, and the level
+    /// widget.
     /// </summary>
     private static void AddCombatHud()
     {
-        HudSystem.GuiModuleHolder.Add<PlayerModule.MyPlayer.MyPlayerHealthHud>().Resubscribe();
-        HudSystem.GuiModuleHolder.Add<PlayerModule.MyPlayer.CastBarHud>().Resubscribe();
+        HudSystem.GuiModuleHolder.GetOrAdd<PlayerModule.MyPlayer.MyPlayerHealthHud>().Resubscribe();
+        HudSystem.GuiModuleHolder.GetOrAdd<PlayerModule.MyPlayer.CastBarHud>().Resubscribe();
         HudSystem.GuiModuleHolder.Add<ExperienceModule.XPWidgetHud>();
     }
 

@@ -27,6 +27,10 @@ public class MovementTests : ServerTests
             // 400 pixels to the right in the rotate zone turn the player a quarter round, to face east.
             Drag(boot, new Vector3(1000, 300, 0), new Vector3(1400, 300, 0));
             Assert.InRange(me.Rotation.y, 85f, 95f);
+            // Looking 45 degrees up, the camera stops short of the ground behind the player.
+            Drag(boot, new Vector3(1000, 200, 0), new Vector3(1000, 400, 0));
+            Assert.InRange(Shared.Get<PlayerCameraModule.PlayerCameraManager>().Transform.position.y, 33f, 34f);
+            Drag(boot, new Vector3(1000, 400, 0), new Vector3(1000, 200, 0));
             var x = me.Position.x;
             HoldKey(boot, KeyCode.W, 30);
             Assert.InRange(me.Position.x - x, 4.5f, 5.5f);

@@ -32,6 +32,9 @@ public class NetworkTests : ServerTests
             Assert.Equal(250, exp.ExpAcc);
             Assert.Equal(30, ammo.Weapons[101].ammo);
             Assert.Equal(8, ammo.Weapons[10].ammo);
+            server_.Push("weapons_update", JsonNode.Parse("""{"weapons_update": [{"item_id": 10, "ammo": 5}]}""").AsObject());
+            Assert.True(boot.FramesUntil(() => ammo.Weapons[10].ammo == 5), boot.Output);
+            Assert.DoesNotContain("No handler", boot.Output);
             SyncModelsManager.Get(out AdsModule.AdsSyncModel ads);
             Assert.Equal(1700000000, ads.AdsLimit.ctime);
             Assert.Equal(2, ads.AdsLimit.viewCount);

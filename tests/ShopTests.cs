@@ -69,6 +69,11 @@ public class ShopTests : ServerTests
             Assert.Equal("70", Text("UICrystalWidget/moneyAmount/amount"));
             Click(boot, "UICrystalWidget/button");
             Assert.Equal("1200 Crystals", Text("Lot6/title"));
+            // With a lot's window in front of the market, the button brings the market forward, both open.
+            Click(boot, "Lot6");
+            Click(boot, "UICrystalWidget/button");
+            Assert.True(GuiModuleHolder.Get<MarketWindow>().IsFront);
+            Assert.True(Shown("UIOneMarketItemWindow"), HostUi.Screen());
         }
     }
 

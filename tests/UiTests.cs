@@ -121,6 +121,13 @@ public class UiTests : ServerTests
 
             Assert.True(boot.FramesUntil(() => !Shared.Get<WindowsManager>().AnyWindowIsOpen, 30));
             Assert.True(Shared.Get<MyPlayerInputModel>().EnabledByUi);
+
+            // One health widget and one cast bar for the game, the health following this location's player.
+            Assert.True(boot.FramesUntil(() => boot.Output.Contains("Map 2 loaded")), boot.Output);
+            var area = Shared.Get<NguiTools.NguiManager>().FullArea;
+            Assert.Equal((1, 1), (area.PlayerInfoContainer.transform.childCount, area.CastBarContainer.transform.childCount));
+            Shared.Get<PlayerModule.MyPlayer.MyPlayerModel>().model.SetHealth(PlayerModule.HealthChangeReason.ServerSync, 50, 0);
+            Assert.Equal(0.5f, HostUi.Find("UIPlayerHealthWidget").GetComponent<PlayerHealthWidgetHierarchy>().healthSlider.value);
         }
     }
 

@@ -199,8 +199,9 @@ public class VoxelTests : ServerTests
             slots[1].button.SendMessage("OnClick");
             Assert.Equal(31, me.SelectedArtikul);
 
-            server_.Push("artikul_unlocked", JsonNode.Parse("""{"unlocked_artikul_update": [{"artikul_id": 32, "ctime": 0}]}""").AsObject());
+            server_.Push("unlocked_artikul_update", JsonNode.Parse("""{"unlocked_artikul_update": [{"artikul_id": 32, "ctime": 0}]}""").AsObject());
             Assert.True(boot.FramesUntil(() => !slots[2].goLockedIcon_.activeSelf), boot.Output);
+            Assert.DoesNotContain("No handler", boot.Output);
             slots[2].button.SendMessage("OnClick");
             Assert.Equal(32, me.SelectedArtikul);
             palette.Dispose();

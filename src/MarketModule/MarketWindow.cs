@@ -116,7 +116,7 @@ namespace MarketModule
 		{
 			if (!Visible || !IsFront)
 			{
-				windowsManager.ToggleWindow(this);
+				windowsManager.BringForward(this);
 			}
 		}
 

@@ -47,7 +47,7 @@ namespace Online
 			messenger.Connected += () => sync_.SendSync("Connected");
 			messenger.MessageRecieved += args => GetSharedObject<SyncModelsManager>().Update(args.amf);
 			// The SyncModels' own pushes, which the update above reads: registered, they count as handled.
-			foreach (var push in new[] { "requirements_update", "money_update", "slot_update" })
+			foreach (var push in new[] { "requirements_update", "money_update", "slot_update", "weapons_update", "unlocked_artikul_update" })
 			{
 				messenger.AddCommandHandler<RemoteMessage>(push, message => { });
 			}

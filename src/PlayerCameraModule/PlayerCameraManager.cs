@@ -3,14 +3,16 @@ namespace PlayerCameraModule
     using GameOptionsModule;
     using MyPlayerInput;
     using PlayerModule.MyPlayer;
+    using RaycastModule;
     using SolleTo.Infrastructure;
     using UnityEngine;
 
     /// <summary>
     /// The player's camera: each frame it looks at the local player from TargetDistance behind
     /// (0 in the first person), turned by the touches of the rotate zone, and toward the auto-aim
-    /// target while there is one within autoAimMaxAngle. Option 28 is the third-person distance,
-    /// option 31 whether the view is third-person.
+    /// target while there is one within autoAimMaxAngle, stopping short of the first voxel behind
+    /// the player. Option 28 is the third-person distance, option 31 whether the view is
+    /// third-person.
     /// </summary>
     public class PlayerCameraManager : SharedObject
     {
@@ -22,6 +24,7 @@ namespace PlayerCameraModule
         private InputManager inputManager_;
         private GameOptionsController gameOptions_;
         private UnityEvent unityEvent_;
+        private readonly ICameraObstacleSensor obstacleSensor_ = new CameraVoxelObstacleSensor();
         private float distance_;
         private bool thirdPerson_;
         private float yaw_;
@@ -127,8 +130,14 @@ namespace PlayerCameraModule
                 }
             }
             Transform.rotation = Quaternion.Euler(pitch_, yaw_, 0f);
-            Transform.position = target - Transform.forward * TargetDistance;
-            Camera.Distance = TargetDistance;
+            float distance = TargetDistance;
+            RaycastResult obstacle;
+            if (obstacleSensor_.Raycast(target, -Transform.forward, distance, out obstacle))
+            {
+                distance = Mathf.Max(0f, obstacle.distance - 0.1f);
+            }
+            Transform.position = target - Transform.forward * distance;
+            Camera.Distance = distance;
             Camera.TargetWithOffset = target;
         }
     }

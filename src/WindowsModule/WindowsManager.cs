@@ -55,6 +55,15 @@ namespace WindowsModule
             {
                 model_.Windows.Add(window);
             }
+            BringForward(window);
+        }
+
+        /// <summary>
+        /// The toggle without its first step: a closed window opens, an open one behind the front one
+        /// comes forward, the front one closes.
+        /// </summary>
+        public void BringForward(GameWindow window)
+        {
             var count = model_.Windows.Count;
             var wasVisible = view_.SortVisibility(window);
             view_.DistributeWindows(window, wasVisible);
