@@ -46,9 +46,10 @@ public class ChatTests : ServerTests
     {
         using (var boot = BootWithOtherPlayer())
         {
+            // The server gives me skin 1 (male) and the second player skin 3 (female).
             var speaker = Shared.Get<PlayerModelsHolder>().Models["p2"];
+            Assert.Equal((1, 3), (Shared.Get<MyPlayerModel>().model.SkinId, speaker.SkinId));
             var position = Shared.Get<MyPlayerModel>().model.Position + new Vector3(3f, 0f, 4f);
-            speaker.SkinId = 3;
             speaker.Position = position;
             other_.Send(new JsonObject { ["cmd"] = "player_message", ["message"] = "hi from two", ["seq"] = 2 });
             Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("titleLabel \"hi from two\"")), boot.Output);
@@ -109,7 +110,7 @@ public class ChatTests : ServerTests
             speaker.visibility.Visible = false;
             boot.Frames(5);
             Assert.DoesNotContain("far away", HostUi.Screen());
-            Assert.Equal("chat_voice_1", sounds.Playing.Single().Sound.file);
+            Assert.Equal("chat_voice_female_1", sounds.Playing.Single().Sound.file);
 
             speaker.visibility.Visible = true;
             boot.Frames(5);

@@ -45,6 +45,8 @@ public class CombatTests : ServerTests
             Assert.True(boot.FramesUntil(() => ann.HealthCurrent == 65), boot.Output);
             Assert.Equal(0, ann.ArmorCurrent);
             Assert.Contains("\"cmd\":\"hit_multi\"", serverLog_.ToString());
+            SyncModelsManager.Get(out EquipmentModule.AmmoSyncModel ammo);
+            Assert.Equal(7, ammo.Weapons[PISTOL].ammo);
 
             PressKey(boot, KeyCode.V);
             PressKey(boot, KeyCode.V);
@@ -136,13 +138,21 @@ public class CombatTests : ServerTests
     }
 
     [Fact]
-    public void TheWeaponsClipComesFromTheSyncAShotSpendsItAndTheReloadButtonRefillsItOrSaysItIsFull()
+    public void TheWeaponsClipComesFromTheSyncAShotSpendsItEvenAcrossASwitchAndTheReloadButtonRefillsItOrSaysItIsFull()
     {
         using (var boot = BootSynced())
         {
-            var weapon = (MyPlayerWeaponModel) Shared.Get<MyPlayerModel>().model.weapon;
+            var me = Shared.Get<MyPlayerModel>().model;
+            var weapon = (MyPlayerWeaponModel) me.weapon;
             Assert.Equal((8, 8), (weapon.AmmoClipSize, weapon.CurrentClipAmmo));
             PressKey(boot, KeyCode.V);
+            Assert.Equal(7, weapon.CurrentClipAmmo);
+
+            // The miss's reply puts the server's clip in the ammo sync, which the pistol taken again reads.
+            SyncModelsManager.Get(out EquipmentModule.AmmoSyncModel ammo);
+            Assert.True(boot.FramesUntil(() => ammo.Weapons[PISTOL].ammo == 7), boot.Output);
+            me.SelectedArtikul = 1;
+            me.SelectedArtikul = PISTOL;
             Assert.Equal(7, weapon.CurrentClipAmmo);
             Assert.True(HostUi.Press("UIReloadButton", true) && HostUi.Press("UIReloadButton", false));
             Assert.True(boot.FramesUntil(() => weapon.CurrentClipAmmo == 8), boot.Output);

@@ -62,7 +62,8 @@ public class NetworkTests : ServerTests
             Assert.True(boot.FramesUntil(() => miss != null && reload != null), boot.Output);
 
             Assert.Equal(new[] { 101, 10 }, miss.weapons.Select(weapon => weapon.itemId));
-            Assert.Equal(new[] { 30, 8 }, reload.weapons.Select(weapon => weapon.ammo));
+            // The miss took a round from the pistol in hand.
+            Assert.Equal(new[] { 30, 7 }, reload.weapons.Select(weapon => weapon.ammo));
             Assert.Contains("\"shots\":1,\"cmd\":\"miss\"", serverLog_.ToString());
             Assert.Contains("\"cartridge_slots\":[{\"name\":\"rifle_clip\",\"count\":2}],\"cmd\":\"weapon_reload\"", serverLog_.ToString());
         }

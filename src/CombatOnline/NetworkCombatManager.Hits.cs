@@ -6,7 +6,8 @@ using UnityEngine;
 
 namespace CombatOnline {
 	/// <summary>
-	/// The hits: sent as hit_multi, the server's damage list handed on with the client's prediction;
+	/// The hits: sent as hit_multi, the server's damage list handed on with the client's prediction
+	/// (its weapons into the ammo sync);
 	/// the damage of other players' hits (hit_list) handed on one target at a time; deaths (a map
 	/// mob's death point kept for its drop), and the local player's respawn.
 	/// </summary>
@@ -77,7 +78,11 @@ namespace CombatOnline {
 			var command = new HitMultiCommand(hitArgs.targets) {
 				direction = new VectorMessage { x = hitArgs.direction.x, y = hitArgs.direction.y, z = hitArgs.direction.z },
 			};
-			Shared.Get<IPvpOnline>().SendHit(command, response => DamageResponseReceived.SafeInvoke(response.damageList, localDamageArgs));
+			Shared.Get<IPvpOnline>().SendHit(command, response => {
+				SyncModelsManager.Get(out EquipmentModule.AmmoSyncModel ammo);
+				ammo.UpdateWeapons(response.weapons);
+				DamageResponseReceived.SafeInvoke(response.damageList, localDamageArgs);
+			});
 		}
 	}
 }

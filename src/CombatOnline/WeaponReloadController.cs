@@ -8,7 +8,8 @@ namespace CombatOnline {
 	/// <summary>
 	/// A reload the controls ask for (UiAction 4): the clip the weapon in hand should hold is sent
 	/// as its cartridge slot (named by the artikul), and the server's reply sets the clip, taking the
-	/// cartridges loaded from the reserve of a weapon with consumable ammo.
+	/// cartridges loaded from the reserve of a weapon with consumable ammo. The weapons of the replies
+	/// to a reload and a miss go into the ammo sync, where the next weapon in hand takes its clip.
 	/// </summary>
 	public class WeaponReloadController : SharedObject {
 		private MyPlayerModel myPlayerModel_;
@@ -20,11 +21,13 @@ namespace CombatOnline {
 			GetSharedObject(out ammoOnline_);
 			GetSharedObject(out unityEvent_);
 			ammoOnline_.WeaponReloadResponceReceived += HandleWeaponReloadResponce;
+			ammoOnline_.MissResponceReceived += HandleMissResponce;
 			unityEvent_.Subscribe(UnityEventType.Update, Update);
 		}
 
 		public override void Dispose() {
 			ammoOnline_.WeaponReloadResponceReceived -= HandleWeaponReloadResponce;
+			ammoOnline_.MissResponceReceived -= HandleMissResponce;
 			unityEvent_.Unsubscribe(UnityEventType.Update, Update);
 		}
 
@@ -45,7 +48,14 @@ namespace CombatOnline {
 			weapon.InvokeSendReload(new[] { new StringInt { name = myPlayerModel_.model.SelectedArtikul.ToString(), count = clip } });
 		}
 
+		private void HandleMissResponce(MissResponse response) {
+			SyncModelsManager.Get(out EquipmentModule.AmmoSyncModel ammo);
+			ammo.UpdateWeapons(response.weapons);
+		}
+
 		private void HandleWeaponReloadResponce(WeaponReloadResponse response) {
+			SyncModelsManager.Get(out EquipmentModule.AmmoSyncModel ammo);
+			ammo.UpdateWeapons(response.weapons);
 			var weapon = (MyPlayerWeaponModel) myPlayerModel_.model.weapon;
 			if (!weapon.Reloading) {
 				return;

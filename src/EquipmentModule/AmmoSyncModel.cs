@@ -77,5 +77,15 @@ namespace EquipmentModule
 			// WeaponsSynchronized.
 			this.ReadObjectIntDictionary <WeaponMessage> (Weapons, "weapons_update", true, WeaponsChanged);
 		}
+
+		/// <summary>The weapons of a shot's or a reload's reply (miss, hit_multi, weapon_reload), none for null</summary>
+		public void UpdateWeapons (WeaponMessage[] weapons)
+		{
+			foreach (var weapon in weapons ?? new WeaponMessage[0])
+			{
+				Weapons [weapon.itemId] = weapon;
+				WeaponsChanged.SafeInvoke (weapon);
+			}
+		}
 	}
 }

@@ -77,6 +77,7 @@ namespace PrimePlayers
             }
             model.SetHealth(HealthChangeReason.ServerSync, message.health, message.armor);
             model.SelectedArtikul = message.selectedArtikul;
+            model.SkinId = message.skinId;
             if (!known)
             {
                 playersHolder_.AddRemoteModel(model);

@@ -3,8 +3,8 @@ using RemoteData;
 namespace RemoteDataModule
 {
     /// <summary>
-    /// Another player came into the location: who (with its level), where, health and armour, and what it
-    /// holds.
+    /// Another player came into the location: who (with its level and skin), where, health and armour, and
+    /// what it holds.
     /// </summary>
     public class PlayerInMessage : RemoteMessage
     {
@@ -15,6 +15,7 @@ namespace RemoteDataModule
         public int health;
         public int armor;
         public int selectedArtikul;
+        public int skinId;
 
         public override void Deserialize()
         {
@@ -25,6 +26,7 @@ namespace RemoteDataModule
             health = GetInt("health", true);
             armor = GetInt("armor", true);
             selectedArtikul = GetInt("selected_artikul", true);
+            skinId = GetInt("skin_id", true);
         }
     }
 }

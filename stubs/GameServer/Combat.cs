@@ -90,6 +90,21 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// A shot (a miss or a hit_multi) takes its rounds from the clip of the player's selected
+		/// artikul and answers with the player's weapons; the player is locked by the caller.
+		/// </summary>
+		public static JsonNode Shoot(Player player, int shots)
+		{
+			var weapons = player.Node["weapons"].AsArray();
+			var weapon = weapons.FirstOrDefault(item => (int) item["item_id"] == (int?) player.Node["selected_artikul"]);
+			if (weapon != null)
+			{
+				weapon["ammo"] = Math.Max((int) weapon["ammo"] - shots, 0);
+			}
+			return weapons.DeepClone();
+		}
+
+		/// <summary>
 		/// The answer to hit_multi; the attacker is locked by the caller, the connected players are
 		/// given by their pers_id.
 		/// </summary>

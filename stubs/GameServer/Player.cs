@@ -7,8 +7,8 @@ namespace GameServer
 {
 	/// <summary>
 	/// A player: the node the sync answers with (the keys the client's SyncModels read), and where the
-	/// "ready" push puts the player. A new player starts from the same values, under its own pers_id
-	/// and nickname.
+	/// "ready" push puts the player. A new player starts from the same values, under its own pers_id,
+	/// nickname and skin.
 	/// </summary>
 	public class Player
 	{
@@ -17,6 +17,8 @@ namespace GameServer
 			Id = id;
 			Node["pers_id"] = "p" + id;
 			Node["nickname"] = "Player" + id;
+			// Skins 1 and 3 of skins.json: every second player to join a female one.
+			Node["skin_id"] = id % 2 == 0 ? 3 : 1;
 		}
 
 		public int Id { get; }
@@ -63,7 +65,7 @@ namespace GameServer
 		public JsonObject In()
 		{
 			var message = new JsonObject();
-			foreach (var key in new[] { "pers_id", "nickname", "position", "health", "armor", "selected_artikul" })
+			foreach (var key in new[] { "pers_id", "nickname", "position", "health", "armor", "selected_artikul", "skin_id" })
 			{
 				message[key] = Node[key]?.DeepClone();
 			}

@@ -199,8 +199,9 @@ namespace GameServer
 
 		/// <summary>
 		/// The answer to a command, with its seq: the sync gets the player's node, the ammo commands the
-		/// player's weapons, the shop's and the fight's commands what Shop and Combat answer, any other
-		/// command an empty answer (a player_state moves the player to the place it gives).
+		/// player's weapons (a shot's taken from the clip), the shop's and the fight's commands what Shop
+		/// and Combat answer, any other command an empty answer (a player_state moves the player to the
+		/// place it gives and selects the artikul it gives).
 		/// </summary>
 		internal JsonObject Answer(Player player, JsonObject request)
 		{
@@ -220,6 +221,7 @@ namespace GameServer
 						break;
 					case string combat when Combat.Handles(combat):
 						answer = combat_.Answer(player, request, ConnectedPlayers());
+						answer["weapons"] = Combat.Shoot(player, 1);
 						break;
 					case string mobs when Mobs.Handles(mobs):
 						answer = mobs_.Answer(player, request);
@@ -238,6 +240,10 @@ namespace GameServer
 						{
 							player.Node["position"][axis.Key] = axis.Value.DeepClone();
 						}
+						if (request["s"] != null)
+						{
+							player.Node["selected_artikul"] = request["s"].DeepClone();
+						}
 						answer = new JsonObject();
 						break;
 					case "priv_voxel_destroy":
@@ -248,6 +254,8 @@ namespace GameServer
 						answer = new JsonObject { ["voxel_list"] = player.PrivVoxels.DeepClone() };
 						break;
 					case "miss":
+						answer = new JsonObject { ["weapons"] = Combat.Shoot(player, (int?) request["shots"] ?? 1) };
+						break;
 					case "weapon_reload":
 						Combat.Reload(player, request);
 						answer = new JsonObject { ["weapons"] = player.Node["weapons"].DeepClone() };

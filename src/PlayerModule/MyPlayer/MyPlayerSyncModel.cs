@@ -6,8 +6,8 @@ namespace PlayerModule.MyPlayer
 {
     /// <summary>
     /// Fills the local player's model from the sync's player node: pers_id, nickname, position,
-    /// health, armor and selected_artikul (the pers_id is also who the game plays as). A key the node
-    /// lacks leaves its value as it was.
+    /// health, armor, selected_artikul and skin_id (the pers_id is also who the game plays as). A key
+    /// the node lacks leaves its value as it was.
     /// </summary>
     public class MyPlayerSyncModel : SyncModel
     {
@@ -43,6 +43,11 @@ namespace PlayerModule.MyPlayer
             if (TryGetInt("selected_artikul", out artikul))
             {
                 model.SelectedArtikul = artikul;
+            }
+            int skinId;
+            if (TryGetInt("skin_id", out skinId))
+            {
+                model.SkinId = skinId;
             }
             if (!silent)
             {
