@@ -6,8 +6,8 @@ using Xunit;
 
 /// <summary>
 /// Walking, looking and jumping through the start and the stand-in server (the movement keys, the
-/// move joystick, drags in the rotate zone, the jump), then the rules of gravity and of the voxels
-/// in the body's way.
+/// move joystick, drags in the rotate zone, the jump, the editor's Fly and NoClip buttons), then the
+/// rules of gravity and of the voxels in the body's way.
 /// </summary>
 public class MovementTests : ServerTests
 {
@@ -80,13 +80,35 @@ public class MovementTests : ServerTests
         }
     }
 
-    private Boot BootAtLocation()
+    [Fact]
+    public void TheEditorsFlyButtonFliesWhereTheCameraLooksAndItsNoClipButtonSinksThroughTheGround()
+    {
+        using (var boot = BootAtLocation(editor: true))
+        {
+            var me = Shared.Get<MyPlayerModel>().model;
+            var hud = HudSystem.GuiModuleHolder.Get<CraftyVoxelEngine.Editor.VoxelEditorHud>().Hierarchy;
+            Shared.Get<CraftyVoxelEngine.Editor.DeveloperVoxelEditorController>().MapsWindow.ToggleWindow();
+            // Flying, a second forward looking 45 degrees up goes the flight speed (10) along the look, and it stays up.
+            hud.FlyButton.button.SendMessage("OnClick");
+            Drag(boot, new Vector3(1000, 200, 0), new Vector3(1000, 400, 0));
+            HoldKey(boot, KeyCode.W, 30);
+            boot.Frames(30);
+            Assert.InRange(me.Position.y, 39.5f, 40.5f);
+            Assert.InRange(me.Position.z, 70.5f, 71.5f);
+            hud.FlyButton.button.SendMessage("OnClick");
+            Assert.True(boot.FramesUntil(() => me.Position.y == 33f, 60), me.Position.ToString());
+            hud.NoClipButton.button.SendMessage("OnClick");
+            Assert.True(boot.FramesUntil(() => me.Position.y < 30f, 60), me.Position.ToString());
+        }
+    }
+
+    private Boot BootAtLocation(bool editor = false)
     {
         var boot = new Boot(() =>
         {
             Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString());
             Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", server_.HttpPort.ToString());
-        });
+        }, editor);
         Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
         boot.Frames(2);
         return boot;

@@ -264,6 +264,9 @@ public class VoxelTests : ServerTests
         {
             var editor = Shared.Get<DeveloperVoxelEditorController>();
             var hud = HudSystem.GuiModuleHolder.Get<VoxelEditorHud>();
+            // Looking at the horizon, the block's info is hidden.
+            boot.Frames(1);
+            Assert.False(hud.InfoPanel.voxelName.gameObject.activeInHierarchy);
 
             var maps = editor.MapsWindow;
             Assert.True(maps.Visible);

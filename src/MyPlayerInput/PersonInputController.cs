@@ -12,7 +12,9 @@ namespace MyPlayerInput
     /// for lifts it to the jump height, and it falls faster and faster, up to the top fall speed,
     /// until it stands on a voxel. A voxel in the body's way stops it; pushing against one for the
     /// auto-jump delay jumps. Each new place goes to the voxel engine, which puts it in the player's
-    /// model. The legs carry the body, the eyes are the camera the legs turn with.
+    /// model. The legs carry the body, the eyes are the camera the legs turn with. Flying (the
+    /// input model's editor mode) it has no gravity and moves where the eyes look, at the flight
+    /// speed; with no-clip no voxel is in its way.
     /// </summary>
     public class PersonInputController
     {
@@ -75,10 +77,12 @@ namespace MyPlayerInput
                     walk = walk.normalized;
                 }
             }
-            var step = (legsTransform_.right * walk.x + legsTransform_.forward * walk.y)
-                * (playerInput_.moveSpeed * (grounded ? 1f : settings.inAirMoveRatio) * deltaTime);
+            var flying = playerInput_.flying;
+            var facing = flying ? eyesTransform_ : legsTransform_;
+            var step = (facing.right * walk.x + facing.forward * walk.y)
+                * ((flying ? settings.flightSpeed : playerInput_.moveSpeed * (grounded ? 1f : settings.inAirMoveRatio)) * deltaTime);
             var stopped = false;
-            foreach (var axis in new[] { new Vector3(step.x, 0f, 0f), new Vector3(0f, 0f, step.z) })
+            foreach (var axis in new[] { new Vector3(step.x, 0f, 0f), new Vector3(0f, flying ? step.y : 0f, 0f), new Vector3(0f, 0f, step.z) })
             {
                 if (axis == Vector3.zero)
                 {
@@ -95,7 +99,11 @@ namespace MyPlayerInput
             }
 
             pushingTime_ = stopped && grounded ? pushingTime_ + deltaTime : 0f;
-            if (grounded && (playerInput_.jumpingPending || pushingTime_ >= settings.autoJumpDelay))
+            if (flying)
+            {
+                verticalSpeed_ = 0f;
+            }
+            else if (grounded && (playerInput_.jumpingPending || pushingTime_ >= settings.autoJumpDelay))
             {
                 // The jump is taken; holding the button asks again only after it is let go.
                 playerInput_.jumpingPending = false;
@@ -159,10 +167,14 @@ namespace MyPlayerInput
 
         /// <summary>
         /// Whether a voxel fills any cell of the body standing at the feet: the body's radius around
-        /// them, and its height over them.
+        /// them, and its height over them; never with no-clip.
         /// </summary>
         private bool Blocked(Vector3 feet, float height)
         {
+            if (playerInput_.noClip)
+            {
+                return false;
+            }
             var radius = MyPlayerInputContentMap.PlayerSettings.bodyRadius;
             // A hair inside each side, so a body that only touches a voxel is not in it.
             const float inside = 0.001f;

@@ -8,8 +8,8 @@ namespace MyPlayerInput
 	/// sensitivity, the height of the camera's target above the player's feet, and the move speed.
 	/// The body: its height and radius; in the air it moves at inAirMoveRatio of the speed, jumps
 	/// jumpHeight high, falls with fallSpeed more speed each second up to fallSpeedMax, and jumps by
-	/// itself after pushing against a voxel for autoJumpDelay seconds. The weapon sways again
-	/// weaponMoveSlopeActionDelay seconds after the last action.
+	/// itself after pushing against a voxel for autoJumpDelay seconds; flying it moves at
+	/// flightSpeed. The weapon sways again weaponMoveSlopeActionDelay seconds after the last action.
 	/// </summary>
 	public class PlayerSettingsEntries : SettingsItem
 	{
@@ -25,6 +25,7 @@ namespace MyPlayerInput
 		public float bodyHeight;
 		public float bodyRadius;
 		public float autoJumpDelay;
+		public float flightSpeed;
 		public float weaponMoveSlopeActionDelay;
 
 		public override void Deserialize()
@@ -41,6 +42,7 @@ namespace MyPlayerInput
 			bodyHeight = TryGetFloat(MyPlayerInputContentKeys.bodyHeight, 0f);
 			bodyRadius = TryGetFloat(MyPlayerInputContentKeys.bodyRadius, 0f);
 			autoJumpDelay = TryGetFloat(MyPlayerInputContentKeys.autoJumpDelay, 0f);
+			flightSpeed = TryGetFloat(MyPlayerInputContentKeys.flightSpeed, 0f);
 			weaponMoveSlopeActionDelay = TryGetFloat(MyPlayerInputContentKeys.weaponMoveSlopeActionDelay, 0f);
 			base.Deserialize();
 		}

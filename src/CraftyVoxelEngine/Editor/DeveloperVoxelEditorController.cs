@@ -2,6 +2,7 @@ using CraftyVoxelEngine.Content;
 using HudSystem;
 using MapsModule;
 using MapZonesModule;
+using MyPlayerInput;
 using PlayerModule.MyPlayer;
 using SolleTo.Infrastructure;
 using UnityEngine;
@@ -12,7 +13,8 @@ namespace CraftyVoxelEngine.Editor
     /// The voxel editor (the Editor game state): its HUD, whose buttons open the level stats and the
     /// artikuls windows and drive the additional editors (zones, spawn points), and the maps window,
     /// shown at the start, that loads the map to edit. The cursor (currentKey) is the free cell the
-    /// player aims at; the info panel follows the player, the cursor and the voxel aimed at.
+    /// player aims at; the info panel follows the player, the cursor and the voxel aimed at. The
+    /// NoClip and Fly buttons toggle the player's modes of the same names.
     /// </summary>
     public class DeveloperVoxelEditorController : SharedObject
     {
@@ -22,6 +24,7 @@ namespace CraftyVoxelEngine.Editor
         private VoxelInteractionModel interactionModel_;
         private VoxelEditorModel model_;
         private MyPlayerModel myPlayerModel_;
+        private MyPlayerInputModel playerInput_;
         private AdditionalEditorsManager editors_;
         private ArtikulSelectManager artikuls_;
         private UnityEvent unityEvent_;
@@ -49,6 +52,7 @@ namespace CraftyVoxelEngine.Editor
             GetSharedObject(out interactionModel_);
             GetSharedObject(out model_);
             GetSharedObject(out myPlayerModel_);
+            GetSharedObject(out playerInput_);
             GetSharedObject(out editors_);
             GetSharedObject(out artikuls_);
             GetSharedObject(out unityEvent_);
@@ -66,6 +70,8 @@ namespace CraftyVoxelEngine.Editor
             ButtonSet.Up(hud_.InfoPanel.extraEditorModeButton, editors_.ToggleMode, ButtonSetGroup.Hud);
             ButtonSet.Up(hud_.InfoPanel.changeExtraEditorButton, editors_.ChangeEditor, ButtonSetGroup.Hud);
             ButtonSet.Up(hud_.Hierarchy.SaveButton.button, editors_.SaveAll, ButtonSetGroup.Hud);
+            ButtonSet.Up(hud_.Hierarchy.NoClipButton.button, () => playerInput_.noClip = !playerInput_.noClip, ButtonSetGroup.Hud);
+            ButtonSet.Up(hud_.Hierarchy.FlyButton.button, () => playerInput_.flying = !playerInput_.flying, ButtonSetGroup.Hud);
             editors_.itemAdded += HandleItemAdded;
             MapsWindow.OnLoadMapClicked += LoadMap;
             MapsWindow.OnSwitchModeClicked += MapsWindow.ToggleWindow;
