@@ -15,13 +15,6 @@ using Xunit;
 /// </summary>
 public class FinderTests : ServerTests
 {
-    private Boot BootAtLocation()
-    {
-        var boot = BootOnServer();
-        Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded && Shared.TryGet(out ObjectsFinderModel model)), boot.Output);
-        return boot;
-    }
-
     private static IPath<FinderObject> Find(Boot boot, int type, int id)
     {
         IPath<FinderObject> path = null;

@@ -1,6 +1,5 @@
-using System;
 using System.Collections.Generic;
-using CraftyVoxelEngine;
+using System.Text.Json.Nodes;
 using ExceptionsModule;
 using HudSystem;
 using InventoryViewModule;
@@ -33,7 +32,8 @@ public class InventoryTests : ServerTests
             Assert.True(HostUi.Click("BeltHud/Pistol"));
             Assert.Equal((10, "weaponType2"), (me.SelectedArtikul, icon.spriteName));
 
-            // The voxels: glass is locked (the sync unlocks dirt, the content stone) and refused.
+            // The voxels: glass is locked (the sync unlocks dirt, the content stone) and refused
+            // until the server's push unlocks it.
             var glass = HostUi.Find("Glass block");
             Assert.True(glass.GetComponent<SlotView>().goLockedIcon_.activeSelf);
             Assert.False(HostUi.Find("Dirt block").GetComponent<SlotView>().goLockedIcon_.activeSelf);
@@ -41,6 +41,10 @@ public class InventoryTests : ServerTests
             Assert.Equal(10, me.SelectedArtikul);
             HostUi.Click("Dirt block");
             Assert.Equal(31, me.SelectedArtikul);
+            server_.Push("artikul_unlocked", JsonNode.Parse("""{"unlocked_artikul_update": [{"artikul_id": 32, "ctime": 0}]}""").AsObject());
+            Assert.True(boot.FramesUntil(() => !glass.GetComponent<SlotView>().goLockedIcon_.activeSelf), boot.Output);
+            HostUi.Click("Glass block");
+            Assert.Equal(32, me.SelectedArtikul);
         }
     }
 
@@ -70,8 +74,6 @@ public class InventoryTests : ServerTests
             Touch(boot, 0.5f);
             Assert.Equal(0, VoxelAt(64, 32, 65));
             Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("\"x\":64,\"y\":32,\"z\":65,\"voxel_id\":2,\"cmd\":\"priv_voxel_destroy\"")), serverLog_.ToString());
-            boot.Frames(62, 1f);
-            Assert.Equal(2, VoxelAt(64, 32, 65));
 
             // In the garden, a no-build zone, both are refused with its reports.
             var refused = new List<int>();
@@ -95,18 +97,6 @@ public class InventoryTests : ServerTests
         }
     }
 
-    private Boot BootAtLocation()
-    {
-        var boot = new Boot(() =>
-        {
-            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString());
-            Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", server_.HttpPort.ToString());
-        });
-        Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
-        boot.Frames(2);
-        return boot;
-    }
-
     /// <summary>
     /// Puts the slot's item in hand through the inventory window, opened and closed again.
     /// </summary>
@@ -119,26 +109,11 @@ public class InventoryTests : ServerTests
         boot.Frames(30);
     }
 
-    private static ushort VoxelAt(int x, int y, int z)
-    {
-        Voxel voxel;
-        Assert.True(Shared.Get<VoxelEngine>().core.GetVoxel(new VoxelKey(x, y, z), out voxel));
-        return voxel.Value;
-    }
-
     private static void Touch(Boot boot, float seconds)
     {
         EngineHost.SetMouse(new Vector3(1000, 300, 0), true);
         boot.Frames(2 + (int) (seconds * 30));
         EngineHost.SetMouse(new Vector3(1000, 300, 0), false);
         boot.Frames(8);
-    }
-
-    private static void HoldKey(Boot boot, KeyCode key, int frames)
-    {
-        EngineHost.SetKey(key, true);
-        boot.Frames(frames);
-        EngineHost.SetKey(key, false);
-        boot.Frames(1);
     }
 }

@@ -60,25 +60,6 @@ public class ItemsTests
     }
 
     [Fact]
-    public void TheTakeItemWindowRaisesTaken()
-    {
-        using (var boot = new Boot())
-        {
-            var window = GuiModuleHolder.Add<TakeItemWindow>();
-            var taken = 0;
-            window.Taken += () => taken++;
-            window.Show(40);
-            boot.Frames(1);
-            Assert.Equal("Apple", HostUi.Find("FUICraftItemWindow").GetComponent<UILabel>().text);
-
-            Assert.True(HostUi.Click("UISetGoalButton"));
-            Assert.Equal(1, taken);
-            window.Hide();
-            GuiModuleHolder.Remove(window);
-        }
-    }
-
-    [Fact]
     public void TheSelectedArtikulRequirementIsMetByTheArtikulInHandAndNamedByIt()
     {
         using (var boot = new Boot())

@@ -1,4 +1,3 @@
-using System;
 using CraftyVoxelEngine;
 using PlayerModule.MyPlayer;
 using UnityEngine;
@@ -78,26 +77,6 @@ public class MovementTests : ServerTests
             Assert.InRange(me.Position.x, 69.5f, 69.7f);
             Assert.Equal((33f, 61f), (me.Position.y, me.Position.z));
         }
-    }
-
-    private Boot BootAtLocation()
-    {
-        var boot = new Boot(() =>
-        {
-            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString());
-            Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", server_.HttpPort.ToString());
-        });
-        Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
-        boot.Frames(2);
-        return boot;
-    }
-
-    private static void HoldKey(Boot boot, KeyCode key, int frames)
-    {
-        EngineHost.SetKey(key, true);
-        boot.Frames(frames);
-        EngineHost.SetKey(key, false);
-        boot.Frames(1);
     }
 
     /// <summary>

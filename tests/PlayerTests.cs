@@ -293,7 +293,7 @@ public class PlayerTests : ServerTests
     }
 
     [Fact]
-    public void ATouchThatMovesIsNoTapAndAHeldTouchIsOneHold()
+    public void ATouchThatMovesIsNoTap()
     {
         using (var boot = new Boot())
         {
@@ -310,7 +310,7 @@ public class PlayerTests : ServerTests
     }
 
     /// <summary>
-    /// The controls HUD, shown by a game HUD state that has it (nothing sets one yet).
+    /// The controls HUD, shown by the play HUD state (1) that the start sets in a location.
     /// </summary>
     private static PlayerControlsHud ShowControls()
     {

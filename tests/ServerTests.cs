@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using CraftyVoxelEngine;
+using UnityEngine;
+using Xunit;
 
 /// <summary>
 /// Test classes whose jobs need the game server stand-in: for each test it runs on free ports with its
@@ -28,5 +31,35 @@ public abstract class ServerTests : IDisposable
     protected Boot BootOnServer()
     {
         return new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+    }
+
+    /// <summary>
+    /// Starts the game on the server's ports and runs frames until the location's map has loaded.
+    /// </summary>
+    protected Boot BootAtLocation()
+    {
+        var boot = new Boot(() =>
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString());
+            Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", server_.HttpPort.ToString());
+        });
+        Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
+        boot.Frames(2);
+        return boot;
+    }
+
+    protected static ushort VoxelAt(int x, int y, int z)
+    {
+        Voxel voxel;
+        Assert.True(Shared.Get<VoxelEngine>().core.GetVoxel(new VoxelKey(x, y, z), out voxel));
+        return voxel.Value;
+    }
+
+    protected static void HoldKey(Boot boot, KeyCode key, int frames)
+    {
+        EngineHost.SetKey(key, true);
+        boot.Frames(frames);
+        EngineHost.SetKey(key, false);
+        boot.Frames(1);
     }
 }

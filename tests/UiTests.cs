@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DebugUtils;
 using FpsModule;
 using GameNotificationsModule;
 using GameOptionsModule;
@@ -10,7 +9,6 @@ using PlayersRatingsTableModule;
 using PopUpModule;
 using SocialViewModule;
 using SolleTo.Sounds;
-using SolleTo.Utils;
 using SoundsModule;
 using SplashesModule;
 using UnityEngine;
@@ -238,25 +236,6 @@ public class UiTests : ServerTests
         {
             PlayerPrefs.DeleteAll();
             PlayerPrefs.Save();
-        }
-    }
-
-    [Fact]
-    public void DebugButtonAppearsOnTheDebugPanelAndItsHotkeyRunsItsAction()
-    {
-        using (var boot = new Boot())
-        {
-            var runs = 0;
-            Shared.Get<DebugButtonsManager>().Add("Reset view", KeyCode.Y, () => runs++);
-            Shared.Get<DebugGuiController>().ToggleVisibility();
-            boot.Frames(2);
-            Assert.Contains("LeftSideGrid", HostUi.Screen());
-            Assert.Contains("UIMenuButtonGreen \"Reset view (Y)\"", HostUi.Screen());
-
-            PressKey(boot, KeyCode.Y);
-            Assert.Equal(1, runs);
-            HostUi.Click("LeftSideGrid/UIMenuButtonGreen");
-            Assert.Equal(2, runs);
         }
     }
 

@@ -2,11 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.Json.Nodes;
 using CraftyVoxelEngine;
 using CraftyVoxelEngine.Editor;
-using CreativeModeModule;
-using ExceptionsModule;
 using MapZonesModule;
 using PlayerModule.MyPlayer;
 using TargetDesignation3D;
@@ -19,24 +16,6 @@ using Xunit;
 /// </summary>
 public class VoxelTests : ServerTests
 {
-    private Boot BootAtLocation()
-    {
-        var boot = new Boot(() =>
-        {
-            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString());
-            Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", server_.HttpPort.ToString());
-        });
-        Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
-        return boot;
-    }
-
-    private static ushort VoxelAt(int x, int y, int z)
-    {
-        Voxel voxel;
-        Assert.True(Shared.Get<VoxelEngine>().core.GetVoxel(new VoxelKey(x, y, z), out voxel));
-        return voxel.Value;
-    }
-
     [Fact]
     public void EnteringTheSyncedLocationLoadsItsMapAtTheSpawnPointAndLeavingResetsTheEngine()
     {
@@ -83,50 +62,6 @@ public class VoxelTests : ServerTests
             Assert.Equal(0, VoxelAt(10, 32, 10));
             boot.Frames(12, 1f);
             Assert.Equal(2, VoxelAt(10, 32, 10));
-        }
-    }
-
-    /// <summary>
-    /// Touches the screen for the given time, as the host's tap and hold do.
-    /// </summary>
-    private static void Touch(Boot boot, float seconds)
-    {
-        EngineHost.SetMouse(new Vector3(100, 100, 0), true);
-        boot.Frames(2 + (int) (seconds * 30));
-        EngineHost.SetMouse(new Vector3(100, 100, 0), false);
-        boot.Frames(8);
-    }
-
-    [Fact]
-    public void BuildPutsTheSelectedBlockInTheFreeCellAimedAtAndDigClearsTheVoxel()
-    {
-        using (var boot = BootAtLocation())
-        {
-            // In front of the glass window (x 70, z 60), the camera 1.6 above the feet.
-            var me = Shared.Get<MyPlayerModel>().model;
-            me.Position = new Vector3(70.5f, 33, 57.5f);
-            me.SelectedArtikul = 30;
-            boot.Frames(2);
-            Touch(boot, 0f);
-            Assert.Equal(1, VoxelAt(70, 34, 59));
-            Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("\"artikul_id\":30,\"x\":70,\"y\":34,\"z\":59,\"cmd\":\"voxel_create\"")), serverLog_.ToString());
-
-            me.SelectedArtikul = 20;
-            Touch(boot, 0.5f);
-            Assert.Equal(0, VoxelAt(70, 34, 59));
-            Touch(boot, 0.5f);
-            Assert.Equal(0, VoxelAt(70, 34, 60));
-            Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("\"type\":0,\"x\":70,\"y\":34,\"z\":60,\"voxel_id\":3,\"cmd\":\"voxel_destroy\"")), serverLog_.ToString());
-
-            // In the garden, a no-build zone (x and z 96 to 112), aiming down at the ground.
-            var refused = new System.Collections.Generic.List<int>();
-            Shared.Get<ExceptionsManager>().AddHandler(args => { refused.Add(args.id); return true; }, ExcMap.VOXEL_INTERACTION_FORBIDDEN_BUILD_BY_REGION, ExcMap.VOXEL_INTERACTION_FORBIDDEN_DIG_BY_REGION);
-            me.Position = new Vector3(100.5f, 33, 100.5f);
-            Shared.Get<VoxelInteractionModel>().rayHit = Shared.Get<VoxelRaycastManager>().Raycast(new Vector3(100.5f, 34.6f, 100.5f), new Vector3(0, -1, 0), 8);
-            var interaction = Shared.Get<VoxelInteraction>();
-            Assert.False(interaction.logic.AllowBuild(false));
-            Assert.False(interaction.logic.AllowDig(false, new VoxelKey(100, 32, 100)));
-            Assert.Equal(new[] { ExcMap.VOXEL_INTERACTION_FORBIDDEN_BUILD_BY_REGION, ExcMap.VOXEL_INTERACTION_FORBIDDEN_DIG_BY_REGION }, refused);
         }
     }
 
@@ -179,31 +114,6 @@ public class VoxelTests : ServerTests
             Assert.False(task.Complete);
             WalkTo(boot, 100.5f, 100.5f);
             Assert.True(task.Complete);
-        }
-    }
-
-    [Fact]
-    public void TheCreativePaletteMarksTheLockedVoxelsAndAClickSelectsAnUnlockedOne()
-    {
-        using (var boot = BootAtLocation())
-        {
-            var palette = new UnlockableVoxelsSubwindow();
-            palette.SetVisible(true);
-            var slots = palette.WindowHierarchy.GetComponentsInChildren<InventoryViewModule.SlotView>();
-            Assert.Equal(new[] { "Stone block", "Dirt block", "Glass block" }, slots.Select(slot => slot.label.text));
-            Assert.Equal(new[] { false, false, true }, slots.Select(slot => slot.goLockedIcon_.activeSelf));
-
-            var me = Shared.Get<MyPlayerModel>().model;
-            slots[2].button.SendMessage("OnClick");
-            Assert.NotEqual(32, me.SelectedArtikul);
-            slots[1].button.SendMessage("OnClick");
-            Assert.Equal(31, me.SelectedArtikul);
-
-            server_.Push("artikul_unlocked", JsonNode.Parse("""{"unlocked_artikul_update": [{"artikul_id": 32, "ctime": 0}]}""").AsObject());
-            Assert.True(boot.FramesUntil(() => !slots[2].goLockedIcon_.activeSelf), boot.Output);
-            slots[2].button.SendMessage("OnClick");
-            Assert.Equal(32, me.SelectedArtikul);
-            palette.Dispose();
         }
     }
 

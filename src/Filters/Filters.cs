@@ -240,11 +240,11 @@ namespace Filters
       ButtonSet.Up(instance.Button, () => { SelectFilter(instance); }, HudSystem.ButtonSetGroup.InWindow);
 
       if (!string.IsNullOrEmpty(name))
+      {
         instance.Label.text = name;
-
-      // Named by its filter, as the lists name their rows.
-      if (!string.IsNullOrEmpty(name))
+        // Named by its filter, as the lists name their rows.
         instance.name = name;
+      }
 
       if (!string.IsNullOrEmpty(icon))
         nguiFileManager_.SetUI2DSprite(instance.Icon, icon);
