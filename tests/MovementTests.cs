@@ -1,4 +1,3 @@
-using System;
 using CraftyVoxelEngine;
 using PlayerModule.MyPlayer;
 using UnityEngine;
@@ -104,26 +103,6 @@ public class MovementTests : ServerTests
             hud.NoClipButton.button.SendMessage("OnClick");
             Assert.True(boot.FramesUntil(() => me.Position.y < 30f, 60), me.Position.ToString());
         }
-    }
-
-    private Boot BootAtLocation(bool editor = false)
-    {
-        var boot = new Boot(() =>
-        {
-            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString());
-            Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", server_.HttpPort.ToString());
-        }, editor);
-        Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
-        boot.Frames(2);
-        return boot;
-    }
-
-    private static void HoldKey(Boot boot, KeyCode key, int frames)
-    {
-        EngineHost.SetKey(key, true);
-        boot.Frames(frames);
-        EngineHost.SetKey(key, false);
-        boot.Frames(1);
     }
 
     /// <summary>
