@@ -27,7 +27,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void AimingAtAnEnemyAndAttackingHitsItWithTheServersDamageAKillGivesExpAndAttackingNothingMisses()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var me = Shared.Get<MyPlayerModel>();
             // North of the safe zone around the spawn, where fights are allowed.
@@ -65,7 +65,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void WithAutoAimOnTheCameraTurnsToAnEnemyOffTheMiddleSoTheAttackHitsItAndWithItOffItMisses()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var me = Shared.Get<MyPlayerModel>();
             me.model.Position = new Vector3(64f, 33f, 84f);
@@ -87,7 +87,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void AnAttackDuringACastInterruptsIt()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var casts = Shared.Get<CastActionsModule.PlayerCastActionsController>();
             var results = "";
@@ -104,7 +104,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void InTheSafeZoneAroundTheSpawnNoEnemyIsAimedAtAndAnAttackMisses()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var me = Shared.Get<MyPlayerModel>();
             var ann = Enter(boot, "p7", 80, 5, 6f);
@@ -120,7 +120,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void AHitWithTheBareHandOnAVoxelDigsIt()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
             // Before the glass window (x 70, z 60), within the hand's reach.
@@ -140,7 +140,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void TheWeaponsClipComesFromTheSyncAShotSpendsItEvenAcrossASwitchAndTheReloadButtonRefillsItOrSaysItIsFull()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var me = Shared.Get<MyPlayerModel>().model;
             var weapon = (MyPlayerWeaponModel) me.weapon;
@@ -171,7 +171,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void TakingDamageMovesTheHealthBarsAndPointsAnArrowAtTheAttacker()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var me = Shared.Get<MyPlayerModel>().model;
             Enter(boot, "p7", 100, 0, -6f);
@@ -192,7 +192,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void TheServersDeathFadesToTheDeathScreenWithTheKillerOrToTheKillCamAndTheRespawnClosesIt()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var me = Shared.Get<MyPlayerModel>().model;
             // The server's wolf, named with its level from its mob row.
@@ -228,7 +228,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void ACastOnAShapeShowsTheBarAndItsFxForItsDurationAndMovingOrDyingInterruptsIt()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var me = Shared.Get<MyPlayerModel>().model;
             var casts = Shared.Get<CastActionsModule.PlayerCastActionsController>();
@@ -259,7 +259,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void AKillsExpShowsAFloatingNoteThatFliesToTheLevelWidget()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var gained = 0;
             Shared.Get<ExperienceModule.ExperienceManager>().ExpGainCompleted += exp => gained += exp;
@@ -279,7 +279,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void EachVisiblePlayerShowsATagWithNicknameLevelAndHealthThatFollowsIt()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var ann = Enter(boot, "p7", 100, 0, 6f);
             Assert.True(boot.FramesUntil(() => HostUi.Find("UINickname") != null), boot.Output);
@@ -303,7 +303,7 @@ public class CombatTests : ServerTests
     [Fact]
     public void TheServersThermalBuffTurnsThermalVisionAndOtherPlayersColourOnAndItsEndOffAndTheScopeShowsWhileAimingWithASight()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var me = Shared.Get<MyPlayerModel>().model;
             var thermal = Shared.Get<ThermalImagingModule.ThermalImagingPermanentController>();
@@ -369,12 +369,5 @@ public class CombatTests : ServerTests
         boot.Frames(2);
         EngineHost.SetKey(key, false);
         boot.Frames(8);
-    }
-
-    private Boot BootSynced()
-    {
-        var boot = BootOnServer();
-        Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder)), boot.Output);
-        return boot;
     }
 }

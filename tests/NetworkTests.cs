@@ -21,7 +21,7 @@ public class NetworkTests : ServerTests
     [Fact]
     public void TheStartConnectsSyncsAndReportsTheServersEnd()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IAmmoOnline>())
         {
             SyncModelsManager.Get(out BankSyncModel bank);
             SyncModelsManager.Get(out ExpLevelSyncModel exp);
@@ -53,7 +53,7 @@ public class NetworkTests : ServerTests
     [Fact]
     public void AmmoCommandsReachTheServerAndRaiseTheirReplies()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IAmmoOnline>())
         {
             var ammo = Shared.Get<IAmmoOnline>();
             MissResponse miss = null;
@@ -75,7 +75,7 @@ public class NetworkTests : ServerTests
     [Fact]
     public void PushesReachTheirListenersTypedEvents()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IAmmoOnline>())
         {
             AdsLimitMessage adsLimit = null;
             LinkedAccountMessage account = null;
@@ -114,7 +114,7 @@ public class NetworkTests : ServerTests
     public void TheStartOverHttpSyncsFillsTheSameSyncModelsAndTakesTheHttpServices()
     {
         Environment.SetEnvironmentVariable("GAME_SERVER_TRANSPORT", "http");
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IAmmoOnline>())
         {
             SyncModelsManager.Get(out BankSyncModel bank);
             SyncModelsManager.Get(out ExpLevelSyncModel exp);
@@ -136,7 +136,7 @@ public class NetworkTests : ServerTests
     [Fact]
     public void RepliesGoToTheirOwnCommandAndPushesToHandlersInSortOrder()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IAmmoOnline>())
         {
             var api = Shared.Get<AdsListener>();
             var order = "";
@@ -182,17 +182,6 @@ public class NetworkTests : ServerTests
     /// Boots the game pointed at the test server and runs frames until the start has synced and made
     /// the online context.
     /// </summary>
-    private Boot BootSynced()
-    {
-        var boot = new Boot(() =>
-        {
-            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString());
-            Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", server_.HttpPort.ToString());
-        });
-        Assert.True(boot.FramesUntil(() => Shared.TryGet(out IAmmoOnline ammo)), boot.Output);
-        return boot;
-    }
-
     private void Push(string cmd, string json)
     {
         server_.Push(cmd, JsonNode.Parse(json).AsObject());

@@ -32,7 +32,7 @@ public class PlayerTests : ServerTests
     [Fact]
     public void MyPlayerAndTheOthersComeFromTheServerWithBodies()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var me = Shared.Get<MyPlayerModel>().model;
             Assert.Equal(("p1", "Player1", 100, 0, PISTOL), (me.persId, me.nickname, me.HealthCurrent, me.ArmorCurrent, me.SelectedArtikul));
@@ -60,7 +60,7 @@ public class PlayerTests : ServerTests
     [Fact]
     public void TapsHoldsButtonsAndKeysGiveTheActionTheRulesChooseForTheItemInHandAndWhatItLooksAt()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var me = Shared.Get<MyPlayerModel>();
             Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
@@ -184,7 +184,7 @@ public class PlayerTests : ServerTests
     [Fact]
     public void WithOptionTwentyAutoAimTargetsTheNearestVisibleEnemyInRange()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<PlayerModelsHolder>())
         {
             var me = Shared.Get<MyPlayerModel>().model;
             // North of the safe zone around the spawn; the pistol's optimal range is 30: p8, nearer the
@@ -360,12 +360,5 @@ public class PlayerTests : ServerTests
         var reload = HostUi.Find("UIReloadButton");
         reload.SendMessage("OnPress", true);
         reload.SendMessage("OnPress", false);
-    }
-
-    private Boot BootSynced()
-    {
-        var boot = BootOnServer();
-        Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder)), boot.Output);
-        return boot;
     }
 }

@@ -15,7 +15,7 @@ public class RequirementsTests : ServerTests
     [Fact]
     public void TheSyncFillsATaskAnUpdateCompletesItAtItsNeedAndTheWidgetShowsItDone()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<RequirementController>())
         {
             var controller = Shared.Get<RequirementController>();
             var task = controller.GetTaskModel(new StoreLotDisplayRequirementsEntries { RequirementId = "KILL_MOB", Key1 = 1, Value = 3 });
@@ -36,7 +36,7 @@ public class RequirementsTests : ServerTests
     [Fact]
     public void ABooleanTaskIsDoneOnceItHasAnyValueAndAnUpdateOfAnotherObjectLeavesItAlone()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<RequirementController>())
         {
             var controller = Shared.Get<RequirementController>();
             var zone = controller.GetTaskModel(new StoreLotDisplayRequirementsEntries { RequirementId = "IN_MAP_ZONE", Key1 = 4, Value = 1 });
@@ -76,12 +76,5 @@ public class RequirementsTests : ServerTests
         foreach (var part in new Component[] { hierarchy.titleLabel, hierarchy.doneSprite, hierarchy.undoneSprite })
             part.transform.SetParent(hierarchy.transform, false);
         return hierarchy;
-    }
-
-    private Boot BootSynced()
-    {
-        var boot = BootOnServer();
-        Assert.True(boot.FramesUntil(() => Shared.TryGet(out RequirementController controller)), boot.Output);
-        return boot;
     }
 }

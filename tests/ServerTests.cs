@@ -28,9 +28,23 @@ public abstract class ServerTests : IDisposable
         Environment.SetEnvironmentVariable("GAME_SERVER_TRANSPORT", null);
     }
 
-    protected Boot BootOnServer()
+    protected Boot BootOnServer(bool editor = false)
     {
-        return new Boot(() => Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString()));
+        return new Boot(() =>
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString());
+            Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", server_.HttpPort.ToString());
+        }, editor);
+    }
+
+    /// <summary>
+    /// Starts the game on the server and runs frames until the shared part T, which the sync brings, is there.
+    /// </summary>
+    protected Boot BootSynced<T>() where T : ISharedObject
+    {
+        var boot = BootOnServer();
+        Assert.True(boot.FramesUntil(() => Shared.TryGet(out T part)), boot.Output);
+        return boot;
     }
 
     /// <summary>
@@ -38,11 +52,7 @@ public abstract class ServerTests : IDisposable
     /// </summary>
     protected Boot BootAtLocation(bool editor = false)
     {
-        var boot = new Boot(() =>
-        {
-            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server_.TcpPort.ToString());
-            Environment.SetEnvironmentVariable("GAME_SERVER_HTTP_PORT", server_.HttpPort.ToString());
-        }, editor);
+        var boot = BootOnServer(editor);
         Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
         boot.Frames(2);
         return boot;

@@ -18,13 +18,6 @@ using Xunit;
 /// </summary>
 public class ShopTests : ServerTests
 {
-    private Boot BootSynced()
-    {
-        var boot = BootOnServer();
-        Assert.True(boot.FramesUntil(() => Shared.TryGet(out IMarketOnline online)), boot.Output);
-        return boot;
-    }
-
     private static string Text(string path)
     {
         var found = HostUi.Find(path);
@@ -55,7 +48,7 @@ public class ShopTests : ServerTests
     [Fact]
     public void TheMoneyHudShowsTheSyncedMoneyAndItsUpdates()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IMarketOnline>())
         {
             Assert.Equal("25", Money(2));
 
@@ -80,7 +73,7 @@ public class ShopTests : ServerTests
     [Fact]
     public void TheShopButtonOpensTheMarketAndALotIsBoughtForInGameMoney()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IMarketOnline>())
         {
             Click(boot, "UIShopButton");
             Assert.Equal("Apple x5", Text("Lot3/title"));
@@ -103,7 +96,7 @@ public class ShopTests : ServerTests
     [Fact]
     public void WithoutEnoughMoneyTheSmallestPackThatCoversTheGapIsOffered()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IMarketOnline>())
         {
             Shared.Get<MarketManager>().MarketItems.First(item => item.Entry.id == 4).OpenItemWindow(true);
             boot.Frames(2);
@@ -119,7 +112,7 @@ public class ShopTests : ServerTests
     [Fact]
     public void AStorePurchaseInThisBuildOnlyTellsThePlayerAndSendsNothing()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IMarketOnline>())
         {
             Shared.Get<MarketManager>().MarketItems.First(item => item.Entry.id == 2).OpenItemWindow(false);
             boot.Frames(2);
@@ -136,7 +129,7 @@ public class ShopTests : ServerTests
     [Fact]
     public void BehindTheGateTheStoreAnswersUnpaidAndTheWaitScreenCloses()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IMarketOnline>())
         {
             var bank = Shared.Get<BankController>();
             var restart = Shared.Get<GameRestartOnFocusController>();
@@ -160,7 +153,7 @@ public class ShopTests : ServerTests
     [Fact]
     public void AMailboxItemFromTheSyncIsShownAndTakenWhereTheInventoryHasRoom()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IMarketOnline>())
         {
             GuiModuleHolder.Get<MarketWindow>().OpenPostSection();
             boot.Frames(2);
@@ -186,7 +179,7 @@ public class ShopTests : ServerTests
     [Fact]
     public void TheWaitScreenClosesItselfAfterItsTimeAndRunsItsCallback()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<IMarketOnline>())
         {
             var waitScreen = Shared.Get<WaitScreenManager>();
             var called = 0;

@@ -20,13 +20,6 @@ public class SocialTests : ServerTests
 {
     private const string IgnoredAuth = "Ignore social services in non-retail build";
 
-    private Boot BootSynced()
-    {
-        var boot = BootOnServer();
-        Assert.True(boot.FramesUntil(() => Shared.TryGet(out AccountLinkNetworkController glue)), boot.Output);
-        return boot;
-    }
-
     private void Push(Boot boot, string cmd, string json, Func<bool> arrived)
     {
         server_.Push(cmd, JsonNode.Parse(json).AsObject());
@@ -54,7 +47,7 @@ public class SocialTests : ServerTests
     [Fact]
     public void TheSocialButtonTogglesTheSocialWindowWhoseFacebookTabListsTheFriends()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<AccountLinkNetworkController>())
         {
             Facebook.Unity.FB.LogOut();
             Shared.Get<GameModel>().CurrentGameHudState = 1;
@@ -86,7 +79,7 @@ public class SocialTests : ServerTests
     [Fact]
     public void FacebookFriendsGoToTheServerAndGiftsCountUpToTheLimit()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<AccountLinkNetworkController>())
         {
             FacebookFriendsContentMap.FacebookFriendsSettings.fbGiftLimit = 6;
             var model = Shared.Get<FacebookFriendsModel>();
@@ -125,7 +118,7 @@ public class SocialTests : ServerTests
     [Fact]
     public void APushedGiftRaisesTheSocialBadgeAndTheTabsButtonTakesTheGifts()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<AccountLinkNetworkController>())
         {
             Shared.Get<GameModel>().CurrentGameHudState = 1;
             var badge = Shared.Get<GameNotificationsManager>().Get(11);
@@ -145,7 +138,7 @@ public class SocialTests : ServerTests
     [Fact]
     public void TheOptionsEntryOpensTheAccountWindowWhoseSlotsSignInAndShowTheLinkedAccounts()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<AccountLinkNetworkController>())
         {
             Assert.Null(HostUi.Find("AccountConnectWindow"));
             Click(boot, "UIMenuButton");
@@ -173,7 +166,7 @@ public class SocialTests : ServerTests
     [Fact]
     public void AnotherProfileOfTheAccountOpensTheConflictWindowAndUseAccountSelectsIt()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<AccountLinkNetworkController>())
         {
             Push(boot, "linked_player", "{\"userId\": 77, \"persId\": \"p77\", \"name\": \"OldHero\", \"level\": 12, \"money\": 340}",
                 () => HostUi.Find("AccountLinkSelectWindow") != null);
@@ -191,7 +184,7 @@ public class SocialTests : ServerTests
     [Fact]
     public void TheSignInBridgeTakesTheEditorWrapperAndStartsOnTheLinkedAccountsSyncByTheSettingsRules()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<AccountLinkNetworkController>())
         {
             var bridge = Shared.Get<ISocialServicesBridge>();
             Assert.Equal(("TestId123456", "EditorTestName", true), (bridge.GetPlayerId(), bridge.GetPlayerName(), bridge.IsAuthenticated()));
@@ -219,7 +212,7 @@ public class SocialTests : ServerTests
     [Fact]
     public void ALevelUpAndTheFirstDeathReachTheAnalyticsWithTheirValues()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<AccountLinkNetworkController>())
         {
             Assert.Contains("AppsFlyer: event af_app_project {", boot.Output);
             Assert.Contains("[Statistics]: Flurry: Set unique user id: p1", boot.Output);

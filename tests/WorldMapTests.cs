@@ -23,7 +23,7 @@ public class WorldMapTests : ServerTests
     [Fact]
     public void TheMapButtonOpensTheWorldMapWithEveryTitleIconAndImageAndAClickSelectsTheIcon()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<WorldMapHudController>())
         {
             Assert.True(HostUi.Click("WorldMapButton"));
             boot.Frames(5);
@@ -45,7 +45,7 @@ public class WorldMapTests : ServerTests
     [Fact]
     public void WalkingIntoATransitionZoneOpensTheWorldMap()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<WorldMapHudController>())
         {
             Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
             Shared.Get<MyPlayerModel>().model.Position = new Vector3(12, 33, 120);
@@ -57,7 +57,7 @@ public class WorldMapTests : ServerTests
     [Fact]
     public void AfterDeathThePlayerRespawnsAtTheNearestOpenedSpawnPointOfTheMap()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<WorldMapHudController>())
         {
             Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
             var me = Shared.Get<MyPlayerModel>().model;
@@ -78,7 +78,7 @@ public class WorldMapTests : ServerTests
     [Fact]
     public void ALockedMapRefusesBeforeCombatDoesAndCombatRefusesTheOpenMap()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<WorldMapHudController>())
         {
             var window = Shared.Get<WorldMapController>().WorldMap;
             Shared.Get<MyPlayerModel>().model.combat.InCombat = true;
@@ -96,7 +96,7 @@ public class WorldMapTests : ServerTests
     [Fact]
     public void TheRouteBetweenTwoSpawnPointsIsTheShortestOverTheLinks()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<WorldMapHudController>())
         {
             Assert.Equal(100, Shared.Get<LogisticsController>().MakePath(2, 3).pathLength);
             var route = Shared.Get<LogisticsController>().MakePath(1, 3);
@@ -110,7 +110,7 @@ public class WorldMapTests : ServerTests
     [Fact]
     public void ADriveCountsDownSpendsFuelAndLoadsTheSpawnPointAndAnInstantTripGoesAtOnce()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<WorldMapHudController>())
         {
             Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
             Shared.Get<SpawnModelsHolder>().spawnModels[2].Opened = true;
@@ -145,7 +145,7 @@ public class WorldMapTests : ServerTests
     [Fact]
     public void AClosedSpawnPointOffersNoTripAndADriveWithoutFuelBuysTheShortfallInstead()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<WorldMapHudController>())
         {
             Assert.True(HostUi.Click("WorldMapButton"));
             boot.Frames(5);
@@ -167,7 +167,7 @@ public class WorldMapTests : ServerTests
     [Fact]
     public void ApproachingAClosedSpawnPointThatUnlocksAtApproachOpensItThroughTheServer()
     {
-        using (var boot = BootSynced())
+        using (var boot = BootSynced<WorldMapHudController>())
         {
             Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded), boot.Output);
             var hill = Shared.Get<SpawnModelsHolder>().spawnModels[2];
@@ -175,12 +175,5 @@ public class WorldMapTests : ServerTests
             Assert.True(boot.FramesUntil(() => hill.Opened), boot.Output);
             Assert.Contains("open_spawn_point", serverLog_.ToString());
         }
-    }
-
-    private Boot BootSynced()
-    {
-        var boot = BootOnServer();
-        Assert.True(boot.FramesUntil(() => Shared.TryGet(out WorldMapHudController hud)), boot.Output);
-        return boot;
     }
 }
