@@ -68,16 +68,21 @@ public class MobsTests : ServerTests
     {
         using (var boot = BootOnServer())
         {
-            // The player stands at (64, 33, 64): the trader (62, 33, 66) and the second wolf (70, 33, 60) are in view.
+            // The player stands at (64, 33, 64): the trader (62, 33, 66) and the second wolf (83, 33, 64) are in view.
             Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayerModelsHolder holder) && holder.Models.ContainsKey("mob1_inst3_beh3")
                 && holder.Models.ContainsKey("mob2_inst2_beh2")), boot.Output);
             var models = Shared.Get<PlayerModelsHolder>().Models;
             var wolf = models["mob1_inst3_beh3"];
-            Assert.Equal(new Vector3(70f, 33f, 60f), wolf.Position);
+            Assert.Equal(new Vector3(83f, 33f, 64f), wolf.Position);
             Assert.True(wolf.mob.MyMob);
 
             var trader = models["mob2_inst2_beh2"];
-            Kill(wolf);
+            // The server's death push kills the wolf at the pistol's third hit.
+            for (var i = 0; i < 3; i++)
+            {
+                Shared.Get<CombatInteraction>().ApplySingleHit("mob1_inst3_beh3");
+            }
+            Assert.True(boot.FramesUntil(() => wolf.IsDead), boot.Output);
             Kill(trader);
             boot.Frames(4, 1f);
             Assert.True(models.ContainsKey("mob1_inst3_beh3"));

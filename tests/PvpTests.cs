@@ -193,6 +193,23 @@ public class PvpTests : ServerTests
         }
     }
 
+    [Fact]
+    public void APlayerWhoLeavesAndComesBackGetsTheClockAndTheRows()
+    {
+        server_.Match = new GameServer.Match(2, 7, 300, 30);
+        using (var boot = BootInMatch())
+        {
+            Assert.True(HostUi.Click("left/UIMediumWideButton"));
+            Assert.True(boot.FramesUntil(() => Shared.TryGet(out WorldMapModule.WorldMapHudController hud) && Shared.Get<LocationModel>().MapId == 1), boot.Output);
+            Assert.True(HostUi.Click("WorldMapButton"));
+            boot.Frames(2);
+            Assert.True(HostUi.Click("WorldMapIcon [4]Arena gate/button"));
+            Assert.True(HostUi.Click("instantButton"));
+            Assert.True(boot.FramesUntil(() => Place("Player1") == 1), HostUi.Screen());
+            Assert.Matches("Time left: [45]:", HostUi.Screen());
+        }
+    }
+
     /// <summary>
     /// The place the player's row shows.
     /// </summary>

@@ -121,6 +121,13 @@ public class WorldMapTests : ServerTests
             Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().relocation.Value), boot.Output);
             Assert.Equal(16, Shared.Get<MyPlayerModel>().money.GetMoneyAmount(4));
             Assert.Contains("driveLabel \"0:0", HostUi.Screen());
+            // A sync on the way keeps the distance covered: the countdown goes on.
+            var left = Shared.Get<RelocationModel>((int) GameContext.WorldMap).timeLeft;
+            Thread.Sleep(1100);
+            RelocationModule.RelocationModuleController.Sync();
+            Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("\"Relocation\"")), boot.Output);
+            boot.Frames(5);
+            Assert.InRange(Shared.Get<RelocationModel>((int) GameContext.WorldMap).timeLeft, 0, left - 1);
 
             var location = Shared.Get<LocationModel>();
             for (var i = 0; i < 100 && !(location.SpawnPointId == 2 && Shared.TryGet(out WorldMapHudController hud) && Shared.Get<GameModel>().levelLoaded); i++)
@@ -131,6 +138,9 @@ public class WorldMapTests : ServerTests
             Assert.Equal(2, location.SpawnPointId);
             Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().levelLoaded && Shared.Get<RelocationModel>((int) GameContext.WorldMap).IsRelocating == false), boot.Output);
             Assert.Equal(new Vector3(20, 40, 20), Shared.Get<MyPlayerModel>().model.Position);
+            // The item in hand goes on the trip.
+            Shared.Get<MyPlayerModel>().model.SelectedArtikul = 31;
+            Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("\"s\":31")), boot.Output);
 
             Assert.True(HostUi.Click("WorldMapButton"));
             boot.Frames(2);
@@ -139,6 +149,7 @@ public class WorldMapTests : ServerTests
             Assert.True(HostUi.Click("instantButton"));
             Assert.True(boot.FramesUntil(() => location.MapId == 2 && Shared.TryGet(out WorldMapHudController hud) && Shared.Get<GameModel>().levelLoaded), boot.Output);
             Assert.Equal(3, location.SpawnPointId);
+            Assert.Equal(31, Shared.Get<MyPlayerModel>().model.SelectedArtikul);
         }
     }
 

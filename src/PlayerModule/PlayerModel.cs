@@ -303,11 +303,12 @@ namespace PlayerModule
         }
 
         /// <summary>
-        /// Drops the components and the graphics.
+        /// Drops the components and the graphics; the local player's model, which the next location
+        /// takes again, is not disposed.
         /// </summary>
         public void Dispose()
         {
-            Disposed = true;
+            Disposed = !IsMyPlayer;
             components?.Dispose();
             graphics.Dispose();
         }

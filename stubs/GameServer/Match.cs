@@ -8,7 +8,8 @@ namespace GameServer
 {
 	/// <summary>
 	/// Every TCP player that syncs joins (in mode 8 on side 1 or 2 by turns, else side 0) and gets
-	/// "start_stage" (seconds left, critical seconds); each join and kill pushes "player_rating_sync".
+	/// "start_stage" (seconds left, critical seconds), again when it syncs back on the match's map; each
+	/// join and kill, and such a sync back, pushes "player_rating_sync".
 	/// The clock counts down each second; at 0, or on Finish, each player gets "fin_instance": its
 	/// result (0 win, 1 lose, 2 draw, 3 top three of a deathmatch, 4 below), place, and a reward for a
 	/// win or a deathmatch's first place (100 crystals, money type 2, credited with the result, and 50 experience).
@@ -39,9 +40,10 @@ namespace GameServer
 			{
 				server_ = server;
 				var persId = (string) player.Node["pers_id"];
-				if (ratings_.Any(r => r.PersId == persId))
+				if (!ratings_.Any(r => r.PersId == persId))
+					ratings_.Add(new Rating { PersId = persId, Player = player, Side = Mode == 8 ? ratings_.Count % 2 + 1 : 0 });
+				else if ((int) player.Node["location"]["map_id"] != MapId)
 					return;
-				ratings_.Add(new Rating { PersId = persId, Player = player, Side = Mode == 8 ? ratings_.Count % 2 + 1 : 0 });
 				timer_ ??= new Timer(_ => Second(), null, 1000, 1000);
 			}
 			server.Push("start_stage", new JsonObject { ["seconds_left"] = SecondsLeft, ["critical_seconds"] = CriticalSeconds });

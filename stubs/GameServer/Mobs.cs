@@ -10,26 +10,30 @@ namespace GameServer
 	/// <summary>
 	/// One mob for each map mob behaviour not flagged offline (the game makes those), at its spawn point with its kind's health, owned by the
 	/// first player that enters (who then sends its state). Answers sync_mobs with them all, takes
-	/// the owner's mob_states, and a mob killed by a hit goes.
+	/// the owner's mob_states, and a mob killed by a hit goes. A mob flagged offline is only a target,
+	/// under the game's pers_id for it, whole again after a kill.
 	/// </summary>
 	public sealed class Mobs
 	{
 		private readonly Dictionary<string, JsonObject> mobs_;
+		private readonly Dictionary<string, JsonObject> offline_;
+		private readonly Dictionary<string, JsonObject> fresh_;
 		private readonly Dictionary<int, int[]> groups_;
 
 		public Mobs()
 		{
 			var kinds = Table("mobs").ToDictionary(mob => (int) mob["id"]);
 			groups_ = kinds.ToDictionary(kind => kind.Key, kind => ((string) kind.Value["groups"] ?? "").Split(';', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray());
-			var mapMobs = Table("map_mobs").Where(mapMob => (int) mapMob["offline"] != 1).ToDictionary(mapMob => (int) mapMob["id"]);
-			mobs_ = Table("map_mob_behaviors").Where(behavior => mapMobs.ContainsKey((int) behavior["map_mob_id"])).ToDictionary(
-				behavior => "mob" + behavior["id"],
+			var mapMobs = Table("map_mobs").ToDictionary(mapMob => (int) mapMob["id"]);
+			var states = Table("map_mob_behaviors").Where(behavior => mapMobs.ContainsKey((int) behavior["map_mob_id"])).ToLookup(
+				behavior => (int) mapMobs[(int) behavior["map_mob_id"]]["offline"] == 1,
 				behavior =>
 				{
-					var mobId = (int) mapMobs[(int) behavior["map_mob_id"]]["mob_id"];
+					var mapMob = mapMobs[(int) behavior["map_mob_id"]];
+					var mobId = (int) mapMob["mob_id"];
 					return new JsonObject
 					{
-						["mob_pers_id"] = "mob" + behavior["id"],
+						["mob_pers_id"] = (int) mapMob["offline"] == 1 ? $"mob{mobId}_inst{mapMob["id"]}_beh{behavior["id"]}" : "mob" + behavior["id"],
 						["mob_id"] = mobId,
 						["behavior_id"] = (int) behavior["id"],
 						["health"] = (int) kinds[mobId]["health_max"],
@@ -38,6 +42,9 @@ namespace GameServer
 						["rotation"] = Vector((string) behavior["spawn_rotation"])
 					};
 				});
+			mobs_ = states[false].ToDictionary(mob => (string) mob["mob_pers_id"]);
+			fresh_ = states[true].ToDictionary(mob => (string) mob["mob_pers_id"]);
+			offline_ = fresh_.ToDictionary(mob => mob.Key, mob => (JsonObject) mob.Value.DeepClone());
 		}
 
 		public static bool Handles(string cmd)
@@ -52,8 +59,16 @@ namespace GameServer
 		{
 			lock (mobs_)
 			{
-				return mobs_.GetValueOrDefault(persId);
+				return mobs_.GetValueOrDefault(persId) ?? offline_.GetValueOrDefault(persId);
 			}
+		}
+
+		/// <summary>
+		/// Whether the pers_id is a mob the game makes (its body goes without a mob_out).
+		/// </summary>
+		public bool Offline(string persId)
+		{
+			return fresh_.ContainsKey(persId);
 		}
 
 		/// <summary>
@@ -119,9 +134,13 @@ namespace GameServer
 			JsonObject mob;
 			lock (mobs_)
 			{
-				if (!mobs_.Remove(persId, out mob))
+				if (!mobs_.Remove(persId, out mob) && !offline_.Remove(persId, out mob))
 				{
 					return null;
+				}
+				if (Offline(persId))
+				{
+					offline_[persId] = (JsonObject) fresh_[persId].DeepClone();
 				}
 			}
 			var mobId = (int) mob["mob_id"];

@@ -13,7 +13,7 @@ namespace GameServer
 	/// distance at the car's or the walker's speed of the settings, the car's fuel (money type 4, a
 	/// constant plus a rate per distance, rounded up) taken first; the reply says where the player is
 	/// (an instant trip, done, as the location_update the client applies at once), and the first sync
-	/// after the arrival time puts it on the spawn point's map. Fuel costs one money of type 1 a unit. Only a spawn point that unlocks at approach opens.
+	/// from a second before the arrival time puts it on the spawn point's map. Fuel costs one money of type 1 a unit. Only a spawn point that unlocks at approach opens.
 	/// The tables are the game's, shipped beside the server.
 	/// </summary>
 	public static class Relocation
@@ -62,15 +62,21 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// At the sync: a trip whose time is up ends on its spawn point.
+		/// At the sync: a trip whose time is up ends on its spawn point (from a second before, as the
+		/// client's clock may be up to a second ahead of this whole-second one); one under way has
+		/// covered its time so far at its speed.
 		/// </summary>
 		public static void Arrive(Player player)
 		{
 			var trip = player.Node["trip"];
-			if (trip != null && Now() >= (int) trip["arrival"])
+			if (trip != null && Now() + 1 >= (int) trip["arrival"])
 			{
 				player.Node["location"] = new JsonObject { ["map_id"] = (int) trip["map_id"], ["to_spawn_point_id"] = (int) trip["to_spawn_point_id"] };
 				player.Node.Remove("trip");
+			}
+			else if (trip != null)
+			{
+				player.Node["location"]["distance_traveled"] = (Now() - (int) trip["departure"]) * (double) trip["speed"];
 			}
 		}
 
@@ -97,7 +103,8 @@ namespace GameServer
 				}
 				answer["money_update"] = new JsonArray(Money(player, FuelType).DeepClone());
 			}
-			var seconds = instant ? 0 : (int) Math.Ceiling(distance / Setting(byCar ? "carSpeed" : "onFootSpeed"));
+			var speed = Setting(byCar ? "carSpeed" : "onFootSpeed");
+			var seconds = instant ? 0 : (int) Math.Ceiling(distance / speed);
 			var location = new JsonObject
 			{
 				["map_id"] = 0,
@@ -108,7 +115,7 @@ namespace GameServer
 				["distance_traveled"] = instant ? distance : 0
 			};
 			player.Node["location"] = location;
-			player.Node["trip"] = new JsonObject { ["map_id"] = mapId, ["to_spawn_point_id"] = (int) point["id"], ["arrival"] = Now() + seconds };
+			player.Node["trip"] = new JsonObject { ["map_id"] = mapId, ["to_spawn_point_id"] = (int) point["id"], ["arrival"] = Now() + seconds, ["departure"] = Now(), ["speed"] = speed };
 			answer[instant ? "location_update" : "location"] = location.DeepClone();
 			return answer;
 		}

@@ -200,7 +200,7 @@ namespace GameServer
 		/// <summary>
 		/// The answer to a command, with its seq: the sync gets the player's node, the ammo commands the
 		/// player's weapons, the shop's and the fight's commands what Shop and Combat answer, any other
-		/// command an empty answer (a player_state moves the player to the place it gives).
+		/// command an empty answer (a player_state moves the player to the place it gives and keeps the item in hand it gives).
 		/// </summary>
 		internal JsonObject Answer(Player player, JsonObject request)
 		{
@@ -237,6 +237,10 @@ namespace GameServer
 						foreach (var axis in request["p"]?.AsObject() ?? new JsonObject())
 						{
 							player.Node["position"][axis.Key] = axis.Value.DeepClone();
+						}
+						if (request["s"] != null)
+						{
+							player.Node["selected_artikul"] = request["s"].DeepClone();
 						}
 						answer = new JsonObject();
 						break;
@@ -315,7 +319,7 @@ namespace GameServer
 		/// <summary>
 		/// A TCP player: each command answered, the sync of a player on a map followed by the "ready" push and, the first
 		/// time, "player_in" pushes (this player to the others in, each of them to this one), "mob_in" for
-		/// each mob, a "players_update" to all on a map after a mob_states, "mob_out" for a mob a hit killed (and the killer's "requirements_update" and "priv_drop_create"), a chat line
+		/// each mob, a "players_update" to all on a map after a mob_states, "mob_out" for a mob a hit killed (not an offline one; and the killer's "requirements_update" and "priv_drop_create"), a chat line
 		/// ("player_message") and a hit's damage ("hit_list") pushed to the other players with the
 		/// speaker's or attacker's pers_id, a "death" to every player for each target the hit killed (and the killer's "exp_item"),
 		/// and "player_exit"
@@ -354,7 +358,10 @@ namespace GameServer
 						connection.Send(Message("exp_item", exp));
 						if (requirements != null)
 						{
-							Push("mob_out", new JsonObject { ["mob_pers_id"] = killed["target"].DeepClone() });
+							if (!mobs_.Offline((string) killed["target"]))
+							{
+								Push("mob_out", new JsonObject { ["mob_pers_id"] = killed["target"].DeepClone() });
+							}
 							connection.Send(Message("requirements_update", requirements));
 							connection.Send(Message("priv_drop_create", drop));
 						}
