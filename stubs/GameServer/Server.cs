@@ -323,7 +323,7 @@ namespace GameServer
 		/// <summary>
 		/// A TCP player: each command answered, the sync of a player on a map followed by the "ready" push and, the first
 		/// time, "player_in" pushes (this player to the others in, each of them to this one), "mob_in" for
-		/// each mob, a "players_update" to all on a map after a mob_states, "mob_out" for a mob a hit killed (and the killer's "requirements_update" and "priv_drop_create"), a chat line
+		/// each mob, a "players_update" to all on a map after a mob_states, "mob_out" for a mob a hit killed (not an offline one; and the killer's "requirements_update" and "priv_drop_create"), a chat line
 		/// ("player_message") and a hit's damage ("hit_list") pushed to the other players with the
 		/// speaker's or attacker's pers_id, a "death" to every player for each target the hit killed (and the killer's "exp_item"),
 		/// and "player_exit"
@@ -362,7 +362,10 @@ namespace GameServer
 						connection.Send(Message("exp_item", exp));
 						if (requirements != null)
 						{
-							Push("mob_out", new JsonObject { ["mob_pers_id"] = killed["target"].DeepClone() });
+							if (!mobs_.Offline((string) killed["target"]))
+							{
+								Push("mob_out", new JsonObject { ["mob_pers_id"] = killed["target"].DeepClone() });
+							}
 							connection.Send(Message("requirements_update", requirements));
 							connection.Send(Message("priv_drop_create", drop));
 						}
