@@ -174,6 +174,7 @@ public class SocialTests : ServerTests
             Assert.Equal("Level 12", Text("holderRemote/AccountLinkSelectItem/level"));
             Assert.Equal("340", Text("holderRemote/AccountLinkSelectItem/money/value"));
             Assert.Equal(Shared.Get<PlayerModule.MyPlayer.MyPlayerModel>().model.nickname, Text("holderCurrent/AccountLinkSelectItem/nickname"));
+            Assert.Null(HostUi.Find("holderCurrent/AccountLinkSelectItem/button"));
 
             Click(boot, "holderRemote/AccountLinkSelectItem/button");
             Assert.Null(HostUi.Find("AccountLinkSelectWindow"));

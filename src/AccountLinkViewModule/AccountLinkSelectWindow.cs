@@ -38,6 +38,7 @@ namespace AccountLinkViewModule
 
 			itemCurrentHierarchy_ = prefabsManager.InstantiateNGUIIn<AccountLinkSelectItemHierarchy>(
 				PrefabNamesNgui.AccountLinkSelectItem, hierarchy_.holderCurrent.gameObject);
+			itemCurrentHierarchy_.button.gameObject.SetActive(false);
 
 			itemRemoteHierarchy_ = prefabsManager.InstantiateNGUIIn<AccountLinkSelectItemHierarchy>(
 				PrefabNamesNgui.AccountLinkSelectItem, hierarchy_.holderRemote.gameObject);
