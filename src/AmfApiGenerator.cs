@@ -93,6 +93,10 @@ public class AmfApiGenerator
 			{
 				valueType = AmfApiValueType.Int;
 			}
+			if (valueType == AmfApiValueType.ByteNullable)
+			{
+				valueType = AmfApiValueType.Byte;
+			}
 		}
 		text += valueType;
 		if (collection != AmfApiCollection.None)
