@@ -101,7 +101,7 @@ public class AsyncWorkManager : SharedObject
     {
         // With no controllers, nothing can be running, so the handler is invoked at once and no
         // pause is left pending.
-        if (instance_.controllers_ == null)
+        if (instance_ == null || instance_.controllers_ == null)
         {
             action.SafeInvoke();
             return;
@@ -117,7 +117,8 @@ public class AsyncWorkManager : SharedObject
 
     public override void Dispose()
     {
-        instance_ = null;
+        if (instance_ == this)
+            instance_ = null;
         if (unityEvent_ != null)
             unityEvent_.Unsubscribe(UnityEventType.FixedUpdate, Update);
 
