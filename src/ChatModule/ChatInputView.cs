@@ -92,7 +92,10 @@ namespace ChatModule
                         touchScreenKeyboard_.text = touchScreenKeyboard_.text.Substring(0, messageSizeLimit_);
                     }
 
-                    SendMessage(touchScreenKeyboard_.text);
+                    if(!touchScreenKeyboard_.wasCanceled)
+                    {
+                        SendMessage(touchScreenKeyboard_.text);
+                    }
                     // Clearing the reference stops the next frame from sending the same text a
                     // second time.
                     touchScreenKeyboard_ = null;

@@ -16,6 +16,8 @@ namespace UnityEngine
         /// <summary>The user never closes it here.</summary>
         public bool done => false;
 
+        public bool wasCanceled => false;
+
         public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection, bool multiline, bool secure, bool alert, string textPlaceholder)
         {
             return new TouchScreenKeyboard(text);
