@@ -71,6 +71,7 @@ namespace CraftyVoxelEngine.Editor
     {
       var item = items_.Where(float_item => statVoxelData.Id == float_item.Data.Id).FirstOrDefault();
       if (item != null) return item;
+      if (statVoxelData.Voxel == null) return null;
 
       var floatMenuItem = GameObject.Instantiate(windowHierarhy_.tableItemPrefab);
       floatMenuItem.transform.SetParent(windowHierarhy_.table.transform);
