@@ -261,11 +261,11 @@ namespace FacebookFriendsModule
         {
             if (isGameShown)
             {
-                gameModel_.SetPausedByActivity(true, "FacebookAuth");
+                gameModel_.SetPausedByActivity(false, "FacebookHideUnity");
             }
             else
             {
-                gameModel_.SetPausedByActivity(false, "FacebookAuth");
+                gameModel_.SetPausedByActivity(true, "FacebookHideUnity");
             }
         }
 
