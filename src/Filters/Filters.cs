@@ -227,6 +227,7 @@ namespace Filters
     public void RemoveFilter(FiltersWidgetItemHierarchy instance)
     {
       filters_.RemoveFilter(instance.filrter);
+      filtersHierarchy_.Remove(instance);
       GameObject.Destroy(instance.gameObject);
     }
 
