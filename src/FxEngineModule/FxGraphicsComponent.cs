@@ -66,6 +66,7 @@ namespace FxEngineModule
                     lastArgs_ = args;
                     // The handler unsubscribes itself in HandleInstantiated, so each deferred load
                     // plays once; it is there before a load that completes at once.
+                    item_.Model.Instantiated -= HandleInstantiated;
                     item_.Model.Instantiated += HandleInstantiated;
                     item_.Load(item_.Model.LoadedGraphicsId, true);
                 }
