@@ -62,7 +62,7 @@ namespace FxModule
             Completed = null;
             if (instances_ != null)
             {
-                for (int i = 0; i < instances_.Count; ++i)
+                for (int i = instances_.Count - 1; i >= 0; --i)
                 {
                     instances_[i].Release();
                 }
