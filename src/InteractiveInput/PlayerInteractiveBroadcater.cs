@@ -85,7 +85,7 @@ namespace InteractiveInput
         }
 
         private bool ValidateDiggable(InputSource source, PlayerInteractiveEntries entry) {
-            if (entry.looks_at == (int) PlayerInteractiveData.LooksAt.Voxel) {
+            if (entry.player_action == (int) InputPlayerAction.Dig && entry.looks_at == (int) PlayerInteractiveData.LooksAt.Voxel) {
                 // Dig on a voxel is refused while looking at an enemy, so that attack entries win.
                 return !myPlayerModel_.LookingAtEnemy && voxelInteraction_.Enable && voxelInteraction_.interaction.model.Data.Durability > 0;
             }
