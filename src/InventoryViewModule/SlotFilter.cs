@@ -40,7 +40,7 @@ namespace InventoryViewModule {
 
         public override bool Search(SlotController obj, string str)
         {
-            if (!base.Search(obj, str)) {
+            if (!base.Search(obj, str) || obj.Model.Entry == null) {
                 return false;
             }
             // Case-insensitive substring match. An empty string matches every title.
@@ -51,13 +51,13 @@ namespace InventoryViewModule {
 
     public class EntryIdFilter : SlotFilter {
         public override bool Check(SlotController obj) {
-            // Searching for an empty string matches every slot with a model, because IndexOf
+            // Searching for an empty string matches every slot whose model has an entry, because IndexOf
             // returns 0 for it.
             return this.Search(obj, string.Empty);
         }
 
         public override bool Search(SlotController obj, string str) {
-            if (!base.Search(obj, str)) {
+            if (!base.Search(obj, str) || obj.Model.Entry == null) {
                 return false;
             }
             // Matches on the digits of the id, so "12" matches both 120 and 312.
