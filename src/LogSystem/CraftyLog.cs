@@ -82,6 +82,15 @@ namespace LogSystem
             throw new NotImplementedException();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                FileStream.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         public byte[] ToArray()
         {
             return MemoryStream.ToArray();
