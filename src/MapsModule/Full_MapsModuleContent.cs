@@ -256,11 +256,16 @@ namespace MapsModule
 		{
 			get
 			{
-				// Unlike the other lookups, this one has no null check on
-				// MapsModuleContentMap.MapObjects before the scan.
+				// Null while the map objects table isn't loaded; nothing is cached then, so a later
+				// call scans again once it is.
 				if (mapObjects_ != null)
 				{
 					return mapObjects_;
+				}
+
+				if (MapsModuleContentMap.MapObjects == null)
+				{
+					return null;
 				}
 
 				// The cache is assigned before the scan, so a scan that throws leaves a partly
