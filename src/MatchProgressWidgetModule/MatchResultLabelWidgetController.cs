@@ -99,7 +99,7 @@ namespace MatchProgressWidgetModule
 			// current text, so restarting replays from the start values just set.
 			if(sequence_ == null) {
 				var t = hierarchy_.text.transform;
-				sequence_ = DOTween.Sequence();
+				sequence_ = DOTween.Sequence().SetAutoKill(false);
 				sequence_.Insert(0.0f, DOTween.To(() => hierarchy_.text.alpha, a => hierarchy_.text.alpha = a, 1.0f, 1.5f)
 					.SetEase(Ease.OutCubic));
 
