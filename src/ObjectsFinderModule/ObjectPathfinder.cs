@@ -169,6 +169,7 @@ namespace ObjectsFinderModule
                     objectPosition.y = (int) objectPosition.y + voxelCenterOffset_.y;
                     objectPosition.z = (int) objectPosition.z + voxelCenterOffset_.z;
                     objectBounds_.center = objectPosition;
+                    objectBounds_.size = Vector3.one * 2;
                 }
                 if (nodeBounds_.Intersects(objectBounds_))
                 {
