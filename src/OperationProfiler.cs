@@ -249,6 +249,7 @@ public class OperationProfilerController : IOperationProfilerController
 
 		// Ended in FinishProfileWithUnityProfiler when the record finishes.
 		record.customSampler = CustomSampler.Create(record.text);
+		record.customSampler.Begin();
 	}
 }
 
