@@ -77,9 +77,13 @@ namespace Pathfinding.Core {
 
 				if (elem.Y == y) {
 					--count_;
-					// This can leave a gap below a later layer's item, which the getter's early
-					// break then hides.
-					layer[x, z] = default(T);
+					// The column's topmost item fills the emptied slot, so the column's items
+					// stay in the lowest layers for the getter's early break.
+					int last = i;
+					while (last + 1 < layers_.Count && layers_[last + 1][x, z] != null)
+						++last;
+					layer[x, z] = layers_[last][x, z];
+					layers_[last][x, z] = default(T);
 					break;
 				}
 			}
