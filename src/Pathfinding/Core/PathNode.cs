@@ -45,6 +45,7 @@ namespace Pathfinding.Core {
 			WorldNode = worldNode;
 			Parent = parent;
 			Status = PathNodeStatus.None;
+			Distance = 0f;
 
 			return this;
 		}
