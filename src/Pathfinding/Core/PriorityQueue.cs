@@ -122,7 +122,7 @@ namespace Pathfinding.Core {
 				item.Prev = null;
 				item.Next = node;
 				node.Prev = item;
-			} else if (node.Next == null) {
+			} else if (node.Next == null && item.Cost > node.Cost) {
 				node.Next = item;
 				item.Prev = node;
 				item.Next = null;
