@@ -57,8 +57,11 @@ namespace PlayerModule.MyPlayer
         /// <inheritdoc />
         public override void Dispose()
         {
-            playerModel_.combat.InCombatChanged -= SwitchInCombatIcon;
-            playerModel_.HealthChanged -= HandleHelthChanged;
+            if (playerModel_ != null)
+            {
+                playerModel_.combat.InCombatChanged -= SwitchInCombatIcon;
+                playerModel_.HealthChanged -= HandleHelthChanged;
+            }
             
             base.Dispose();
         }
