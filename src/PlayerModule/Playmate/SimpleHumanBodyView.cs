@@ -24,6 +24,7 @@ namespace PlayerModule.Playmate
 
         public void Dispose()
         {
+            graphics.Loaded -= HandleItemAnimationsLoaded;
             graphics.Remove(view_);
             graphics.Remove(item_);
             graphics.Remove(skin_);
