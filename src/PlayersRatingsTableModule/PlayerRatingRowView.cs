@@ -165,7 +165,7 @@ namespace PlayersRatingsTableModule
             // Score and place are written only in Normal mode.
             if (mode_ == PlayerRatingViewMode.Normal)
             {
-                hierarchy.scoreLabel.text = model.points.ToString();
+                hierarchy.scoreLabel.text = model == null ? string.Empty : model.points.ToString();
                 hierarchy.placeLabel.text = place.ToString();
             }
             // Kills are set for every mode that has a model.
