@@ -274,7 +274,7 @@ namespace PlayersRatingsTableModule
                 ++place;
                 // Skipping bumps place without using a blank, so the blank takes the next place.
                 if (displayLeavers_ && leavers_ != null && place == leavers_.place)
-                    continue;
+                    ++place;
                 var ratingRowView = blanks_[index];
                 ratingRowView.place = place;
                 ratingRowView.Syncronize();
