@@ -33,6 +33,9 @@ public class ShapesTests : ServerTests
             boot.Frames(1);
             Assert.Null(HostUi.Find("Shape1/holo_gear"));
             Assert.NotNull(HostUi.Find("Shape1/holo_exclamation"));
+            chest.State = ShapeState.Lootable;
+            boot.Frames(1);
+            Assert.Null(HostUi.Find("Shape1/holo_exclamation"));
         }
     }
 

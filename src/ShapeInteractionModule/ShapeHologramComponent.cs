@@ -84,7 +84,7 @@ namespace ShapeInteractionModule
 					return;
 				}
 			}
-			// Other states leave the current hologram as it is.
+			// Other states clear the current hologram.
 			switch (Model.State)
 			{
 				case ShapeState.Interactive:
@@ -93,6 +93,9 @@ namespace ShapeInteractionModule
 					break;
 				case ShapeState.Highlighted:
 					Hologram = HoloNotificationType.ExclamationMark;
+					break;
+				default:
+					Hologram = HoloNotificationType.Undefined;
 					break;
 			}
 		}
