@@ -76,6 +76,23 @@ namespace SimpleFlares
 		{
 			if (this.hierarchy_ != hierarchy)
 			{
+				if (this.hierarchy_ != null)
+				{
+					for (int i = 0; i < this.hierarchy_.flares.Length; ++i)
+					{
+						var flare = this.hierarchy_.flares[i];
+
+						if (flare.view != null)
+						{
+							for (int j = 0; j < flare.view.Length; ++j)
+							{
+								if (flare.view[j] != null)
+									Destroy(flare.view[j].gameObject);
+							}
+							flare.view = null;
+						}
+					}
+				}
 				this.hierarchy_ = hierarchy;
 				this.needReInit_= true;
 			}
