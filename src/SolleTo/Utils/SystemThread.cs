@@ -42,7 +42,7 @@ namespace SolleTo.Utils
             if (thread_ != null)
             {
                 // Looping threads outside the editor are not aborted; they end at their next
-                // CancellationPending check.
+                // check of CancellationPending or of whether they are still the current thread.
                 if (!Loop || CompileConstants.EDITOR)
                     thread_.Abort();
             }
@@ -114,9 +114,10 @@ namespace SolleTo.Utils
         {
             while (true)
             {
-                if (CancellationPending)
+                if (CancellationPending || thread_ != Thread.CurrentThread)
                 {
-                    lastIterationMoment_ = null;
+                    if (thread_ == Thread.CurrentThread)
+                        lastIterationMoment_ = null;
                     break;
                 }
 
