@@ -20,6 +20,11 @@ namespace WindowsModule
         {
             base.Dispose();
             windowsManager_.AnyWindowToggled -= HandleAnyWindowToggled;
+            if (lastWindow_ != null)
+            {
+                lastWindow_.Hierarchy.EnableCloseButtonChanged -= Update;
+                lastWindow_ = null;
+            }
         }
 
         void Close()
