@@ -67,6 +67,7 @@ namespace WorldMapModule
             sp.targetZoom = new Vector3(zoom, zoom, 1f);
             sp.timeLeft = 0f;
             sp.strength = strength;
+            sp.timeForMove = time;
             // Clears any callback left from an earlier zoom; callers set it after Begin returns.
             sp.onFinished = null;
             sp.enabled = true;
