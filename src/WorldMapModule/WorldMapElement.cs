@@ -92,6 +92,11 @@ namespace WorldMapModule
 		
 		public void Dispose()
 		{
+			if (spawnPointModel_ != null)
+			{
+				spawnPointModel_.OpenedChanged -= HandleOpenedChanged;
+			}
+
 			if (widgets_ != null)
 			{
 				RecycleWidgets();
