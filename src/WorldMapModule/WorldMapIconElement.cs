@@ -111,6 +111,7 @@ namespace WorldMapModule
             iconViewHierarchy_.transform.localPosition = WorldMapUtils.ConvertToMapObjectLocalPosition(Entry.PositionVector, elementsController_.Location);
             var labelPos = iconViewHierarchy_.label.transform.localPosition;
             labelPos.x = Entry.TitleOffsetVector.x;
+            iconViewHierarchy_.label.transform.localPosition = labelPos;
             // Only the label x is read from the entry here. The y offset goes through the bottom
             // anchor, so the layout can set it.
             iconViewHierarchy_.label.bottomAnchor.absolute = Mathf.RoundToInt(Entry.TitleOffsetVector.y);
