@@ -57,7 +57,7 @@ namespace FxEngineModule
             Completed = null;
             if (instances_ != null)
             {
-                for (int i = 0; i < instances_.Count; i++)
+                for (int i = instances_.Count - 1; i >= 0; i--)
                 {
                     instances_[i].Release();
                 }   
