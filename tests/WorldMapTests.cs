@@ -117,16 +117,22 @@ public class WorldMapTests : ServerTests
             Assert.True(HostUi.Click("WorldMapButton"));
             boot.Frames(5);
             Assert.True(HostUi.Click("WorldMapIcon [3]Hill/button"));
+            // The server counts whole seconds: the trip starts early in one and the sync below
+            // comes in the next, so one second lies behind it and two ahead.
+            while (DateTimeOffset.UtcNow.Millisecond > 700)
+                Thread.Sleep(10);
+            var departure = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             Assert.True(HostUi.Click("driveButton"));
             Assert.True(boot.FramesUntil(() => Shared.Get<GameModel>().relocation.Value), boot.Output);
             Assert.Equal(16, Shared.Get<MyPlayerModel>().money.GetMoneyAmount(4));
             Assert.Contains("driveLabel \"0:0", HostUi.Screen());
             // A sync on the way keeps the distance covered: the countdown goes on.
             var left = Shared.Get<RelocationModel>((int) GameContext.WorldMap).timeLeft;
-            Thread.Sleep(1100);
+            while (DateTimeOffset.UtcNow.ToUnixTimeSeconds() == departure)
+                Thread.Sleep(10);
+            var before = boot.Output.Length;
             RelocationModule.RelocationModuleController.Sync();
-            Assert.True(boot.FramesUntil(() => serverLog_.ToString().Contains("\"Relocation\"")), boot.Output);
-            boot.Frames(5);
+            Assert.True(boot.FramesUntil(() => boot.Output.IndexOf("RelocationModule: Player", before) >= 0), boot.Output);
             Assert.InRange(Shared.Get<RelocationModel>((int) GameContext.WorldMap).timeLeft, 0, left - 1);
 
             var location = Shared.Get<LocationModel>();
