@@ -298,7 +298,7 @@ public class GameStarter : MonoBehaviour
         Shared.Add<LastCraftGame.TutorialPermanentController>(game);
         Shared.Add<CraftModule.CraftController>(game);
         Shared.Add<InventoryViewModule.InventoryViewController>(game);
-        Shared.Get<SolleTo.Requirements.RequirementModel>().AddRequirement(new PlayerModule.MyPlayer.SelectMiravexRequirement());
+        Shared.Get<SolleTo.Requirements.RequirementModel>().AddRequirement(new PlayerModule.MyPlayer.SelectArtikulRequirement());
     }
 
     /// <summary>

@@ -135,10 +135,10 @@ public class PlayerTests : ServerTests
             var weapon = (MyPlayerWeaponModel) me.model.weapon;
             weapon.AmmoClipSize = 8;
             // A clip of cartridges spent from a reserve, which runs out.
-            weapon.SetMiravexItem(new MiravexItem(new ArtikulsEntries { UseConsumableAmmo = true }) { ClipAmmo = 3, TotalAmmo = 20 });
+            weapon.SetArtikulInUse(new ArtikulInUse(new ArtikulsEntries { UseConsumableAmmo = true }) { ClipAmmo = 3, TotalAmmo = 20 });
             ClickReload();
             Assert.Equal(4, me.UiAction);
-            weapon.MiravexItem.TotalAmmo = 0;
+            weapon.ArtikulInUse.TotalAmmo = 0;
             weapon.CurrentClipAmmo = 0;
             ClickReload();
             boot.Frames(30);

@@ -108,7 +108,7 @@ namespace Combat
             weapon.OptimalRange = artikul.WeaponOptimalRange;
             weapon.Cooldown = artikul.Cooldown;
             weapon.AmmoClipSize = artikul.ReloadShots;
-            var item = new MiravexItem(artikul);
+            var item = new ArtikulInUse(artikul);
             EquipmentModule.AmmoSyncModel ammo;
             RemoteDataModule.WeaponMessage clip;
             SyncModelsManager.Get(out ammo);
@@ -116,7 +116,7 @@ namespace Combat
             {
                 item.ClipAmmo = clip.ammo;
             }
-            ((MyPlayerWeaponModel) weapon).SetMiravexItem(item);
+            ((MyPlayerWeaponModel) weapon).SetArtikulInUse(item);
         }
 
         private void HandleSendReload(StringInt[] cartridges)

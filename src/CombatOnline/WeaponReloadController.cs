@@ -62,9 +62,9 @@ namespace CombatOnline {
 			}
 			weapon.Reloading = false;
 			var reloaded = response.weapons?.FirstOrDefault(item => item.itemId == myPlayerModel_.model.SelectedArtikul);
-			if (reloaded != null && weapon.MiravexItem != null) {
+			if (reloaded != null && weapon.ArtikulInUse != null) {
 				if (weapon.UseConsumableAmmo) {
-					weapon.MiravexItem.TotalAmmo -= reloaded.ammo - weapon.CurrentClipAmmo;
+					weapon.ArtikulInUse.TotalAmmo -= reloaded.ammo - weapon.CurrentClipAmmo;
 				}
 				weapon.CurrentClipAmmo = reloaded.ammo;
 			}

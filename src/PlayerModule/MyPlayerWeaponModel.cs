@@ -18,13 +18,13 @@ namespace PlayerModule
         public event Action<int> ClipAmmoChanged;
         public int CurrentClipAmmo {
             get {
-                return MiravexItem == null ? 0 : MiravexItem.ClipAmmo;
+                return ArtikulInUse == null ? 0 : ArtikulInUse.ClipAmmo;
             }
             // Ignored when no item is attached. Raises ClipAmmoChanged on every set, even if the
             // value is unchanged.
             set {
-                if (MiravexItem != null) {
-                    MiravexItem.ClipAmmo = value;
+                if (ArtikulInUse != null) {
+                    ArtikulInUse.ClipAmmo = value;
                     InvokeClipAmmoChanged();
                 }
             }
@@ -49,13 +49,13 @@ namespace PlayerModule
 
         public bool UseConsumableAmmo {
             get {
-                return MiravexItem != null && MiravexItem.Entry.UseConsumableAmmo;
+                return ArtikulInUse != null && ArtikulInUse.Entry.UseConsumableAmmo;
             }
         }
 
         public int TotalAmmo {
             get {
-                return MiravexItem == null ? 0 : MiravexItem.TotalAmmo;
+                return ArtikulInUse == null ? 0 : ArtikulInUse.TotalAmmo;
             }
         }
 
@@ -114,24 +114,24 @@ namespace PlayerModule
             get {
                 // Consumable ammo also needs reserve, e.g. clip 0 of 30 with TotalAmmo 0 cannot
                 // reload.
-                return UsesAmmo && !IsFullClip && (!UseConsumableAmmo || (UseConsumableAmmo && MiravexItem != null && MiravexItem.TotalAmmo > 0));
+                return UsesAmmo && !IsFullClip && (!UseConsumableAmmo || (UseConsumableAmmo && ArtikulInUse != null && ArtikulInUse.TotalAmmo > 0));
             }
         }
 
         public float AttackCone { 
             get {
-                return MiravexItem == null ? 0f : MiravexItem.Entry.attack_cone;
+                return ArtikulInUse == null ? 0f : ArtikulInUse.Entry.attack_cone;
             }
         }
 
-        public MiravexItem MiravexItem { get; private set; }
+        public ArtikulInUse ArtikulInUse { get; private set; }
 
-        public void SetMiravexItem(MiravexItem item) {
+        public void SetArtikulInUse(ArtikulInUse item) {
             // Unsubscribe from the previous item first so its clip changes stop reaching
             // listeners.
-            if (MiravexItem != null) { MiravexItem.ClipAmmoChanged -= InvokeClipAmmoChanged; }
-            MiravexItem = item;
-            if (MiravexItem != null) { MiravexItem.ClipAmmoChanged += InvokeClipAmmoChanged; }
+            if (ArtikulInUse != null) { ArtikulInUse.ClipAmmoChanged -= InvokeClipAmmoChanged; }
+            ArtikulInUse = item;
+            if (ArtikulInUse != null) { ArtikulInUse.ClipAmmoChanged += InvokeClipAmmoChanged; }
             // Raised even for null, so listeners drop to 0.
             InvokeClipAmmoChanged();
         }

@@ -6,11 +6,11 @@ namespace InventoryModule
 	/// An item in use, such as the weapon in hand: its artikul, the ammo in its clip and the ammo
 	/// left to reload it with.
 	/// </summary>
-	public class MiravexItem
+	public class ArtikulInUse
 	{
 		private int clipAmmo_;
 
-		public MiravexItem(ArtikulsEntries entry)
+		public ArtikulInUse(ArtikulsEntries entry)
 		{
 			Entry = entry;
 		}

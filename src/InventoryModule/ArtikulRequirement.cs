@@ -5,7 +5,7 @@ namespace InventoryModule
 	/// <summary>
 	/// A kind of requirement about one artikul: the artikul is its finder's object and names it.
 	/// </summary>
-	public abstract class MiravexRequirement : BasicRequirement
+	public abstract class ArtikulRequirement : BasicRequirement
 	{
 		public override int ObjectType => FinderObjectType.ARTIKUL;
 

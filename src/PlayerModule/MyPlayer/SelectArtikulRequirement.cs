@@ -2,11 +2,11 @@ using InventoryModule;
 
 namespace PlayerModule.MyPlayer
 {
-    public class SelectMiravexRequirement : MiravexRequirement
+    public class SelectArtikulRequirement : ArtikulRequirement
     {
         protected readonly MyPlayerModel myPlayerModel_;
 
-        public SelectMiravexRequirement()
+        public SelectArtikulRequirement()
         {
             Shared.Get<MyPlayerModel>(out myPlayerModel_);
         }
