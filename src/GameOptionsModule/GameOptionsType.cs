@@ -7,6 +7,8 @@ namespace GameOptionsModule
 	{
 		public const int MAP_BUTTON = 25;
 		public const int LINK_ACCOUNT = 26;
+		public const int CAMERA_DISTANCE = 28;
+		public const int THIRD_PERSON = 31;
 		public const int CROSSHAIR = 32;
 	}
 }

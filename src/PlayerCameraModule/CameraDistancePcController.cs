@@ -30,7 +30,7 @@ namespace PlayerCameraModule
 
         public override void OnDataLoaded()
         {
-            if (!GameOptionsContentMap.PlayerSetups.TryGetValue(28, out option_))
+            if (!GameOptionsContentMap.PlayerSetups.TryGetValue(GameOptionsType.CAMERA_DISTANCE, out option_))
             {
                 return;
             }
@@ -53,9 +53,9 @@ namespace PlayerCameraModule
                 // delta 0.1 and range 1 to 5 give 2.1.
                 float num = option_.NumberValue + axis;
                 num = UnityEngine.Mathf.Clamp(num, option_.value_min, option_.value_max);
-                gameOptions_.SetValue(28, num);
+                gameOptions_.SetValue(GameOptionsType.CAMERA_DISTANCE, num);
                 // True only when the clamped value is strictly above 1; exactly 1 gives false.
-                gameOptions_.SetValue(31, num > 1f);
+                gameOptions_.SetValue(GameOptionsType.THIRD_PERSON, num > 1f);
             }
         }
     }

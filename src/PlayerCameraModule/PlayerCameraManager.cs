@@ -16,9 +16,6 @@ namespace PlayerCameraModule
     /// </summary>
     public class PlayerCameraManager : SharedObject
     {
-        private const int CAMERA_DISTANCE_OPTION = 28;
-        private const int THIRD_PERSON_OPTION = 31;
-
         private CameraManager cameraManager_;
         private MyPlayerModel myPlayerModel_;
         private InputManager inputManager_;
@@ -81,8 +78,8 @@ namespace PlayerCameraModule
 
         public override void OnDataLoaded()
         {
-            gameOptions_.AddHandler(CAMERA_DISTANCE_OPTION, HandleDistanceChanged);
-            gameOptions_.AddHandler(THIRD_PERSON_OPTION, HandleThirdPersonChanged);
+            gameOptions_.AddHandler(GameOptionsType.CAMERA_DISTANCE, HandleDistanceChanged);
+            gameOptions_.AddHandler(GameOptionsType.THIRD_PERSON, HandleThirdPersonChanged);
         }
 
         public override void Dispose()
