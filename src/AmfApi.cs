@@ -31,14 +31,14 @@ public class AmfApi : AmfSerealisible
 	/// </summary>
 	public static byte[] ToByteArray(string value)
 	{
-		char[] array = value.ToCharArray();
-		byte[] array2 = new byte[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		char[] chars = value.ToCharArray();
+		byte[] bytes = new byte[chars.Length];
+		for (int i = 0; i < chars.Length; i++)
 		{
-			byte b = Convert.ToByte(array[i]);
-			array2[i] = b;
+			byte b = Convert.ToByte(chars[i]);
+			bytes[i] = b;
 		}
-		return array2;
+		return bytes;
 	}
 	/// <summary>
 	/// Native bytes are tried first, then a string under the same key converted char by char; null
@@ -456,8 +456,8 @@ public class AmfApi : AmfSerealisible
 		AmfPtr amfPtr = AmfPlugin.CreateNew();
 		for (int i = 0; i < array.Length; i++)
 		{
-			AmfPtr amfPtr2 = array[i].Serialize();
-			AmfPlugin.TryAddAmf(amfPtr.ptr, amfPtr2.ptr);
+			AmfPtr itemPtr = array[i].Serialize();
+			AmfPlugin.TryAddAmf(amfPtr.ptr, itemPtr.ptr);
 		}
 		AmfPlugin.TrySetAmfByString(source.ptr, key, amfPtr.ptr);
 		return amfPtr;
@@ -472,10 +472,10 @@ public class AmfApi : AmfSerealisible
 		{
 			return true;
 		}
-		int result2;
-		if (AmfPlugin.TryGetIntByString(amf.ptr, key, out result2))
+		int intResult;
+		if (AmfPlugin.TryGetIntByString(amf.ptr, key, out intResult))
 		{
-			result = result2;
+			result = intResult;
 			return true;
 		}
 		return false;
@@ -489,10 +489,10 @@ public class AmfApi : AmfSerealisible
 		{
 			return true;
 		}
-		double result2;
-		if (AmfPlugin.TryGetDoubleByString(amf.ptr, key, out result2))
+		double doubleResult;
+		if (AmfPlugin.TryGetDoubleByString(amf.ptr, key, out doubleResult))
 		{
-			result = (int)result2;
+			result = (int)doubleResult;
 			return true;
 		}
 		return false;

@@ -138,12 +138,12 @@ namespace DamageIndicatorModule
                 Vector3 direction = instance.sourcePoint - viewOriginPosition_;
                 // LookRotation needs a non-zero vector. When the source sits exactly at the view
                 // position, the heading falls back to 0.
-                float enemyRotationY2 = ((direction.sqrMagnitude > 0.0f)
+                float enemyRotationY = ((direction.sqrMagnitude > 0.0f)
                     ? Quaternion.LookRotation(direction).eulerAngles.y
                     : 0.0f);
                 // Signed yaw difference in the range -180..180, used as the sprite's Z rotation.
                 // For example, a source at yaw 90 with the view at yaw 0 gives -90.
-                float deltaAngle = Mathf.DeltaAngle(enemyRotationY2, viewOriginRotation_.y);
+                float deltaAngle = Mathf.DeltaAngle(enemyRotationY, viewOriginRotation_.y);
 
                 float enemyDistance = Vector3.Distance(instance.sourcePoint, playerOrigin_);
 

@@ -29,10 +29,10 @@ namespace LastCraftMobsModule
             if (model_.equipment == null)
                 model_.equipment = new EquipmentModule.PlayerEquipmentModel(model_);
 
-            for (int i1 = 0; i1 < entries.Length; i1++)
+            for (int i = 0; i < entries.Length; i++)
             {
                 // Each item's slot key is its list position as a string, e.g. "0", "1".
-                model_.equipment.ItemChanged(i1.ToString(), entries[i1].ArtikulId);
+                model_.equipment.ItemChanged(i.ToString(), entries[i].ArtikulId);
             }
         }
 

@@ -51,11 +51,11 @@ namespace PlayerCameraModule
             {
                 // Adds the wheel delta and clamps to the entry's range. For example, value 2,
                 // delta 0.1 and range 1 to 5 give 2.1.
-                float num = option_.NumberValue + axis;
-                num = UnityEngine.Mathf.Clamp(num, option_.value_min, option_.value_max);
-                gameOptions_.SetValue(GameOptionsType.CAMERA_DISTANCE, num);
+                float distance = option_.NumberValue + axis;
+                distance = UnityEngine.Mathf.Clamp(distance, option_.value_min, option_.value_max);
+                gameOptions_.SetValue(GameOptionsType.CAMERA_DISTANCE, distance);
                 // True only when the clamped value is strictly above 1; exactly 1 gives false.
-                gameOptions_.SetValue(GameOptionsType.THIRD_PERSON, num > 1f);
+                gameOptions_.SetValue(GameOptionsType.THIRD_PERSON, distance > 1f);
             }
         }
     }

@@ -26,10 +26,10 @@ namespace PlayerCameraModule
         {
             // planeNormal must be unit length. For example, normal (0,1,0), plane point at the
             // origin and point (2,5,1) give a dot of 5 and the result (2,0,1).
-            float num = Vector3.Dot(planeNormal, point - planePoint);
-            num *= -1f;
-            Vector3 a = planeNormal * num;
-            return point + a;
+            float distance = Vector3.Dot(planeNormal, point - planePoint);
+            distance *= -1f;
+            Vector3 offset = planeNormal * distance;
+            return point + offset;
         }
     }
 }

@@ -156,7 +156,7 @@ namespace SocialServicesBridgeModule
 			Social.localUser.Authenticate(ProcessAuthentication);
 		}
 
-		void ProcessAuthentication(bool success, string arg2)
+		void ProcessAuthentication(bool success, string errorCode)
 		{
 			if(success)
 			{

@@ -119,15 +119,15 @@ namespace WindowsModule
         {
             GameWindow gameWindow = (model_.Windows.Count <= 0) ? null : model_.Windows[model_.FrontWindowIndex];
             bool visible = actualWindow.Visible;
-            bool flag = gameWindow != null && gameWindow.Visible;
+            bool frontWasVisible = gameWindow != null && gameWindow.Visible;
             if (gameWindow == actualWindow)
             {
                 actualWindow.Visible = false;
                 // After the front window hides, the next one down is told it is now in front.
-                GameWindow gameWindow2 = (model_.Windows.Count <= 1) ? null : model_.Windows[model_.FrontWindowIndex - 1];
-                if (gameWindow2 != null)
+                GameWindow nextFrontWindow = (model_.Windows.Count <= 1) ? null : model_.Windows[model_.FrontWindowIndex - 1];
+                if (nextFrontWindow != null)
                 {
-                    gameWindow2.ReportIsFrontChanged(true);
+                    nextFrontWindow.ReportIsFrontChanged(true);
                 }
             }
             else if (gameWindow != null && gameWindow.ExclusiveGroup != WindowExclusiveGroup.None &&
@@ -144,7 +144,7 @@ namespace WindowsModule
             }
             // The old front window is only reported and re-applied when its visibility actually
             // changed.
-            if (gameWindow != null && gameWindow != actualWindow && flag != gameWindow.Visible)
+            if (gameWindow != null && gameWindow != actualWindow && frontWasVisible != gameWindow.Visible)
             {
                 gameWindow.ReportViewChanged();
                 ApplyVisible(gameWindow);
