@@ -182,7 +182,7 @@ public class AmfApi : AmfSerealisible
 			return GetObject<T>(amfPtr, silent);
 		}
 		// Null when the key is absent, so callers must null-check reference results.
-		return (T)null;
+		return null;
 	}
 	protected T[] GetObjectArray<T>(string key, bool silent = false) where T : AmfSerealisible, new()
 	{
@@ -358,7 +358,7 @@ public class AmfApi : AmfSerealisible
 			callback.SafeInvoke();
 			return true;
 		}
-		result = (T)null;
+		result = null;
 		return false;
 	}
 	protected bool TryGetObjectArray<T>(string key, out T[] result, Action callback = null) where T : AmfSerealisible, new()

@@ -19,7 +19,7 @@ public class VoxelUtils
 
         // Chunk coordinate uses only the x chunk size. The local key is the remainder by that same
         // size.
-        VoxelKey chunkCoord = globalKey/ (float)engine.settings.ChunkSize.x;
+        VoxelKey chunkCoord = globalKey/ engine.settings.ChunkSize.x;
         VoxelKey localKey = globalKey % engine.settings.ChunkSize.x;
         ShortVoxel[] voxelData = null;
         if (!chunksCache_.TryGetValue(chunkCoord, out voxelData))

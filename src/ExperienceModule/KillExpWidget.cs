@@ -73,7 +73,7 @@ namespace ExperienceModule
                 sequence_.Kill();
             }
             targetHolder_.gameObject.SetActive(value: false);
-            if ((Object)hierarchy_ != (Object)null)
+            if (hierarchy_ != null)
             {
                 hierarchy_.gameObject.SetActive(value: false);
             }

@@ -125,7 +125,7 @@ namespace FlurryAnalyticsModule
 				double.TryParse(revenueStr, out revenue);
 				Log.Info("Flurry: LogPayment {0} {1}", contentType, contentId);
 				// Each purchase is reported with a quantity of 1.
-				this.flurry_.LogPayment(contentType, contentId, (int)1, revenue, currency, orderId, null);
+				this.flurry_.LogPayment(contentType, contentId, 1, revenue, currency, orderId, null);
 			}
 			else
 			{

@@ -105,7 +105,7 @@ namespace FxEngineModule
                 // duration, 0.5 s cooldown gives 6, which is then clamped between per-shot count
                 // and the preload cap.
                 int amount = (int) (artikulEntry.ProjectilesPerShot * entry.SafeDuration / artikulEntry.Cooldown);
-                amount = (int) Mathf.Clamp(amount, artikulEntry.ProjectilesPerShot, FxEngineContentMap.FxSettings.maxPreloadProjectileFx);
+                amount = Mathf.Clamp(amount, artikulEntry.ProjectilesPerShot, FxEngineContentMap.FxSettings.maxPreloadProjectileFx);
                 var args = new FxArgs<ProjectilesModule.ProjectileFxInstance>(entry.Id, entry.SafeMaxAmount);
                 var pool = Shared.Get<FxPoolManager>();
                 pool.Preload(args, amount);

@@ -29,7 +29,7 @@ namespace MyPlayerInput
                 raycastAll = true,
                 ignoreNoCollide = true,
 
-                layerMask = 1 << (int)voxelConsts.CollideVoxelLayer //only voxel layer
+                layerMask = 1 << voxelConsts.CollideVoxelLayer //only voxel layer
             };
 
             return raycastController_.Raycast(args, this, out result);

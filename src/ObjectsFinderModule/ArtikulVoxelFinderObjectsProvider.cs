@@ -55,8 +55,8 @@ namespace ObjectsFinderModule
                 voxelDuration = cluster.TimeToRespawn * costData.voxelRespawnDuration;
             }
             float voxelDensity = (float) cluster.density * costData.voxelDensity;
-            float artikulCount = (float) cluster.artikulCount * costData.artikulCount;
-            float voxelCount = (float) cluster.voxelsCount * costData.voxelCount;
+            float artikulCount = cluster.artikulCount * costData.artikulCount;
+            float voxelCount = cluster.voxelsCount * costData.voxelCount;
             float distance = 0;
             
             finderObject.Cost = voxelDensityFilter +

@@ -224,7 +224,7 @@ namespace PlayersRatingsTableModule
             var hierarchy = prefabsManagerNgui_.InstantiateNGUIIn<PvpScoreHudHierarcy>(prefab, nguiManager_.FullArea.TopCenterContainer.gameObject);
             var switcher = Shared.Get<IHudStateSwitcher>();
             // Both DM and TDM HUDs are registered under the same UI element id.
-            switcher.Register((int)PlayersRatingsTableUiElements.PVP_DEATHMATCH_SCORE_COUNTERS, hierarchy.gameObject);
+            switcher.Register(PlayersRatingsTableUiElements.PVP_DEATHMATCH_SCORE_COUNTERS, hierarchy.gameObject);
 
             ButtonSet.Up(hierarchy.button, Toggle, ButtonSetGroup.Hud);
             return hierarchy;

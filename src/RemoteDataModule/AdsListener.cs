@@ -18,12 +18,12 @@ namespace RemoteDataModule
         /// </summary>
         public override void Init()
         {
-            AddCommandHandler("ad_reward", (Action<AdRewardMessage>)delegate (AdRewardMessage message)
+            AddCommandHandler("ad_reward", delegate (AdRewardMessage message)
             {
                 // SafeInvoke is called the same way whether or not anyone has subscribed.
                 AdRewardMessageReceived.SafeInvoke(message);
             }, 0);
-            AddCommandHandler("ads_limit", (Action<AdsLimitMessage>)delegate (AdsLimitMessage message)
+            AddCommandHandler("ads_limit", delegate (AdsLimitMessage message)
             {
                 AdsLimitMessageReceived.SafeInvoke(message);
             }, 0);

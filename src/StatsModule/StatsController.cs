@@ -102,7 +102,7 @@ namespace StatsModule
                     // A positive bonus adds either a percent of weapon damage or a flat amount,
                     // rounded to a whole number; e.g. damage 40 with a 25 percent bonus gives 40 +
                     // 10 = 50, and with a flat 7 gives 47.
-                    float realValue = (float)weapon.damage + (damageStat_.IsPercentValue ? ((float)weapon.damage * damageStat_.Value / 100.0f) : damageStat_.Value);
+                    float realValue = weapon.damage + (damageStat_.IsPercentValue ? (weapon.damage * damageStat_.Value / 100.0f) : damageStat_.Value);
                     damageStat_.RealValue = Mathf.Round(realValue);
                 }
             }
