@@ -35,8 +35,7 @@ public class AmfApi : AmfSerealisible
 		byte[] bytes = new byte[chars.Length];
 		for (int i = 0; i < chars.Length; i++)
 		{
-			byte b = Convert.ToByte(chars[i]);
-			bytes[i] = b;
+			bytes[i] = Convert.ToByte(chars[i]);
 		}
 		return bytes;
 	}
@@ -456,8 +455,7 @@ public class AmfApi : AmfSerealisible
 		AmfPtr amfPtr = AmfPlugin.CreateNew();
 		for (int i = 0; i < array.Length; i++)
 		{
-			AmfPtr itemPtr = array[i].Serialize();
-			AmfPlugin.TryAddAmf(amfPtr.ptr, itemPtr.ptr);
+			AmfPlugin.TryAddAmf(amfPtr.ptr, array[i].Serialize().ptr);
 		}
 		AmfPlugin.TrySetAmfByString(source.ptr, key, amfPtr.ptr);
 		return amfPtr;

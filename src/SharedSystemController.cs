@@ -55,8 +55,7 @@ public class SharedSystemController : ISharedSystemController
         try
         {
             var work = new T();
-            var result = (T) Add(typeof(T), work, context);
-            return result;
+            return (T) Add(typeof(T), work, context);
         }
         catch (Exception e)
         {

@@ -118,8 +118,7 @@ namespace PrimePlayers
 							var vector = AmfPlugin.CreateNew();
 							vectorPositionPtr = vector.ptr;
 							if(message == null) message = AmfPlugin.CreateNew();
-							var message0 = message.Value;
-							AmfPlugin.TrySetAmfByString(message0.ptr, OptimalOnlineEntity.POSITION_FIELD_NAME, vectorPositionPtr);
+							AmfPlugin.TrySetAmfByString(message.Value.ptr, OptimalOnlineEntity.POSITION_FIELD_NAME, vectorPositionPtr);
 							vectorPositionCreated = true;
 						}
 						property.Set(vectorPositionPtr);
