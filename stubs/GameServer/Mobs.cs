@@ -120,7 +120,7 @@ namespace GameServer
 		{
 			lock (mobs_)
 			{
-				return new JsonObject { ["mobs"] = new JsonArray(mobs_.Values.Select(mob => (JsonNode) mob.DeepClone()).ToArray()) };
+				return new JsonObject { ["mobs"] = new JsonArray(mobs_.Values.Select(mob => mob.DeepClone()).ToArray()) };
 			}
 		}
 
