@@ -137,16 +137,16 @@ namespace CraftyVoxelEngine
             RenderTexture.active = null;
             Color32[] pixels = texture2D.GetPixels32();
             Color32 color = pixels[0];
-            bool flag = marker.r == color.r && marker.g == color.g && marker.b == color.b;
-            model_.EnableNativeRendering = (flag || VoxelsDeveloperSettings.alwaysSuccessOpenGLTest);
+            bool colorMatches = marker.r == color.r && marker.g == color.g && marker.b == color.b;
+            model_.EnableNativeRendering = (colorMatches || VoxelsDeveloperSettings.alwaysSuccessOpenGLTest);
             // done is saved whatever the outcome, so the test is never repeated. enabled keeps the
             // raw result without the developer override.
             testResult_.done = true;
-            testResult_.enabled = flag;
+            testResult_.enabled = colorMatches;
             PersistanceManager.Save(testResult_);
             Log.Info($"TEST: OpenGL color test {color} == {marker}");
-            Log.Info($"TEST: OpenGL is {(flag ? "enabled!" : "not enabled :(")}");
-            Log.Info($"TEST: Using {(flag ? "native mesh" : "unity mesh")}");
+            Log.Info($"TEST: OpenGL is {(colorMatches ? "enabled!" : "not enabled :(")}");
+            Log.Info($"TEST: Using {(colorMatches ? "native mesh" : "unity mesh")}");
         }
     }
 }

@@ -109,19 +109,19 @@ namespace CraftyVoxelEngine
             color = color.ToUpper();
             // Eight digits above 7FFFFFFF parse as a negative int, but the masks below still pull
             // out each byte.
-            int num = int.Parse(color, System.Globalization.NumberStyles.HexNumber);
+            int packed = int.Parse(color, System.Globalization.NumberStyles.HexNumber);
             if (color.Length == 6)
             {
-                result.r = (byte)((num >> 16) & 0xFF);
-                result.g = (byte)((num >> 8) & 0xFF);
-                result.b = (byte)((num >> 0) & 0xFF);
+                result.r = (byte)((packed >> 16) & 0xFF);
+                result.g = (byte)((packed >> 8) & 0xFF);
+                result.b = (byte)((packed >> 0) & 0xFF);
             }
             if (color.Length == 8)
             {
-                result.r = (byte)((num >> 24) & 0xFF);
-                result.g = (byte)((num >> 16) & 0xFF);
-                result.b = (byte)((num >> 8) & 0xFF);
-                result.a = (byte)((num >> 0) & 0xFF);
+                result.r = (byte)((packed >> 24) & 0xFF);
+                result.g = (byte)((packed >> 16) & 0xFF);
+                result.b = (byte)((packed >> 8) & 0xFF);
+                result.a = (byte)((packed >> 0) & 0xFF);
             }
             return result;
         }

@@ -249,14 +249,14 @@ namespace WindowsModule
         {
             if (panels != null && panels.Length > 0)
             {
-                int num = 0;
+                int placed = 0;
                 panelsSort_.AddRange(panels);
                 panelsSort_.Sort(ComparePanels);
                 for (int i = 0; i < panelsSort_.Count; i++)
                 {
                     if (panelsSort_[i] != exclude)
                     {
-                        panelsSort_[i].depth = depth + ++num;
+                        panelsSort_[i].depth = depth + ++placed;
                     }
                 }
                 // The shared buffer is cleared so the next window starts with an empty list.
