@@ -31,14 +31,13 @@ public class AmfApi : AmfSerealisible
 	/// </summary>
 	public static byte[] ToByteArray(string value)
 	{
-		char[] array = value.ToCharArray();
-		byte[] array2 = new byte[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		char[] chars = value.ToCharArray();
+		byte[] bytes = new byte[chars.Length];
+		for (int i = 0; i < chars.Length; i++)
 		{
-			byte b = Convert.ToByte(array[i]);
-			array2[i] = b;
+			bytes[i] = Convert.ToByte(chars[i]);
 		}
-		return array2;
+		return bytes;
 	}
 	/// <summary>
 	/// Native bytes are tried first, then a string under the same key converted char by char; null
@@ -182,7 +181,7 @@ public class AmfApi : AmfSerealisible
 			return GetObject<T>(amfPtr, silent);
 		}
 		// Null when the key is absent, so callers must null-check reference results.
-		return (T)null;
+		return null;
 	}
 	protected T[] GetObjectArray<T>(string key, bool silent = false) where T : AmfSerealisible, new()
 	{
@@ -358,7 +357,7 @@ public class AmfApi : AmfSerealisible
 			callback.SafeInvoke();
 			return true;
 		}
-		result = (T)null;
+		result = null;
 		return false;
 	}
 	protected bool TryGetObjectArray<T>(string key, out T[] result, Action callback = null) where T : AmfSerealisible, new()
@@ -456,8 +455,7 @@ public class AmfApi : AmfSerealisible
 		AmfPtr amfPtr = AmfPlugin.CreateNew();
 		for (int i = 0; i < array.Length; i++)
 		{
-			AmfPtr amfPtr2 = array[i].Serialize();
-			AmfPlugin.TryAddAmf(amfPtr.ptr, amfPtr2.ptr);
+			AmfPlugin.TryAddAmf(amfPtr.ptr, array[i].Serialize().ptr);
 		}
 		AmfPlugin.TrySetAmfByString(source.ptr, key, amfPtr.ptr);
 		return amfPtr;
@@ -472,10 +470,10 @@ public class AmfApi : AmfSerealisible
 		{
 			return true;
 		}
-		int result2;
-		if (AmfPlugin.TryGetIntByString(amf.ptr, key, out result2))
+		int intResult;
+		if (AmfPlugin.TryGetIntByString(amf.ptr, key, out intResult))
 		{
-			result = result2;
+			result = intResult;
 			return true;
 		}
 		return false;
@@ -489,10 +487,10 @@ public class AmfApi : AmfSerealisible
 		{
 			return true;
 		}
-		double result2;
-		if (AmfPlugin.TryGetDoubleByString(amf.ptr, key, out result2))
+		double doubleResult;
+		if (AmfPlugin.TryGetDoubleByString(amf.ptr, key, out doubleResult))
 		{
-			result = (int)result2;
+			result = (int)doubleResult;
 			return true;
 		}
 		return false;

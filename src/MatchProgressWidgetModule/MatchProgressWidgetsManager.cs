@@ -1,420 +1,401 @@
 using System;
 using System.Collections.Generic;
-using BonusViewModule;
-using SolleTo;
-using SolleTo.Content;
-using SolleTo.Infrastructure;
-using HudSystem;
-using MapsModule;
+using UnityEngine;
+using BattleResult = PlayersRatingsModule.BattleResult;
+using PlayersRatingsModel = PlayersRatingsModule.PlayersRatingsModel;
+using PrefabsManagerNGUI = NguiTools.PrefabsManagerNGUI;
+using MoneysHud = LastCraftMoneyModule.MoneysHud;
+using GameWindow = WindowsModule.GameWindow;
+using WindowsManager = WindowsModule.WindowsManager;
+using BankModule;
+using ExperienceModule;
+using GameOptionsModule;
+using LastCraftGame;
 using NguiTools;
+using PlayerModule;
 using PlayerModule.MyPlayer;
-using PlayersRatingsModule;
-using PrimeModule;
+using PlayersRatingsTableModule;
 using PvpMapSelectionModule;
 using RemoteDataModule;
-using UnityEngine;
+using WindowsModule;
 
 namespace MatchProgressWidgetModule
 {
-    public class MatchProgressWidgetContainerHierarchy : MonoBehaviour
-    {
-        public UIWidget left;
-        public UIWidget center;
-        public UIWidget right;
-        public UIWidget readyHolder;
-        public UIWidget container;
-    }
-
-    public class MatchResultLabelHierarchy : MonoBehaviour
-    {
-        public UILabel text;
-        public UIWidget container;
-    }
-
-    public class MatchRewardsWidgetHierarchy : MonoBehaviour
-    {
-        public UIWidget container;
-        public UITable table;
-        public UILabel title;
-    }
-
-    public class SuggestedMapsWidget : MonoBehaviour
-    {
-        public UIWidget container;
-        public UITable table;
-        public UILabel title;
-    }
-
-    public class SuggestedMapWidget : MonoBehaviour
-    {
-        public UIWidget container;
-        public UILabel label;
-        public UITexture icon;
-        public UIButton button;
-    }
-
-    /// <summary>
-    /// Places one prefab into the left, center or right slot; subclasses fill in content each time
-    /// it is activated.
-    /// </summary>
-    public class MatchProgressWidgetController : IDisposable
-    {
-        public List<MatchProgressWidgetsManager.Stage> stages;
-        public MatchProgressWidgetsManager.WidgetType type;
-        public MatchProgressWidgetsManager.Align align;
-        public string prefabName;
-        public string langKey;
-        public bool isQuitButton;
-
-        public GameObject gameObject;
-
-        public event Action Clicked;
-
-        /// <summary>
-        /// OnActivate runs on every activation, so subclasses rebuild their content each time it is
-        /// shown; deactivating clears nothing.
-        /// </summary>
-        public void SetActive(bool active)
-        {
-            gameObject.SetActive(active);
-
-            if (active)
-            {
-                OnActivate();
-            }
-        }
-
-        public virtual void Dispose()
-        {
-            // Drops all subscribers so none stay referenced after disposal.
-            Clicked = null;
-        }
-
-        public void Build(MatchProgressWidgetContainerHierarchy hierarchy)
-        {
-            UIWidget widget;
-            UnityEngine.Vector3 position;
-            UIWidget.Pivot pivot;
-
-            switch (align)
-            {
-                case MatchProgressWidgetsManager.Align.Left:
-                    widget = hierarchy.left;
-                    pivot = UIWidget.Pivot.BottomLeft;
-                    position = new Vector3(0f, 0f, 0f);
-                    break;
-
-                case MatchProgressWidgetsManager.Align.Center:
-                    widget = hierarchy.center;
-                    pivot = UIWidget.Pivot.Bottom;
-                    position = new Vector3(0f, 0f, 0f);
-                    break;
-
-                case MatchProgressWidgetsManager.Align.Right:
-                    widget = hierarchy.right;
-                    pivot = UIWidget.Pivot.BottomRight;
-                    position = new Vector3(0f, 0f, 0f);
-                    break;
-
-                // Returns before instantiating, so gameObject is never assigned for an unlisted
-                // alignment.
-                default:
-                    return;
-            }
-
-            PrefabsManagerNGUI gameObjectsManager = Shared.Get<PrefabsManagerNGUI>(10);
-            Transform widgetTransform = gameObjectsManager.InstantiateNGUIIn<Transform>(prefabName, widget.gameObject);
-            gameObject = widgetTransform.gameObject;
-
-            if (!string.IsNullOrEmpty(langKey))
-            {
-                // Only the first UILabel found in the prefab receives the localised text.
-                UILabel label = gameObject.GetComponentInChildren<UILabel>();
-                label.text = Localisations.Get(langKey);
-            }
-
-            UIWidget parentWidget = widgetTransform.GetComponent<UIWidget>();
-            // Pivot and position are applied only when the prefab root is itself a UIWidget.
-            if (parentWidget != null)
-            {
-                parentWidget.pivot = pivot;
-                widgetTransform.localPosition = position;
-            }
-
-            UIButton button = gameObject.GetComponentInChildren<UIButton>();
-            if (button != null)
-            {
-                ButtonSet.Up(button, HandleClick, ButtonSetGroup.InWindow);
-
-                UIWidget widget1 = button.GetComponent<UIWidget>();
-                // Resized after setup so the clickable area matches the widget's bounds.
-                widget1.ResizeCollider();
-            }
-        }
-
-        protected virtual void OnActivate()
-        {}
-
-        private void HandleClick()
-        {
-            Clicked.SafeInvoke();
-        }
-    }
-
-    public class RewardsMatchProgressWidgetController : MatchProgressWidgetController
-    {
-        private List<BonusItemWidget> bonusWidgets_;
-        private MatchRewardsWidgetHierarchy hierarchy_;
-        /// <summary>
-        /// Used by AddWidget; replaced with the ratings model's context on each activation.
-        /// </summary>
-        private int context_ = 3;
-
-        public override void Dispose()
-        {
-            ClearBonusWidgets();
-            base.Dispose();
-        }
-
-        protected override void OnActivate()
-        {
-            // Without this, each activation would add another set of reward entries to the table.
-            ClearBonusWidgets();
-
-            if (bonusWidgets_ == null)
-            {
-                bonusWidgets_ = new List<BonusItemWidget>();
-            }
-
-            hierarchy_ = gameObject.GetComponent<MatchRewardsWidgetHierarchy>();
-            if (hierarchy_ == null)
-            {
-                gameObject.SetActive(false);
-                return;
-            }
-
-            PlayersRatingsModel playersRatingModel = Shared.Get<PlayersRatingsModel>();
-            TopRewardMessage reward = playersRatingModel.myPlayerRatingModel.reward;
-            // Must be set before the AddWidget calls below, which read it.
-            context_ = playersRatingModel.Context;
-
-            // No reward means nothing to show, so the panel hides itself.
-            if (reward == null)
-            {
-                gameObject.SetActive(false);
-                return;
-            }
-
-            if (reward.money > 0)
-            {
-                // The money type travels as the bonus item's string id.
-                AddWidget("MONEY", reward.moneyType.ToString(), reward.money);
-            }
-
-            if (reward.exp > 0)
-            {
-                AddWidget("EXP", null, reward.exp);
-            }
-
-            // A chest always counts as a single item.
-            if (reward.chestArtikulId.HasValue)
-            {
-                var item = new InventoryModule.BonusItem("ARTIKUL", reward.chestArtikulId.Value.ToString(), 1, 0, 0);
-                var widget = new BonusItemWidget(item, hierarchy_.table.gameObject, playersRatingModel.Context);
-                bonusWidgets_.Add(widget);
-            }
-
-            // Hidden when every reward field was zero or absent.
-            if (bonusWidgets_.Count == 0)
-            {
-                gameObject.SetActive(false);
-                return;
-            }
-
-            hierarchy_.title.text = Localisations.Get("UI_Your_Reward");
-            // Asks the table to lay out the newly added entries.
-            hierarchy_.table.repositionNow = true;
-        }
-
-        private void AddWidget(string bonusTypeId, string id, int count)
-        {
-            var item = new InventoryModule.BonusItem(bonusTypeId, id, count, 0, 0);
-            var widget = new BonusItemWidget(item, hierarchy_.table.gameObject, context_);
-            bonusWidgets_.Add(widget);
-        }
-
-        private void ClearBonusWidgets()
-        {
-            if (bonusWidgets_ == null)
-            {
-                return;
-            }
-
-            foreach (BonusItemWidget widget in bonusWidgets_)
-            {
-                widget.Dispose();
-            }
-
-            bonusWidgets_.Clear();
-        }
-    }
-
-    public class SuggestedMapsMatchProgressWidgetController : MatchProgressWidgetController
-    {
-        private SuggestedMapsWidget hierarchy_;
-        private List<SuggestedMapWidget> widgets_;
-        private PrimeModel primeModel_;
-        private LocationModel locationModel_;
-        private MyPlayerModel myPlayerModel_;
-        private PvpMapSelectionController pvpMapSelectionController_;
-
-        public SuggestedMapsMatchProgressWidgetController()
-        {
-            Shared.Get(out primeModel_);
-            Shared.Get(out locationModel_);
-            Shared.Get(out myPlayerModel_);
-            Shared.Get(out pvpMapSelectionController_);
-        }
-
-        public override void Dispose()
-        {
-            ClearWidgets();
-            base.Dispose();
-        }
-
-        protected override void OnActivate()
-        {
-            // Destroys the previous entries so repeated activations do not stack maps.
-            ClearWidgets();
-
-            if (widgets_ == null)
-            {
-                widgets_ = new List<SuggestedMapWidget>();
-            }
-
-            hierarchy_ = gameObject.GetComponent<SuggestedMapsWidget>();
-            if (hierarchy_ == null)
-            {
-                gameObject.SetActive(false);
-                return;
-            }
-
-            // The first entry is labelled and iconed as random, but its button goes to the
-            // specific map returned here.
-            List<int> randomMaps = PvpMapSelectionModel.SelectRandomMaps(primeModel_.gameMode.maps,
-                                                                         myPlayerModel_.model.experience.Level,
-                                                                         locationModel_.MapId,
-                                                                         1);
-
-            if (randomMaps.Count > 0)
-            {
-                CreateWidget(randomMaps[0], true);
-            }
-
-            List<int> suggestedMaps = PvpMapSelectionModel.SelectRandomMaps(primeModel_.gameMode.maps,
-                                                                            myPlayerModel_.model.experience.Level,
-                                                                            locationModel_.MapId,
-                                                                            2);
-
-            // These come from a separate call, so the list is rebuilt from fresh selections every
-            // time.
-            for (int i = 0; i < suggestedMaps.Count; i++)
-            {
-                CreateWidget(suggestedMaps[i], false);
-            }
-
-            if (widgets_.Count == 0)
-            {
-                gameObject.SetActive(false);
-                return;
-            }
-
-            hierarchy_.title.text = Localisations.Get("UI_GameType_ChangeMap");
-            // The table is repositioned through UnityEvent.OnNextUpdate instead of right away.
-            UnityEvent.OnNextUpdate(hierarchy_.table.Reposition, 2);
-        }
-
-        private void ClearWidgets()
-        {
-            if (widgets_ == null)
-            {
-                return;
-            }
-
-            foreach (SuggestedMapWidget widget in widgets_)
-            {
-                UnityEngine.Object.Destroy(widget.gameObject);
-            }
-
-            widgets_.Clear();
-        }
-
-        private void CreateWidget(int mapId, bool randomIcon)
-        {
-            MapsEntries map;
-            // Unknown map ids are skipped, so fewer than three entries can appear.
-            if (!MapsModuleContentMap.Maps.TryGetValue(mapId, out map))
-            {
-                return;
-            }
-
-            string randomIconName = null;
-            string mapIconPath = null;
-
-            // The random entry uses the shared icon's atlas sprite and file; a normal map uses
-            // only its picture path, and both stay null when neither is available.
-            if (randomIcon)
-            {
-                IconsEntries icon;
-                if (SolleToContentMap.Icons != null &&
-                    SolleToContentMap.Icons.TryGetValue(PvpMapSelectionContentMap.PvpMapSelectionModule.randomMapSmallIcon, out icon))
-                {
-                    randomIconName = icon.AtlasSpriteName;
-                    mapIconPath = icon.GetFullFilePath();
-                }
-            }
-            else if (!string.IsNullOrEmpty(map.Picture))
-            {
-                mapIconPath = map.GetFullPicturePath();
-            }
-
-            PrefabsManagerNGUI nguiManager = Shared.Get<PrefabsManagerNGUI>(10);
-            NguiManager stackDrawer = Shared.Get<NguiManager>();
-
-            var widget = nguiManager.InstantiateNGUIIn<SuggestedMapWidget>(PrefabNamesNgui.SuggestedMapWidget, hierarchy_.table.gameObject);
-            stackDrawer.SetIconSprite(widget.icon, randomIconName, mapIconPath, true, 1f);
-            // The lambda captures this call's mapId, so each button selects its own map.
-            ButtonSet.Up(widget.button, delegate { SelectMap(mapId); }, ButtonSetGroup.InWindow);
-            widget.label.text = randomIcon ? Localisations.Get("UI_GameType_SelectRandomMap") : map.Title;
-
-            widgets_.Add(widget);
-        }
-
-        private void SelectMap(int mapId)
-        {
-            pvpMapSelectionController_.TryGoToMap(mapId, null);
-        }
-    }
-
-    public class MatchProgressWidgetModuleController : ModuleController
-    {
-        public override ModuleControllerPriority Priority
-        {
-            // After the HighLogic table controller, whose window the manager attaches to.
-            get { return ModuleControllerPriority.LowLogic; }
-        }
-
-        public const int CONTEXT = 10;
-
-        public override void Init(int context)
-        {
-            // Only context 10 registers the manager; other contexts are ignored.
-            if (context != CONTEXT)
-            {
-                return;
-            }
-
-            Shared.Add<MatchProgressWidgetsManager>(context);
-        }
-    }
+	/// <summary>
+	/// Switches the match buttons, suggested maps and result banner by stage, and is active only
+	/// when the ratings table window is shown and in front.
+	/// </summary>
+	public class MatchProgressWidgetsManager : SharedObject
+	{
+		public bool EnableCompleteTutorial { get; set; }
+		public int AfterTutorialMapId { get; set; }
+
+		public GameWindow Window { get { return window_; } }
+		public Stage CurrentStage { get { return currentStage_; } }
+
+		public enum Align
+		{
+			Left,
+			Center,
+			Right
+		}
+
+		public enum Stage
+		{
+			Undefined = 0,
+			First,
+			Battle,
+			Win,
+			WinReward,
+			Lose,
+			Next,
+			CompleteTutorial
+		}
+
+		public enum WidgetType {
+			Back,
+			Leave,
+			SelectMode,
+			SuggestedMaps,
+			Start,
+			Reward,
+			TakeReward,
+			Confirm,
+			CompleteTutorial
+		}
+
+		private Stage currentStage_;
+		private Stage previousStage_;
+
+		private MatchProgressWidgetContainerHierarchy hierarchy_;
+		private PlayersRatingsModel ratingsModel_;
+		private PvpMapSelectionController pvpMapSelectionController_;
+		private ExperienceManager experienceManager_;
+		private PlayersRatingsTableController tableController_;
+		private List<MatchProgressWidgetController> widgets_;
+		private MatchResultLabelWidgetController resultLabelWidget_;
+		private MyPlayerModel myPlayerModel_;
+		private ReadyButtonModule.ReadyButtonController readyButtonController_;
+		private GameWindow window_;
+		private WindowsManager windowsManager_;
+		private GameOptionsController gameOptions_;
+		private PurchaseNotificator purchaseNotificator_;
+		private MoneysHud moneysHud_;
+		private TutorialPermanentController tutorialPermanentController_;
+
+		public override void Dispose()
+		{
+			// OnDataLoaded clears tableController_ when there is no window, so it doubles as the
+			// "never subscribed" flag and keeps the unsubscribes below from running on nulls.
+			if(tableController_ == null) return;
+
+			tableController_.WindowToggled -= HandleWindowToggled;
+			ratingsModel_.ResultRecieved -= HandleResultRecieved;
+			windowsManager_.AnyWindowToggled -= HandleAnyWindowToggled;
+			myPlayerModel_.IsReadyChanged -= HandleReadyChanged;
+			tutorialPermanentController_.QuitPrimeDisabledChanged -= UpdateWidgetsVisibility;
+
+			if(hierarchy_ != null) UnityEngine.Object.Destroy(hierarchy_.gameObject);
+
+			window_ = null;
+
+			if(gameOptions_ != null) {
+				gameOptions_.RemoveHandler(HandleQuitPrime);
+			}
+
+			for(int i = 0; i < widgets_.Count; i++)
+				widgets_[i].Dispose();
+
+			if(resultLabelWidget_ != null)
+				resultLabelWidget_.Dispose();
+
+			// OnDataLoaded turns money auto-update off while the widgets are alive, so it is
+			// turned back on here.
+			if(HudSystem.GuiModuleHolder.TryGet(out moneysHud_))
+				moneysHud_.AutoUpdate = true;
+		}
+
+		public override void OnDataLoaded()
+		{
+			// Both stages start Undefined, so the first HandleWindowToggled below sets Undefined
+			// again when the window is hidden and stores no previous stage.
+			currentStage_ = previousStage_ = Stage.Undefined;
+
+			GetSharedObject(out tableController_);
+			GetSharedObject(out tutorialPermanentController_);
+			window_ = tableController_.Window;
+
+			// With no table window there is nothing to attach to; no handlers are added and
+			// Dispose returns early.
+			if(window_ == null) {
+				tableController_ = null;
+				return;
+			}
+
+			if(HudSystem.GuiModuleHolder.TryGet(out moneysHud_))
+				moneysHud_.AutoUpdate = false;
+
+			PrefabsManagerNGUI prefabs = GetSharedObject<PrefabsManagerNGUI>();
+			prefabs.Load(PrefabHolders.MatchProgressWidgetPrefabsHolder);
+
+			NguiTools.NguiManager nguiManager = GetSharedObject<NguiTools.NguiManager>();
+			hierarchy_ = prefabs.InstantiateNGUIIn<MatchProgressWidgetContainerHierarchy>(PrefabNamesNgui.MatchProgressWidgetContainer, nguiManager.SafeArea.gameObject);
+			// Starts low on screen; the bottom anchor set just below then pins the container 20
+			// units above the safe area's bottom edge.
+			hierarchy_.transform.localPosition = new Vector3(0.0f, -510, 0.0f);
+			var panel = hierarchy_.GetComponentInChildren<UIPanel>();
+			panel.depth = 310;
+			hierarchy_.container.bottomAnchor = new UIRect.AnchorPoint { target = nguiManager.SafeArea.gameObject.transform, relative = 0f, absolute = 20 };
+			hierarchy_.container.UpdateAnchors();
+
+			// Widgets are built before the handlers are added, because SetStage and
+			// UpdateWidgetsVisibility walk widgets_.
+			BuildWidgets();
+
+			GetSharedObject(out ratingsModel_);
+			GetSharedObject(out pvpMapSelectionController_);
+			GetSharedObject(out windowsManager_);
+			GetSharedObject(out purchaseNotificator_);
+			GetSharedObject(out experienceManager_);
+			GetSharedObject(out myPlayerModel_);
+			GetSharedObject(out readyButtonController_);
+
+			tableController_.WindowToggled += HandleWindowToggled;
+			ratingsModel_.ResultRecieved += HandleResultRecieved;
+			windowsManager_.AnyWindowToggled += HandleAnyWindowToggled;
+			myPlayerModel_.IsReadyChanged += HandleReadyChanged;
+			tutorialPermanentController_.QuitPrimeDisabledChanged += UpdateWidgetsVisibility;
+
+			// Syncs with the window's current visibility first; SetStage(First) then always sets
+			// the opening layout, whatever that call chose.
+			HandleWindowToggled();
+			SetStage(Stage.First);
+
+			Shared.Get(out gameOptions_);
+			gameOptions_.AddHandler(24, HandleQuitPrime);
+		}
+
+		private MatchProgressWidgetController CreateWidgetController(WidgetType type)
+		{
+			switch(type) {
+			case WidgetType.SuggestedMaps:
+				return new SuggestedMapsMatchProgressWidgetController();
+			case WidgetType.Reward:
+				return new RewardsMatchProgressWidgetController();
+			default:
+				return new MatchProgressWidgetController();
+			}
+		}
+
+		/// <summary>
+		/// Any change of the quit option leaves the match; the bool value is not checked.
+		/// </summary>
+		private void HandleQuitPrime(bool value)
+		{
+			Leave();
+		}
+
+		private void HandleAnyWindowToggled()
+		{
+			HandleWindowToggled();
+		}
+
+		/// <summary>
+		/// Callback may be null for widgets that show information only; the widget is shown only
+		/// while currentStage_ is one of stages.
+		/// </summary>
+		private MatchProgressWidgetController Add(string prefabName, Action callback, WidgetType type, Align align, params Stage[] stages)
+		{
+			var controller = CreateWidgetController(type);
+			controller.type = type;
+			controller.align = align;
+			controller.stages = new List<Stage>(stages);
+			controller.prefabName = prefabName;
+			if(callback != null) controller.Clicked += callback;
+			widgets_.Add(controller);
+			return controller;
+		}
+
+		private void BuildWidgets()
+		{
+			widgets_ = new List<MatchProgressWidgetController>();
+
+			var leaveButton = Add(PrefabNamesNgui.UIMediumWideButton, Leave, WidgetType.Leave, Align.Left, Stage.First, Stage.Next);
+			leaveButton.langKey = "Ui_Match_LeaveMatch";
+			leaveButton.isQuitButton = true;
+
+			// Gives the leave button an anchored child that tutorial steps can find by ID.
+			if(leaveButton.gameObject != null) {
+				var go = new GameObject("TutorialObject");
+				go.transform.SetParent(leaveButton.gameObject.transform, false);
+				var widget = go.AddComponent<UIWidget>();
+				widget.SetAnchor(leaveButton.gameObject, 0, 0, 0, 0);
+				NGUITools.AddMissingComponent<TutorialObject>(go).ID = 59;
+			}
+
+			Add(PrefabNamesNgui.SuggestedMapsWidget, null, WidgetType.SuggestedMaps, Align.Center, Stage.Next);
+			Add(PrefabNamesNgui.UICloseButton, Close, WidgetType.Back, Align.Left, Stage.Battle);
+			// langKey is set after Add but before Build, which runs only once every widget has
+			// been added.
+			Add(PrefabNamesNgui.UIMediumWideButton, Next, WidgetType.Confirm, Align.Center, Stage.Lose, Stage.Win).langKey = "UI_OK";
+			Add(PrefabNamesNgui.UIMediumWideButton, TakeReward, WidgetType.TakeReward, Align.Right, Stage.WinReward).langKey = "Ui_Match_TakeReward";
+			Add(PrefabNamesNgui.MatchRewardsWidget, null, WidgetType.Reward, Align.Center, Stage.WinReward);
+
+			for(int i = 0; i < widgets_.Count; i++)
+				widgets_[i].Build(hierarchy_);
+
+			resultLabelWidget_ = new MatchResultLabelWidgetController();
+		}
+
+		private void Close()
+		{
+			if(tableController_.WindowVisible) {
+				tableController_.Toggle();
+			}
+		}
+
+		private void HandleResultRecieved()
+		{
+			// A reward takes priority over the result: a lost match with a reward still goes to
+			// WinReward.
+			var battleResult = ratingsModel_.GetBattleResult();
+			var stage = Stage.Win;
+
+			if(battleResult == BattleResult.Lose)
+				stage = Stage.Lose;
+
+			if(ratingsModel_.HasReward())
+				stage = Stage.WinReward;
+
+			SetStage(stage, battleResult, ratingsModel_.myPlayerRatingModel.place);
+		}
+
+		private void HandleWindowToggled()
+		{
+			if(window_ == null)
+				return;
+
+			// Shown only while the table window is visible and in front; another window on top
+			// hides the widgets.
+			var visible = window_.Visible && window_.IsFront;
+			hierarchy_.gameObject.SetActive(visible);
+
+			if(visible == true) {
+				// Returning from hidden (Undefined): a ready player goes to Battle, otherwise the
+				// stage saved before hiding is restored.
+				if(currentStage_ == Stage.Undefined) {
+					if(!myPlayerModel_.IsReady)
+						SetStage(previousStage_);
+					else
+						SetStage(Stage.Battle);
+				}
+			}
+			else {
+				if(moneysHud_ != null)
+					moneysHud_.UpdateAll();
+
+				SetStage(Stage.Undefined);
+			}
+		}
+
+		private void HandleReadyChanged()
+		{
+			Close();
+		}
+
+		private void Leave()
+		{
+			pvpMapSelectionController_.GoToStoryMode();
+		}
+
+		private void Next()
+		{
+			// At the end of the tutorial, optionally sets the next location before leaving; the
+			// stage does not change and the table is not reopened.
+			if(EnableCompleteTutorial == true) {
+				if(AfterTutorialMapId > 0) {
+					MyPlayerAppointmentModel appointmentModel;
+					GetSharedObject(out appointmentModel);
+					appointmentModel.locationByAppointment = AfterTutorialMapId;
+				}
+
+				Leave();
+				return;
+			}
+
+			if(tableController_.WindowVisible) {
+				tableController_.Toggle(true);
+			}
+
+			// EnableCompleteTutorial is always false here, so this is always Next.
+			SetStage(EnableCompleteTutorial == true ? Stage.CompleteTutorial : Stage.Next);
+
+			// Toggles the table again one update later, so the window goes hidden and shown once
+			// more under the new stage.
+			SolleTo.Infrastructure.UnityEvent.OnNextUpdate(tableController_.Toggle, 1);
+		}
+
+		private void TakeReward()
+		{
+			var reward = ratingsModel_.myPlayerRatingModel.reward;
+			if(reward != null) {
+
+				// Money and experience are handed out on their own; a reward with zero of one
+				// still gives the other.
+				if(reward.money > 0) {
+					purchaseNotificator_.ExtractPvpReward(reward, null);
+					if(moneysHud_ != null) moneysHud_.UpdateMoneyWidget(reward.moneyType);
+				}
+				if(reward.exp > 0)
+					experienceManager_.InvokeExpGainCompleted(reward.exp);
+			}
+
+			Next();
+		}
+
+		private void SelectMode()
+		{
+			WindowsManagerShortcut.ToggleWindow<PvpModeSelectionWindow>();
+		}
+
+		private void SetStage(Stage stage, BattleResult battleResult = BattleResult.None, int place = 0)
+		{
+			// Undefined is never kept as the previous stage, so hiding and showing again brings
+			// back the last real stage.
+			if(currentStage_ != Stage.Undefined) {
+				previousStage_ = currentStage_;
+			}
+			currentStage_ = stage;
+			UpdateWidgetsVisibility();
+
+			if(resultLabelWidget_ != null)
+				resultLabelWidget_.SetResult(battleResult, place);
+
+			if(window_ != null)
+				window_.CloseOnEsc = (stage == Stage.Battle || stage == Stage.Undefined);
+
+			// The ready button is moved into this container only on the lobby-like stages; other
+			// stages leave its parent as it is.
+			if(stage == Stage.First || stage == Stage.Next || stage == Stage.CompleteTutorial) {
+				if(hierarchy_ != null && hierarchy_.right != null)
+					readyButtonController_.SetParent(hierarchy_.readyHolder.gameObject);
+
+				readyButtonController_.SetType(ReadyButtonModule.ReadyButtonType.ToBattle);
+			} else if(stage != Stage.Battle && stage != Stage.Undefined)
+				readyButtonController_.SetType(ReadyButtonModule.ReadyButtonType.DisableByMatchProgressWidget);
+		}
+
+		private void UpdateWidgetsVisibility()
+		{
+			foreach(var widget in widgets_) {
+				var widgetVisible = widget.stages.Contains(currentStage_);
+
+				// While the tutorial blocks quitting, quit buttons stay hidden whatever the stage.
+				if(widget.isQuitButton && tutorialPermanentController_.QuitPrimeDisabled == true)
+					widgetVisible = false;
+
+				widget.SetActive(widgetVisible);
+			}
+		}
+	}
 }

@@ -1,14 +1,18 @@
+using HudSystem;
 using UnityEngine;
 
 namespace RaycastModule
 {
-    public interface IRaycastResultSolver<TResult> where TResult : System.IComparable<TResult>
+    /// <summary>
+    /// Init is called with the raycast arguments before results are resolved.
+    /// </summary>
+    public interface IRaycastResultSolver
     {
         void Init(RaycastArgs args);
-
         /// <summary>
-        /// hit is passed by ref, so changes made to it reach the caller's copy.
+        /// ResolveResult may modify the hit. Setting breakRaycast to true stops further raycast
+        /// processing.
         /// </summary>
-        bool ResolveResult(ref RaycastResult hit, out TResult result, out bool breakRaycast);
+        bool ResolveResult(ref RaycastResult hit, out bool breakRaycast);
     }
 }
