@@ -10,34 +10,33 @@ public class AmfApiGenerator
 	{
 		if (type != null)
 		{
-			Dictionary<string, int> obj = AmfApiGenerator.ShorthandDictionary;
+			Dictionary<string, int> shorthands = AmfApiGenerator.ShorthandDictionary;
 			// The lookup table is built on the first call with a non-null type and reused
 			// afterwards.
-			if (obj == null)
+			if (shorthands == null)
 			{
-				Dictionary<string, int> obj2 = new Dictionary<string, int>(13);
-				obj2.Add("byte", 0);
-				obj2.Add("byte?", 1);
-				obj2.Add("byte[]", 2);
-				obj2.Add("double", 3);
-				obj2.Add("double?", 4);
-				obj2.Add("double[]", 5);
-				obj2.Add("float", 6);
-				obj2.Add("float?", 7);
-				obj2.Add("int", 8);
-				obj2.Add("int?", 9);
-				obj2.Add("int[]", 10);
-				obj2.Add("string", 11);
-				obj2.Add("string[]", 12);
-				AmfApiGenerator.ShorthandDictionary = obj2;
-				obj = obj2;
+				shorthands = new Dictionary<string, int>(13);
+				shorthands.Add("byte", 0);
+				shorthands.Add("byte?", 1);
+				shorthands.Add("byte[]", 2);
+				shorthands.Add("double", 3);
+				shorthands.Add("double?", 4);
+				shorthands.Add("double[]", 5);
+				shorthands.Add("float", 6);
+				shorthands.Add("float?", 7);
+				shorthands.Add("int", 8);
+				shorthands.Add("int?", 9);
+				shorthands.Add("int[]", 10);
+				shorthands.Add("string", 11);
+				shorthands.Add("string[]", 12);
+				AmfApiGenerator.ShorthandDictionary = shorthands;
 			}
-			int num;
-			if (obj.TryGetValue(type, out num))
+			int shorthand;
+			if (shorthands.TryGetValue(type, out shorthand))
 			{
 				// An array type maps to its element's value type, because GetMethodName appends
 				// the collection on its own; float is read through Double.
-				switch (num)
+				switch (shorthand)
 				{
 				case 0:
 				case 2:
