@@ -41,7 +41,7 @@ namespace CreativeModeModule
 			Shared.TryGet(out creativeModeInventoryModel_);
 			Shared.TryGet(out voxelInventoryModel_);
 			Shared.TryGet(out actionsPanelModel_);
-			type_ = '?';
+			type_ = CreativeModeInventoryModel.SlotType;
 
 			WindowHierarchy = prefabsManager_.InstantiateNGUIIn<UnlockableVoxelsSubveiwHierarchy>(PrefabNamesNGUI.UIUnlockableVoxelsSubwindow, nguiManager_.SafeArea.gameObject);
 			container = WindowHierarchy.gameObject;
@@ -151,7 +151,7 @@ namespace CreativeModeModule
 
 		private void FilteredListChanged(List<SlotController> slotControllers)
 		{
-			int num = slotControllers.Count;
+			int count = slotControllers.Count;
 			foreach (SlotController slotController in slotsViewManager_.Slots)
 			{
 				// Contains is a linear search, so this costs slots times matches.
@@ -159,7 +159,7 @@ namespace CreativeModeModule
 				slotController.SetVisible(visible);
 			}
 			// The "no items" label shows only when the filter matched nothing.
-			filter_.SetVisibleNoItemsLable(WindowHierarchy.VoxelsScrollview.transform, num == 0);
+			filter_.SetVisibleNoItemsLable(WindowHierarchy.VoxelsScrollview.transform, count == 0);
 		}
 	}
 }
