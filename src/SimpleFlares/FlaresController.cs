@@ -46,7 +46,7 @@ namespace SimpleFlares
 			// Loaded once and shared by all controllers. A name with no matching sprite gives
 			// null.
 			if (sprites_ == null)
-				sprites_ = (Sprite[]) Resources.LoadAll<Sprite>(atlas);
+				sprites_ = Resources.LoadAll<Sprite>(atlas);
 
 			for (int i = 0; i < sprites_.Length; ++i)
 			{
