@@ -109,7 +109,7 @@ public class PvpTests : ServerTests
             Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("myScoreLabel \"1\"")), HostUi.Screen());
             Assert.True(HostUi.Click("PvpScoreDmHud/button"));
             server_.Match.Finish();
-            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("MatchProgressWidgetContainer")), HostUi.Screen());
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("Take reward")), HostUi.Screen());
             var table = Shared.Get<PlayersRatingsTableController>();
             Assert.True(table.WindowVisible);
             Assert.DoesNotContain("TimeLeftWidget", HostUi.Screen());
@@ -147,7 +147,7 @@ public class PvpTests : ServerTests
         using (var boot = BootInMatch())
         {
             server_.Match.Finish();
-            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("MatchProgressWidgetContainer")), HostUi.Screen());
+            Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("Take reward")), HostUi.Screen());
             boot.Frames(5);
             Assert.True(HostUi.Click("right/UIMediumWideButton"));
             Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("SuggestedMapWidget")), HostUi.Screen());
@@ -200,7 +200,7 @@ public class PvpTests : ServerTests
         using (var boot = BootInMatch())
         {
             Assert.True(HostUi.Click("left/UIMediumWideButton"));
-            Assert.True(boot.FramesUntil(() => Shared.TryGet(out WorldMapModule.WorldMapHudController hud) && Shared.Get<LocationModel>().MapId == 1), boot.Output);
+            Assert.True(boot.FramesUntil(() => boot.Output.Contains("Map 1 loaded")), boot.Output);
             Assert.True(HostUi.Click("WorldMapButton"));
             boot.Frames(2);
             Assert.True(HostUi.Click("WorldMapIcon [4]Arena gate/button"));
@@ -236,7 +236,7 @@ public class PvpTests : ServerTests
         Assert.True(boot.FramesUntil(() => Shared.TryGet(out PlayersRatingsTableController table)), boot.Output);
         other_ = new GameServer.TcpConnection(new TcpClient("127.0.0.1", server_.TcpPort) { ReceiveTimeout = 5000 }, null);
         other_.Send(new JsonObject { ["cmd"] = "sync", ["seq"] = 1 });
-        Assert.True(boot.FramesUntil(() => Shared.Get<PlayerModelsHolder>().Models.ContainsKey("p2")), boot.Output);
+        Assert.True(boot.FramesUntil(() => Shared.Get<PlayerModelsHolder>().Models.ContainsKey("p2") && HostUi.Screen().Contains("nicknameLabel \"Player2")), boot.Output);
         boot.Frames(5);
         return boot;
     }
