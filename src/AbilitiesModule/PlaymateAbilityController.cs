@@ -29,15 +29,17 @@ namespace AbilitiesModule
         void HandleEnabledChanged()
         {
             // Handlers are attached only while enabled and detached on disable, so a disabled
-            // component gets no artikul or contact events.
+            // component gets no artikul, action or contact events.
             if (Enabled)
             {
                 playerModel.SelectedArtikulChanged += OnArtikulUpdated;
+                playerModel.ActionChanged += HandleActionChanged;
                 playerModel.AbilityUseContact += OnAbilityContacted;
             }
             else
             {
                 playerModel.SelectedArtikulChanged -= OnArtikulUpdated;
+                playerModel.ActionChanged -= HandleActionChanged;
                 playerModel.AbilityUseContact -= OnAbilityContacted;
             }
         }
