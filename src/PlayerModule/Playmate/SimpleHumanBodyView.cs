@@ -19,7 +19,7 @@ namespace PlayerModule.Playmate
         
         public bool supportsItem => true;
         public bool supportsSkin => true;
-        public int Type => 2048;
+        public int Type { get; set; } = 2048;
         public event System.Action Updated;
 
         public void Dispose()
