@@ -151,6 +151,7 @@ public class PvpTests : ServerTests
             boot.Frames(5);
             Assert.True(HostUi.Click("right/UIMediumWideButton"));
             Assert.True(boot.FramesUntil(() => HostUi.Screen().Contains("SuggestedMapWidget")), HostUi.Screen());
+            Assert.Equal(59, HostUi.Find("left/UIMediumWideButton/TutorialObject").GetComponent<TutorialObject>().ID);
             Assert.True(HostUi.Click("left/UIMediumWideButton"));
             Assert.True(boot.FramesUntil(() => !Shared.TryGet(out PlayersRatingsTableController table) && Shared.TryGet(out WorldMapModule.WorldMapHudController hud)), boot.Output);
             Assert.Equal(1, Shared.Get<LocationModel>().MapId);

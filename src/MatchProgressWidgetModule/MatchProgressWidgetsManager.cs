@@ -224,15 +224,6 @@ namespace MatchProgressWidgetModule
 			leaveButton.langKey = "Ui_Match_LeaveMatch";
 			leaveButton.isQuitButton = true;
 
-			// Gives the leave button an anchored child that tutorial steps can find by ID.
-			if(leaveButton.gameObject != null) {
-				var go = new GameObject("TutorialObject");
-				go.transform.SetParent(leaveButton.gameObject.transform, false);
-				var widget = go.AddComponent<UIWidget>();
-				widget.SetAnchor(leaveButton.gameObject, 0, 0, 0, 0);
-				NGUITools.AddMissingComponent<TutorialObject>(go).ID = 59;
-			}
-
 			Add(PrefabNamesNgui.SuggestedMapsWidget, null, WidgetType.SuggestedMaps, Align.Center, Stage.Next);
 			Add(PrefabNamesNgui.UICloseButton, Close, WidgetType.Back, Align.Left, Stage.Battle);
 			// langKey is set after Add but before Build, which runs only once every widget has
@@ -243,6 +234,15 @@ namespace MatchProgressWidgetModule
 
 			for(int i = 0; i < widgets_.Count; i++)
 				widgets_[i].Build(hierarchy_);
+
+			// Gives the leave button an anchored child that tutorial steps can find by ID.
+			if(leaveButton.gameObject != null) {
+				var go = new GameObject("TutorialObject");
+				go.transform.SetParent(leaveButton.gameObject.transform, false);
+				var widget = go.AddComponent<UIWidget>();
+				widget.SetAnchor(leaveButton.gameObject, 0, 0, 0, 0);
+				NGUITools.AddMissingComponent<TutorialObject>(go).ID = 59;
+			}
 
 			resultLabelWidget_ = new MatchResultLabelWidgetController();
 		}
