@@ -55,9 +55,7 @@ namespace Pathfinding.Core {
 				args.currentPathNode = open_.Pop();
 
 				if (algorithm.IsDone(args.currentPathNode)) {
-					// On success the algorithm's best node is taken, not the popped one; with
-					// allowBestNode false the result is null even when the goal is reached.
-					args.currentPathNode = allowBestNode ? algorithm.BestNode : null;
+					// On success the popped goal node is the result, whatever allowBestNode says.
 					return;
 				}
 
