@@ -238,7 +238,7 @@ namespace WorldMapModule
 		}
 
 		/// <summary>
-		/// Element subscriptions are not removed here, and icons_ is not cleared.
+		/// Element subscriptions are not removed here.
 		/// </summary>
 		private void Clear()
 		{
@@ -248,6 +248,7 @@ namespace WorldMapModule
 			}
 
 			elements_.Clear();
+			icons_.Clear();
 		}
 	}
 }
