@@ -18,9 +18,9 @@ namespace WorldMapModule
                 iconShowZoom_ = type.ViewZoom;
                 unscalable_ = !(type.ZoomWithMap == ZoomWithMap.With);
             }
-            // An element with no spawn point model starts closed, so its icon is drawn in the grey
-            // colour.
-            if (spawnPointModel_ == null)
+            // An element whose spawn point has no model starts closed, so its icon is drawn in the
+            // grey colour; one with no spawn point stays opened, as its element made it.
+            if (spawnPointModel_ == null && Entry.MapSpawnPointId > 0)
             {
                 Opened = false;
             }
