@@ -85,6 +85,8 @@ public class ChatTests : ServerTests
             var filter = Shared.Get<WordFilterManager>();
             Assert.Equal("what the **** is that, heckle?", filter.ValidateDeniedWords("what the HECK is that, heckle?"));
             Assert.Equal("a ******** and a bad one", filter.ValidateDeniedWords("a bad word and a bad one"));
+            filter.deniedWords.Add("b.s");
+            Assert.Equal("that is ***, go by bus", filter.ValidateDeniedWords("that is b.s, go by bus"));
             Assert.Equal("hello ** world", filter.ValidateSymbolsMessage("hello ©€ world"));
             Assert.True(filter.CheckNicknameContainsDeniedSymbold("Ann<3"));
             Assert.False(filter.CheckNicknameContainsDeniedSymbold("Ann3"));

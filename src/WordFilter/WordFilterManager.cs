@@ -126,7 +126,7 @@ namespace WordFilter
             for (int i = 0; i < deniedWords.Count; i++)
             {
                 var word = deniedWords[i];
-                var pattern = string.Format(@"\b{0}\b", word);
+                var pattern = string.Format(@"\b{0}\b", Regex.Escape(word));
                 var replacement = new string(replacementSymbol_, word.Length);
                 message = Regex.Replace(message, pattern, replacement, RegexOptions.IgnoreCase);
             }
