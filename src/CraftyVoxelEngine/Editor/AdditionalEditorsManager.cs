@@ -165,11 +165,12 @@ namespace CraftyVoxelEngine.Editor
         }
         
         /// <summary>
-        /// With fewer than two editors there is nothing to cycle, so the call is ignored.
+        /// With no editors there is nothing to cycle, so the call is ignored; a single editor
+        /// goes on and off.
         /// </summary>
         public void ChangeEditor()
         {
-            if (editors_.Count == 0 || editors_.Count == 1) return;
+            if (editors_.Count == 0) return;
 
             DisableEditor(activeEditorIndex_);
             // With 3 editors the index goes -1, 0, 1, 2, then 3, which EnableEditor turns back
