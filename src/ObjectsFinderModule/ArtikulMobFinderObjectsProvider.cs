@@ -73,7 +73,7 @@ namespace ObjectsFinderModule
                         !questsManager_.HasActiveQuest(item.bonusItem.req_active_quest_id)) continue;
                 }
                 
-                var finder = GetFinderObject(entry, entry.SpawnPosition);
+                var finder = GetFinderObject(FinderObject.MapMobType, entry, entry.SpawnPosition);
                 CalcObjectCost(finder, item, mobEntry.level, from);
                 iterator.SafeInvoke(finder);
             }

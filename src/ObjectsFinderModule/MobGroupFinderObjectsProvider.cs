@@ -77,7 +77,7 @@ namespace ObjectsFinderModule
                     if (group.id != groupId)
                         continue;
 
-                    FinderObject mobObject = GetFinderObject(entry, entry.SpawnPosition);
+                    FinderObject mobObject = GetFinderObject(FinderObject.MapMobType, entry, entry.SpawnPosition);
                     iterator.SafeInvoke(mobObject);
                 }
             }
