@@ -156,6 +156,8 @@ public class WorldMapTests : ServerTests
             Assert.True(boot.FramesUntil(() => location.MapId == 2 && Shared.TryGet(out WorldMapHudController hud) && Shared.Get<GameModel>().levelLoaded), boot.Output);
             Assert.Equal(3, location.SpawnPointId);
             Assert.Equal(31, Shared.Get<MyPlayerModel>().model.SelectedArtikul);
+            // The left location took its alert light with it.
+            Assert.Single(UnityEngine.Object.FindObjectsOfType<VoxelAlertLightHierarchy>());
         }
     }
 

@@ -136,6 +136,7 @@ namespace TargetDesignation3D
             xTweener_.Kill();
             yTweener_.Kill();
             zTweener_.Kill();
+            Object.Destroy(alertLightHierarchy_.gameObject);
         }
 
         void Update()
