@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Items of one type for reuse. Get takes a released item first, then the oldest one marked free,
-/// and only then makes a new one (passing it to the initializer). Released items above the
-/// maximum amount are disposed instead of kept.
+/// Items of one type for reuse. Get takes a released item first, then, once the maximum amount
+/// is marked free, the oldest one marked free, and only then makes a new one (passing it to the
+/// initializer). Released items above the maximum amount are disposed instead of kept.
 /// </summary>
 public class ObjectPool<T> : ObjectPool where T : new()
 {
@@ -25,7 +25,7 @@ public class ObjectPool<T> : ObjectPool where T : new()
         {
             return released_.Dequeue();
         }
-        if (free_.Count > 0)
+        if (free_.Count > 0 && free_.Count >= maxAmount_)
         {
             var item = free_[0];
             free_.RemoveAt(0);

@@ -186,6 +186,10 @@ public class CombatTests : ServerTests
             var arrow = HostUi.Find("UIDamageIndicator");
             Assert.True(arrow != null, HostUi.Screen());
             Assert.Equal(180f, Mathf.Abs(Mathf.DeltaAngle(0f, arrow.transform.localEulerAngles.z)), 1f);
+            // A second hit gets an arrow of its own, not the first one's.
+            server_.Push("hit_list", JsonNode.Parse("""{"time": 2, "actor": "p7", "damage_list": [{"target": "p1", "damage": 10, "health": 70, "armor": 0}]}""").AsObject());
+            Assert.True(boot.FramesUntil(() => me.HealthCurrent == 70), boot.Output);
+            Assert.Contains(UnityEngine.Object.FindObjectsOfType<DamageIndicatorHierarchy>(), marker => marker.gameObject != arrow);
         }
     }
 
